@@ -1,0 +1,28 @@
+/*
+ * Each frame copies the rotation of the object named "!PlayerShip" onto this object; that object
+ * is looked up once in Start.
+ */
+using UnityEngine;
+
+public class RotateMirror : MonoBehaviour
+{
+
+	private Transform myTransform;
+	private Transform player;
+	// Use this for initialization
+	void Start ()
+	{
+		myTransform = transform;
+		if(GameObject.Find("!PlayerShip")!=null)
+		{
+			GameObject tempObj = GameObject.Find("!PlayerShip");
+			player = tempObj.transform;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		myTransform.rotation = player.rotation;
+	}
+}
