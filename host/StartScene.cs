@@ -1,0 +1,33 @@
+// Builder of the "Start" scene: the start screen with its login (Auth) and connection probe (CheckInternet).
+using UnityEngine;
+
+public static class StartScene
+{
+	public static void Build()
+	{
+		var auth = new GameObject("Auth").AddComponent<Auth>();
+		new GameObject("CheckInternet").AddComponent<CheckInternet>();
+		var music = new GameObject("Music");
+		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Start Music", length = 120f };
+		music.GetComponent<AudioSource>().loop = true;
+		var fade = music.AddComponent<MusicGeneralFadeLoop>();
+
+		var camera = new GameObject("Camera");
+		camera.AddComponent<Camera>();
+		var screen = new GameObject("StartScreen").AddComponent<StartScreen>();
+		screen.myAuth = auth;
+		screen.music = fade;
+		screen.fastBloom = camera.AddComponent<FastBloom>();
+		screen.depthField = camera.AddComponent<DepthOfField34>();
+		screen.vignett = camera.AddComponent<Vignetting>();
+		screen.AmpColEFfect = camera.AddComponent<AmplifyColorEffect>();
+		screen.usernameInput = Builders.Input(screen.gameObject, "Username");
+		screen.usernameLabel = screen.usernameInput.label;
+		screen.passwordInput = Builders.Input(screen.gameObject, "Password");
+		screen.passwordLabel = screen.passwordInput.label;
+		screen.feedbackInput = Builders.Input(screen.gameObject, "Feedback");
+		screen.feedbackLabel = screen.feedbackInput.label;
+		screen.messageSent = Builders.Child(screen.gameObject, "messageSent");
+		screen.messageSent.SetActive(false);
+	}
+}
