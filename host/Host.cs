@@ -20,6 +20,10 @@ public static partial class Host
 	public static void RegisterScenes()
 	{
 		Engine.RegisterScene("Start", StartScene.Build);
+		LevelScene.Register();
+		DemoScenes.Register();
+		Engine.RegisterScene("Map", MapScene.Build);
+		Engine.RegisterScene("Menu", MenuScene.Build);
 	}
 
 	/// <summary>Runs one typed command; returns what it prints.</summary>
@@ -50,7 +54,7 @@ public static partial class Host
 	{
 		var sb = new StringBuilder();
 		sb.AppendLine("scene: " + Application.loadedLevelName);
-		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)).Cast<UILabel>())
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)).Cast<UILabel>().Where(l => l.enabled))
 			sb.AppendLine("label " + Path(label.transform) + ": " + label.text);
 		foreach (UITweener tween in UnityEngine.Object.FindObjectsOfType(typeof(UITweener)).Cast<UITweener>())
 			if (tween.IsForward) sb.AppendLine("forward " + Path(tween.transform));

@@ -25,9 +25,11 @@ public static class StartScene
 		screen.usernameLabel = screen.usernameInput.label;
 		screen.passwordInput = Builders.Input(screen.gameObject, "Password");
 		screen.passwordLabel = screen.passwordInput.label;
+		screen.passwordInput.inputType = UIInput.InputType.Password;
 		screen.feedbackInput = Builders.Input(screen.gameObject, "Feedback");
 		screen.feedbackLabel = screen.feedbackInput.label;
 		screen.messageSent = Builders.Child(screen.gameObject, "messageSent");
+		screen.messageSent.AddComponent<UILabel>().text = "message sent";
 		screen.messageSent.SetActive(false);
 	}
 }

@@ -629,6 +629,7 @@ namespace UnityEngine
 			coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Exceptions.Clear();
 			pendingLevel = null; QuitRequested = false;
 			Time.ResetClock();
+			Random.seed = 12345;
 			Input.ResetAll();
 		}
 	}

@@ -57,9 +57,12 @@ namespace UnityEngine
 				if (!go.activeInHierarchy) continue;
 				if (type.IsAssignableFrom(typeof(GameObject))) list.Add(go);
 				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c) && !c.destroyed && (!(c is Behaviour) || ((Behaviour)c).enabled)) list.Add(c);
+					if (type.IsInstanceOfType(c) && !c.destroyed) list.Add(c);
 			}
-			return list.ToArray();
+			// As in Unity, the array's element type is the type asked for (so "as T[]" works).
+			var found = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), list.Count);
+			list.CopyTo(found);
+			return found;
 		}
 	}
 

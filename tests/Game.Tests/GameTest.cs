@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -22,14 +23,22 @@ public abstract class GameTest : IDisposable
 		ResetStatics();
 	}
 
-	/// <summary>Runs every static initializer of the game and the plugins again: each test starts as a new process would.</summary>
+	/// <summary>Clears the statics of the game, the plugins and the engine and runs their initializers again (from IL: .NET runs a
+	/// type initializer only once through reflection), so each test starts as a new process would.</summary>
 	public static void ResetStatics()
 	{
-		foreach (Assembly a in new[] { typeof(StartScreen).Assembly, typeof(UILabel).Assembly })
-			foreach (Type t in a.GetTypes().Where(t => t.TypeInitializer != null && !t.IsGenericTypeDefinition))
-				t.TypeInitializer.Invoke(null, null);
-		QualitySettings.lodBias = 1f;
-		AudioListener.volume = 1f;
+		foreach (Assembly a in new[] { typeof(StartScreen).Assembly, typeof(UILabel).Assembly, typeof(Engine).Assembly })
+			foreach (Type t in a.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				if (t.TypeInitializer == null) continue;
+				var init = new DynamicMethod("Init" + t.Name, null, Type.EmptyTypes, typeof(GameTest).Module, true);
+				ILGenerator il = init.GetILGenerator();
+				il.Emit(OpCodes.Call, t.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				((Action)init.CreateDelegate(typeof(Action)))();
+			}
 	}
 
 	public static int FreePort()

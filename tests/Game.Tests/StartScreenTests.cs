@@ -1,8 +1,43 @@
-// Start screen jobs (S1-S12) through the host's "Start" scene.
+// Start screen jobs (S1-S12) through the host's "Start" scene, and the rules they rest on (login, stats, save file).
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using System.Threading;
+using System.Web;
+using UnityEngine;
 using Xunit;
 
 public class StartScreenTests : GameTest
 {
+	static readonly string[] Down = { "axis Vertical -1", "frames 1", "axis Vertical 0", "frames 1" };
+	static readonly string[] Up = { "axis Vertical 1", "frames 1", "axis Vertical 0", "frames 1" };
+	GameServer.Server server;
+	HttpListener listener;
+
+	/// <summary>Runs the game's web services in-process for bob/hunter and points GAME_SERVER at them.</summary>
+	void Serve()
+	{
+		int port = FreePort();
+		server = new GameServer.Server(port, new Dictionary<string, string> { { "bob", "hunter" } });
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+	}
+
+	public override void Dispose()
+	{
+		if (server != null) server.Stop();
+		if (listener != null) listener.Close();
+		base.Dispose();
+	}
+
+	static StartScreen Screen { get { return Find<StartScreen>(); } }
+
 	[Fact]
 	public void NewPlayerSeesStart()
 	{
@@ -10,5 +45,307 @@ public class StartScreenTests : GameTest
 		string screen = Run("frames 5", "show");
 		Assert.Contains("startContinue: Start", screen);
 		Assert.Contains("login: not logged in", screen);
+	}
+
+	[Fact]
+	public void SavedGameReadsContinueAndLowQualityDropsEffects()
+	{
+		GameStartup.Level1Visted[0] = true;
+		DataManagement.Save();
+		ResetStatics();
+		QualitySettings.lodBias = 0.4f;
+		Load("Start");
+		Assert.Contains("startContinue: Continue", Run("frames 2", "show"));
+		Assert.NotEqual(0, PlayerSetup.playerId);
+		Assert.False(Screen.fastBloom.enabled || Screen.depthField.enabled || Screen.vignett.enabled);
+		Assert.True(Screen.AmpColEFfect.enabled);
+	}
+
+	[Fact]
+	public void VerticalMovesTheHighlightRoundTheFourEntries()
+	{
+		Load("Start");
+		Run("frames 2");
+		Run(Down);
+		Assert.True(Screen.TutorialTween.IsForward);
+		Assert.False(Screen.StartTween.IsForward);
+		Run(Up);
+		Run(Up);
+		Assert.True(Screen.ExitTween.IsForward);
+	}
+
+	[Fact]
+	public void StartLoggedOutWarnsThenOfflineLoadsMenuAsAnonymous()
+	{
+		Load("Start");
+		Run("frames 2", "press Select");
+		Assert.True(Screen.Warning.IsForward);
+		Run("axis Horizontal 1", "frames 1", "axis Horizontal 0", "press Select", "frames 50");
+		Assert.Equal("Start", Application.loadedLevelName);
+		Run("frames 20");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(StatKeeper.offlineMode);
+		Assert.Equal("anonymous" + PlayerSetup.playerId, StatKeeper.username);
+	}
+
+	[Theory]
+	[InlineData("hunter", true, "login: logged in as bob")]
+	[InlineData("wrong", true, "verificationText: Incorrect username or password.")]
+	[InlineData("hunter", false, "verificationText: Connectivity error")]
+	public void SignInWindowPostsTheLogin(string password, bool serverUp, string expected)
+	{
+		if (serverUp) Serve();
+		Load("Start");
+		Run("frames 2", "press Select", "press Select", "type bob");
+		Run(Down);
+		Run("type " + password);
+		Run(Down);
+		string screen = Run("press Select", "frames 2", "show");
+		Assert.Contains(expected, screen);
+		Assert.Equal("bob", PlayerPrefs.GetString("username"));
+		Assert.Equal(password, PlayerPrefs.GetString("password"));
+	}
+
+	[Fact]
+	public void SavedLoginSignsInByItselfAndStartLoadsMenu()
+	{
+		Serve();
+		PlayerPrefs.SetString("username", "bob");
+		PlayerPrefs.SetString("password", "hunter");
+		Load("Start");
+		Assert.Contains("login: logged in as bob", Run("frames 2", "show"));
+		Run("press Select", "frames 70");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.False(StatKeeper.offlineMode);
+		Assert.Equal("bob", StatKeeper.username);
+	}
+
+	[Fact]
+	public void SettingsLogOutThenLogInOpensTheSignInWindow()
+	{
+		Serve();
+		PlayerPrefs.SetString("username", "bob");
+		PlayerPrefs.SetString("password", "hunter");
+		Load("Start");
+		Run("frames 2");
+		Run(Down); Run(Down);
+		Run("press Select");
+		Run(Down);
+		Assert.Contains("login: not logged in", Run("press Select", "show"));
+		Assert.Equal("", PlayerPrefs.GetString("username"));
+		Run("press Select", "press Select", "frames 30");
+		Assert.True(Screen.signInWindowTween.IsForward);
+		Assert.False(Screen.settingsWindow.IsForward);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ClearTheSavedGameOnYesOnly(bool yes)
+	{
+		GameStartup.Level1Visted[0] = true;
+		GameStartup.PlayerOneMoney = 500;
+		PlayerSetup.BlastFuser = 2;
+		DataManagement.Save();
+		Load("Start");
+		Run("frames 2");
+		Run(Down); Run(Down);
+		Run("press Select", "press Select", "axis Horizontal " + (yes ? "-1" : "1"), "frames 1", "axis Horizontal 0", "press Select");
+		Assert.Contains("startContinue: " + (yes ? "Start" : "Continue"), Run("show"));
+		ResetStatics();
+		DataManagement.Load();
+		Assert.Equal(yes ? 20 : 500, GameStartup.PlayerOneMoney);
+		Assert.Equal(yes ? 0 : 2, PlayerSetup.BlastFuser);
+		Assert.Equal(!yes, GameStartup.Level1Visted[0]);
+	}
+
+	[Fact]
+	public void TutorialLoadsWithLocation99()
+	{
+		Load("Start");
+		Run("frames 2");
+		Run(Down);
+		Run("press Select", "frames 70");
+		Assert.Equal("Tutorial", Application.loadedLevelName);
+		Assert.Equal(99, Map.LocationSelected);
+		Assert.Equal(1, Map.LevelSelected);
+	}
+
+	[Theory]
+	[InlineData("great game", true, 1)]
+	[InlineData("", true, 0)]
+	[InlineData("great game", false, 0)]
+	public void ExitSendsFeedbackThenQuits(string feedback, bool serverUp, int received)
+	{
+		if (serverUp) Serve();
+		Load("Start");
+		Run("frames 2");
+		Run(Up);
+		Run("press Select", "type " + feedback, "key escape", "frames 60");
+		Assert.True(Engine.QuitRequested);
+		Assert.Equal(received == 1, Screen.messageSent.activeSelf);
+		if (serverUp) Assert.Equal(received, server.Feedback.Count(f => f.Username == "not logged in" && f.Text == feedback));
+	}
+
+	[Fact]
+	public void ProgressSavedInOneRunIsLoadedInTheNext()
+	{
+		Load("Start");
+		Run("frames 2");
+		int id = PlayerSetup.playerId;
+		GameStartup.Level1Visted[0] = true;
+		GameStartup.PlayerOneMoney = 345;
+		DataManagement.Save();
+		Assert.Single(Directory.GetFiles(DataFolder, "*.dat"));
+
+		ResetStatics();
+		Load("Start");
+		Assert.Contains("startContinue: Continue", Run("frames 2", "show"));
+		Assert.Equal(id, PlayerSetup.playerId);
+		Assert.Equal(345, GameStartup.PlayerOneMoney);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ConnectionProbeSetsNoDataConnection(bool serverUp)
+	{
+		if (serverUp) Serve();
+		Auth.noDataConnection = serverUp;
+		Load("Start");
+		Run("frames 2");
+		Assert.Equal(!serverUp, Auth.noDataConnection);
+	}
+
+	[Fact]
+	public void DemoKeysLoadTheSixDemoScenes()
+	{
+		string[] scenes = { "demo-eremos", "demo-map", "demo-menu", "demo-nimbulos", "demo-nimbulos2", "demo-start" };
+		Load("demo-start");
+		for (int key = 1; key <= 6; key++)
+		{
+			Run("frames 2", "key " + key);
+			Assert.Equal(scenes[key - 1], Application.loadedLevelName);
+			Assert.True(Find<DemoController>() != null, scenes[key - 1] + string.Join("\n", Engine.Exceptions));
+		}
+	}
+
+	// ---- rules ----
+
+	/// <summary>Answers every request with the reply, keeping each request's path and form fields.</summary>
+	List<KeyValuePair<string, NameValueCollection>> Listen(string reply)
+	{
+		var got = new List<KeyValuePair<string, NameValueCollection>>();
+		int port = FreePort();
+		listener = new HttpListener();
+		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		listener.Start();
+		new Thread(() =>
+		{
+			try
+			{
+				while (true)
+				{
+					HttpListenerContext c = listener.GetContext();
+					using (var r = new StreamReader(c.Request.InputStream))
+						lock (got) got.Add(new KeyValuePair<string, NameValueCollection>(c.Request.Url.AbsolutePath, HttpUtility.ParseQueryString(r.ReadToEnd())));
+					byte[] body = Encoding.UTF8.GetBytes(reply);
+					c.Response.OutputStream.Write(body, 0, body.Length);
+					c.Response.Close();
+				}
+			}
+			catch (Exception) { }
+		}) { IsBackground = true }.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		return got;
+	}
+
+	[Theory]
+	[InlineData("OK 5792721", true)]
+	[InlineData("OK 5792722", false)]
+	public void AuthPostsBase64AndHashAndChecksTheReplyDigits(string reply, bool loggedIn)
+	{
+		var got = Listen(reply);
+		Load("Start");
+		Auth auth = Find<Auth>();
+		Run("frames 1");
+		auth.username = "bob";
+		auth.password = "hunter";
+		auth.sendToApi();
+		Run("frames 1");
+		NameValueCollection form = got.Single(r => r.Key.EndsWith("passwdv2.php")).Value;
+		Assert.Equal("Ym9iO2h1bnRlcjs=", form["contentstring"]);
+		Assert.Equal("5785812", form["hash"]);
+		Assert.Equal(loggedIn, Auth.logged_in);
+		Assert.Equal(!loggedIn, auth.failed);
+	}
+
+	[Fact]
+	public void StatsRecordIsBase64WithTheHashOfItsLastSixDigits()
+	{
+		var got = Listen("OK");
+		StatKeeper.sendStats();
+		Assert.Null(StatKeeper.sendQueue);
+		StatKeeper.offlineMode = true;
+		StatKeeper.username = "anonymous1218";
+		PlayerSetup.playerId = 1218;
+		StatKeeper.sendStats();
+		new WWW(UIController.sendStatsURL, StatKeeper.sendQueue);
+		NameValueCollection form = got.Single().Value;
+		string record = Encoding.UTF8.GetString(Convert.FromBase64String(form["contentstring"]));
+		Assert.StartsWith("anonymous1218;0.0.6;", record);
+		string digits = new string(form["contentstring"].Where(char.IsDigit).ToArray());
+		Assert.Equal((int.Parse(digits.Substring(digits.Length - 6)) + 5784891).ToString(), form["hash"]);
+	}
+
+	[Fact]
+	public void SaveFileBringsBackTheProgressAndAnEmptyGhostGridForNone()
+	{
+		GameStartup.WorldScoreTotalLevel3[4] = 1234;
+		GameStartup.WorldTimeTotalLevel2[1] = 61.5f;
+		GameStartup.Level5Visted[10] = true;
+		GameStartup.PlayerOneMoney = 77;
+		PlayerSetup.PrimaryWingShieldingOwned = true;
+		PlayerSetup.HomingShockMissilePrime = 2;
+		PlayerSetup.GhostRun[3, 2] = "run";
+		PlayerSetup.playerId = 1218;
+		RootMenu.usernameVerified = true;
+		DataManagement.Save();
+		GameStartup.WorldScoreTotalLevel3[4] = 0;
+		GameStartup.WorldTimeTotalLevel2[1] = 0f;
+		GameStartup.Level5Visted[10] = false;
+		GameStartup.PlayerOneMoney = 0;
+		PlayerSetup.PrimaryWingShieldingOwned = false;
+		PlayerSetup.HomingShockMissilePrime = 0;
+		PlayerSetup.GhostRun = null;
+		PlayerSetup.playerId = 0;
+		RootMenu.usernameVerified = false;
+		DataManagement.Load();
+		Assert.Equal(1234, GameStartup.WorldScoreTotalLevel3[4]);
+		Assert.Equal(61.5f, GameStartup.WorldTimeTotalLevel2[1]);
+		Assert.True(GameStartup.Level5Visted[10] && PlayerSetup.PrimaryWingShieldingOwned && RootMenu.usernameVerified);
+		Assert.Equal(77, GameStartup.PlayerOneMoney);
+		Assert.Equal(2, PlayerSetup.HomingShockMissilePrime);
+		Assert.Equal("run", PlayerSetup.GhostRun[3, 2]);
+		Assert.Equal(1218, PlayerSetup.playerId);
+
+		PlayerSetup.GhostRun = null;
+		DataManagement.Save();
+		DataManagement.Load();
+		Assert.Equal(new[] { 11, 6 }, new[] { PlayerSetup.GhostRun.GetLength(0), PlayerSetup.GhostRun.GetLength(1) });
+	}
+
+	[Serializable]
+	public class Intruder { public int Money = 99; }
+
+	[Fact]
+	public void SaveFileHoldingAnotherTypeIsRefusedAndChangesNothing()
+	{
+		DataManagement.Save();
+		string file = Directory.GetFiles(DataFolder, "*.dat").Single();
+		using (FileStream f = File.Create(file)) new BinaryFormatter().Serialize(f, new Intruder());
+		GameStartup.PlayerOneMoney = 5;
+		Assert.Throws<SerializationException>(() => DataManagement.Load());
+		Assert.Equal(5, GameStartup.PlayerOneMoney);
 	}
 }

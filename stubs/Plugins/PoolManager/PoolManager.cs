@@ -9,7 +9,7 @@ namespace PathologicalGames
 	public static class PoolManager
 	{
 		/// <summary>Every live SpawnPool by its poolName.</summary>
-		public static readonly SpawnPoolsDict Pools = new SpawnPoolsDict();
+		public static SpawnPoolsDict Pools = new SpawnPoolsDict();
 	}
 
 	/// <summary>

@@ -1,0 +1,354 @@
+// The ordinary enemy kinds of the level segments, each built in place with its parts and the prefabs it spawns.
+using System;
+using UnityEngine;
+using P = EnemyPrefabs;
+
+public static class EnemyKinds
+{
+	/// <summary>Every ordinary kind, each placed at a segment-local position.</summary>
+	public static readonly Func<GameObject, Vector3, GameObject>[] All =
+	{
+		Brute, Crawler, Snake, Duck, Fly, Gnat, Pacer, Scorpion, Seeker, ShieldBot, Zappers, Zipper, EmitterOrb, Mine, Eye, SplatBall, BounceSpike,
+	};
+
+	/// <summary>A flying or walking enemy facing the ship (-x), on the Enemy layer, tagged for homing missiles.</summary>
+	static GameObject Body(GameObject parent, string name, Vector3 at, float radius, float mass = 1f, float drag = 2f, float angularDrag = 45f)
+	{
+		GameObject go = Builders.Child(parent, name);
+		go.transform.localPosition = at;
+		go.transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
+		go.tag = "Target";
+		go.layer = LevelLayers.Enemy;
+		if (mass > 0f)
+		{
+			Rigidbody body = go.AddComponent<Rigidbody>();
+			body.useGravity = false;
+			body.mass = mass;
+			body.drag = drag;
+			body.angularDrag = angularDrag;
+		}
+		if (radius > 0f) go.AddComponent<SphereCollider>().radius = radius;
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name, Vector3 at)
+	{
+		GameObject go = Builders.Child(parent, name);
+		go.transform.localPosition = at;
+		return go;
+	}
+
+	static GameObject TargetDamage { get { return P.Effect("Target Damage", 0.3f); } }
+	static GameObject NormalExplosion { get { return P.Effect("Normal Explosion"); } }
+	static GameObject Trail { get { return P.MovingEffect("Trail", 2f); } }
+	static GameObject Shot { get { return P.Bullet("Enemy Bullet", 5); } }
+
+	static GameObject Brute(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Brute", at, 0f, 20f, 3f);
+		go.AddComponent<AudioSource>().clip = P.Clip("Laser", 1f);
+		var brute = go.AddComponent<Brute>();
+		// Children 0-4: armour plates passing the ship's hits to the Brute; 5 and 6: the laser origins.
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject plate = Child(go, "Plate" + i, new Vector3(0f, 0.8f * (i - 2), 0f));
+			plate.layer = LevelLayers.Enemy;
+			plate.AddComponent<SphereCollider>().radius = 0.4f;
+			plate.AddComponent<BruteColliders>().targetDamage = TargetDamage;
+		}
+		Child(go, "Top Laser", new Vector3(0f, 1.6f, 0.5f)).AddComponent<LineRenderer>();
+		Child(go, "Bottom Laser", new Vector3(0f, -1.6f, 0.5f)).AddComponent<LineRenderer>();
+		brute.hitpoints = 60f;
+		brute.hitLayers = 1 << LevelLayers.Player;
+		brute.sparks = P.Effect("LaserHit", 0.3f);
+		brute.explosion = P.Effect("Big Explosion", 2f);
+		brute.chunks = P.Effect("Chunks10");
+		brute.darkpuff = P.Effect("DarkPuff");
+		brute.targetDamage = TargetDamage;
+		brute.body = P.Once("Brute Damaged", () =>
+		{
+			GameObject wreck = Engine.NewPrefab("Brute Damaged");
+			wreck.AddComponent<Rigidbody>().useGravity = false;
+			var damaged = wreck.AddComponent<DamagedBrute>();
+			damaged.explosion = P.Effect("Big Explosion", 2f);
+			damaged.normalexplosion = P.Effect("No Distort Normal Explosion");
+			damaged.chunks = P.Effect("Chunks10");
+			damaged.head = P.MovingEffect("Brute Head", 3f);
+			return wreck;
+		});
+		return go;
+	}
+
+	static GameObject Crawler(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Crawler", at, 0.5f);
+		var crawler = go.AddComponent<Crawler>();
+		P.Clips(Child(go, "Legs", Vector3.zero), true, "crawl", 1f, "curl", 0.3f, "uncurl", 0.3f);
+		crawler.explosion = NormalExplosion;
+		crawler.chunks = P.Effect("Chunks2");
+		crawler.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Snake(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Snake", at, 0.6f, 0f);
+		var snake = go.AddComponent<Snake>();
+		snake.SnakeAnim = P.Clips(Child(go, "Model", Vector3.zero), false, "Pop Out", 0.5f, "Attack", 1.2f, "Die", 0.5f);
+		snake.firePoint = Child(go, "FirePoint", new Vector3(0f, 0.8f, 0.6f)).transform;
+		snake.splat = P.Bullet("FireSpit", 8, 2f);
+		return go;
+	}
+
+	static GameObject Duck(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Duck", at, 0.5f);
+		var duck = go.AddComponent<Duck>();
+		duck.BulletSpawn = Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.9f));
+		duck.Bullet = Shot;
+		duck.bulletName = Shot.name;
+		duck.explosion = NormalExplosion;
+		duck.chunks = P.Effect("Chunks4");
+		duck.trail = Trail;
+		duck.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Fly(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Fly", at, 0.4f);
+		var fly = go.AddComponent<Fly>();
+		fly.fly = Child(go, "Wings", Vector3.zero);
+		P.Clips(fly.fly, false, "wingtilt", 0.5f);
+		fly.BulletSpawn = Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.8f));
+		fly.Bullet = Shot;
+		fly.bulletName = Shot.name;
+		fly.explosion = NormalExplosion;
+		fly.chunks = P.Effect("Chunks2");
+		fly.trail = Trail;
+		fly.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Gnat(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Gnat", at, 0.3f);
+		var gnat = go.AddComponent<Gnat>();
+		gnat.explosion = NormalExplosion;
+		gnat.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Pacer(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Pacer", at, 0.4f, 1f, 1f);
+		var pacer = go.AddComponent<Pacer>();
+		// Its waypoints stay in the segment while it flies between them.
+		pacer.targets = new[]
+		{
+			Child(parent, "Pacer Waypoint", at + new Vector3(-3f, 2f, 0f)).transform,
+			Child(parent, "Pacer Waypoint", at + new Vector3(3f, 2f, 0f)).transform,
+			Child(parent, "Pacer Waypoint", at + new Vector3(0f, -2f, 0f)).transform,
+		};
+		pacer.Bullet = P.Bullet("Pacer Bullet", 5, 3f, 8f, true);
+		pacer.bulletName = pacer.Bullet.name;
+		pacer.explosion = NormalExplosion;
+		pacer.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Scorpion(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Scorpion", at, 0.5f, 1f, 3f, 5f);
+		var scorpion = go.AddComponent<Scorpion>();
+		scorpion.mesh = Child(go, "Model", Vector3.zero);
+		P.Clips(scorpion.mesh, true, "Walk", 1f);
+		scorpion.gun = Child(go, "Gun", new Vector3(0f, 0.6f, 0.3f)).transform;
+		scorpion.bulletTransform = Child(scorpion.gun.gameObject, "Muzzle", new Vector3(0f, 0f, 0.6f)).transform;
+		scorpion.Bullet = Shot;
+		scorpion.bulletName = Shot.name;
+		scorpion.explosion = NormalExplosion;
+		scorpion.chunks = P.Effect("Chunks4");
+		scorpion.targetDamage = TargetDamage;
+		scorpion.hitpoints = 20f;
+		scorpion.points = 15;
+		scorpion.shotWaitTime = 2f;
+		return go;
+	}
+
+	static GameObject Seeker(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Seeker", at, 0.4f, 1f, 1f, 5f);
+		var seeker = go.AddComponent<Seeker>();
+		seeker.explosion = P.Effect(seeker.explosionName);
+		seeker.targetDamage = TargetDamage;
+		seeker.hitpoints = 3f;
+		seeker.points = 4;
+		seeker.damageMultiplier = 1f;
+		return go;
+	}
+
+	static GameObject ShieldBot(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "ShieldBot", at, 0f, 200f, 5f);
+		go.AddComponent<BoxCollider>().size = new Vector3(1f, 2f, 1f);
+		go.AddComponent<AudioSource>().clip = P.Clip("Swing", 0.5f);
+		var bot = go.AddComponent<ShieldBot>();
+		bot.shieldbot = Child(go, "Model", Vector3.zero);
+		P.Clips(bot.shieldbot, true, "idle", 1f, "run", 1f, "swoop", 1f, "u-jab", 0.8f, "a-jab", 0.8f, "f-jab", 0.8f, "shield", 1.5f);
+		// Sensors ahead of it (top, middle, bottom) that only the ship sets off, and the sword.
+		bot.topCollider = Zone(go, "Top Sensor", new Vector3(0f, 2.5f, 1.5f));
+		bot.middleCollider = Zone(go, "Middle Sensor", new Vector3(0f, 0f, 1.5f));
+		bot.bottomCollider = Zone(go, "Bottom Sensor", new Vector3(0f, -2.5f, 1.5f));
+		foreach (GameObject sensor in new[] { bot.topCollider, bot.middleCollider, bot.bottomCollider }) sensor.AddComponent<Triggered>();
+		bot.saber = Zone(go, "Saber", new Vector3(0f, 0.5f, 1f));
+		bot.saber.AddComponent<DamageOnCollision>();
+		bot.swordDamage = 15f;
+		bot.explosion = P.Effect("Big Explosion", 2f);
+		bot.chunks = P.Effect("Chunks7");
+		bot.targetDamage = TargetDamage;
+		return go;
+	}
+
+	/// <summary>A trigger box that only the ship sets off.</summary>
+	static GameObject Zone(GameObject bot, string name, Vector3 at)
+	{
+		GameObject go = Child(bot, name, at);
+		go.layer = LevelLayers.Trigger;
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(1f, 2.5f, 1.5f);
+		return go;
+	}
+
+	/// <summary>Two zappers facing each other across the lane (their beam is blocked by nothing but the ship) and
+	/// the switch they depend on.</summary>
+	static GameObject Zappers(GameObject parent, Vector3 at)
+	{
+		var power = Child(parent, "Switch", at + new Vector3(1.5f, -6f, 0f)).AddComponent<Switch>();
+		Zapper top = Zapper(parent, at + new Vector3(0f, 6f, 0f), Quaternion.Euler(90f, 0f, 0f));
+		Zapper bottom = Zapper(parent, at + new Vector3(0f, -6f, 0f), Quaternion.Euler(-90f, 0f, 0f));
+		top.ZapperDependancy = bottom.gameObject;
+		bottom.ZapperDependancy = top.gameObject;
+		top.SwitchDependancy = bottom.SwitchDependancy = power.gameObject;
+		return top.gameObject;
+	}
+
+	static Zapper Zapper(GameObject parent, Vector3 at, Quaternion facing)
+	{
+		GameObject go = Body(parent, "Zapper", at, 0.6f, 0f);
+		go.transform.localRotation = facing;
+		go.tag = "Enemy Neutral";
+		var zapper = go.AddComponent<Zapper>();
+		go.AddComponent<LineRenderer>().sharedMaterials = new[] { new Material { name = "Bolt" }, new Material { name = "Bolt Glow" } };
+		GameObject ball = Child(go, "Ball", Vector3.zero);
+		P.Clips(ball, false, "Charge", 0.5f);
+		Child(ball, "Glow Ball", Vector3.zero);
+		zapper.explosion = P.Effect("Blue Explosion");
+		zapper.boltExplode = P.Effect("Bolt Explode", 0.3f);
+		zapper.targetDamage = TargetDamage;
+		return zapper;
+	}
+
+	static GameObject Zipper(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Zipper", at, 0.4f);
+		var zipper = go.AddComponent<Zipper>();
+		zipper.includeLayers = (1 << LevelLayers.Structure) | (1 << LevelLayers.Obstacle);
+		zipper.explosion = NormalExplosion;
+		zipper.chunks = P.Effect("Chunks2");
+		zipper.trail = Trail;
+		zipper.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject EmitterOrb(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "EmitterOrb", at, 0.8f, 0f);
+		var orb = go.AddComponent<EmitterOrb>();
+		Child(go, "Core", Vector3.zero);
+		Child(go, "Orb", Vector3.zero).AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Orb" }, new Material { name = "Orb Lightning" } };
+		orb.Bullet = P.Bullet(orb.bulletName, 5, 4f);
+		orb.SparkBurst = P.Effect(orb.sparkBurstName, 0.5f);
+		orb.explosion = P.Effect(orb.explosionName);
+		orb.targetDamage = TargetDamage;
+		return go;
+	}
+
+	static GameObject Mine(GameObject parent, Vector3 at)
+	{
+		GameObject go = Child(parent, "Mine", at);
+		P.MineParts(go, "Big Explosion", "Chunks4").hitpoints = 3;
+		return go;
+	}
+
+	static GameObject Eye(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "Eye", at, 1f, 5f, 1f);
+		go.AddComponent<ParticleSystem>().playOnAwake = false;
+		AudioSource sound = go.AddComponent<AudioSource>();
+		sound.clip = P.Clip("Eye", 1f);
+		sound.playOnAwake = false;
+		var eye = go.AddComponent<Eye>();
+		eye.hitpoints = 40f;
+		eye.targetDamage = TargetDamage;
+		eye.assistants = P.Once("Assistants", () =>
+		{
+			GameObject prefab = Engine.NewPrefab("Assistants");
+			Rigidbody body = prefab.AddComponent<Rigidbody>();
+			body.useGravity = false;
+			body.drag = 2f;
+			var helpers = prefab.AddComponent<Assistants>();
+			var balls = new GameObject[4];
+			var lines = new LineRenderer[4];
+			var triggers = new DamageTrigger[4];
+			for (int i = 0; i < 4; i++)
+			{
+				balls[i] = Child(prefab, "Ball" + (i + 1), Quaternion.Euler(0f, 0f, 90f * i) * Vector3.right);
+				balls[i].layer = LevelLayers.PlayerProjectile;
+				lines[i] = balls[i].AddComponent<LineRenderer>();
+				var hit = balls[i].AddComponent<SphereCollider>();
+				hit.isTrigger = true;
+				hit.radius = 0.4f;
+				triggers[i] = balls[i].AddComponent<DamageTrigger>();
+				triggers[i].damage = 2.5f;
+				balls[i].SetActive(i == 0);
+			}
+			helpers.ball1 = balls[0]; helpers.ball2 = balls[1]; helpers.ball3 = balls[2]; helpers.ball4 = balls[3];
+			helpers.lr1 = lines[0]; helpers.lr2 = lines[1]; helpers.lr3 = lines[2]; helpers.lr4 = lines[3];
+			helpers.DamageTrigger1 = triggers[0]; helpers.DamageTrigger2 = triggers[1]; helpers.DamageTrigger3 = triggers[2]; helpers.DamageTrigger4 = triggers[3];
+			return prefab;
+		});
+		return go;
+	}
+
+	static GameObject SplatBall(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "SplatBall", at, 0.8f);
+		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Splat Ball" } };
+		var ball = go.AddComponent<SplatBall>();
+		ball.explosion = P.Effect("SplatBallPop");
+		ball.splat = P.Once("Splat", () =>
+		{
+			GameObject splat = Engine.NewPrefab("Splat");
+			splat.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Splat" } };
+			return splat;
+		});
+		ball.HighSpeedMaterials = new[] { new Material { name = "Splat Ball Fast" } };
+		ball.LowSpeedMaterials = new[] { new Material { name = "Splat Ball Slow" } };
+		return go;
+	}
+
+	static GameObject BounceSpike(GameObject parent, Vector3 at)
+	{
+		GameObject go = Body(parent, "BounceSpike", at, 0.5f);
+		var spike = go.AddComponent<BounceSpike>();
+		spike.xspeed = 1.5f;
+		spike.yspeed = 4f;
+		spike.explosion = NormalExplosion;
+		spike.chunks = P.Effect("Chunks4");
+		spike.trail = Trail;
+		spike.targetDamage = TargetDamage;
+		return go;
+	}
+}

@@ -1,0 +1,114 @@
+// Enemy parts for the level scenes: the pooled effects and projectiles the enemies spawn, and the pools they spawn into.
+using System.Collections.Generic;
+using PathologicalGames;
+using UnityEngine;
+
+public static class EnemyPrefabs
+{
+	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+
+	/// <summary>The pools the enemies spawn into that no script caches: scene pools under "Spawn Pool" (the others are
+	/// made by GameStartup.CacheSpawnables, named after their prefabs).</summary>
+	public static void ScenePools()
+	{
+		GameObject spawnPool = GameObject.FindGameObjectWithTag("Spawn Pool");
+		foreach (string name in new[] { "Blue Spark Burst", "Enemy Bullet Explosion" })
+			if (spawnPool.transform.Find(name) == null) Builders.Child(spawnPool, name).AddComponent<SpawnPool>();
+	}
+
+	/// <summary>A prefab made once per scene (prefabs go with the scene that made them).</summary>
+	public static GameObject Once(string name, System.Func<GameObject> build)
+	{
+		GameObject prefab;
+		if (!made.TryGetValue(name, out prefab) || prefab == null) made[name] = prefab = build();
+		return prefab;
+	}
+
+	/// <summary>A pooled effect named as its pool that goes back to it after a while.</summary>
+	public static GameObject Effect(string pool, float seconds = 1f)
+	{
+		return Once(pool, () => NewEffect(pool, seconds));
+	}
+
+	/// <summary>A pooled effect with a rigidbody (its spawner sets its velocity or pushes it).</summary>
+	public static GameObject MovingEffect(string pool, float seconds = 1f)
+	{
+		return Once(pool, () =>
+		{
+			GameObject prefab = NewEffect(pool, seconds);
+			prefab.AddComponent<Rigidbody>().useGravity = false;
+			return prefab;
+		});
+	}
+
+	static GameObject NewEffect(string pool, float seconds)
+	{
+		GameObject prefab = Engine.NewPrefab(pool);
+		prefab.AddComponent<ParticleSystem>();
+		var back = prefab.AddComponent<DespawnAfterWait>();
+		back.poolName = pool;
+		back.waittime = seconds;
+		return prefab;
+	}
+
+	/// <summary>An enemy projectile named as its pool: flies (pushed by its shooter or its own speed), may home,
+	/// hurts the ship on contact and goes back to its pool.</summary>
+	public static GameObject Bullet(string pool, int damage, float lifeSpan = 3f, float speed = 0f, bool homing = false)
+	{
+		return Once(pool, () =>
+		{
+			GameObject prefab = Engine.NewPrefab(pool);
+			prefab.layer = LevelLayers.EnemyProjectile;
+			Rigidbody body = prefab.AddComponent<Rigidbody>();
+			body.useGravity = false;
+			body.angularDrag = 20f;
+			body.drag = speed > 0f ? 1f : 0f;
+			var shot = prefab.AddComponent<EnemyProjectile>();
+			shot.poolName = pool;
+			shot.damage = damage;
+			shot.speed = speed;
+			shot.isHoming = homing;
+			shot.HomingAccuracy = 5f;
+			shot.lifeSpan = lifeSpan;
+			shot.despawnOnLeftExit = true;
+			shot.explosionName = "Enemy Bullet Explosion";
+			shot.Explosion = Effect("Enemy Bullet Explosion", 0.5f);
+			var hit = prefab.AddComponent<SphereCollider>();
+			hit.radius = 0.25f;
+			hit.isTrigger = true;
+			return prefab;
+		});
+	}
+
+	/// <summary>A spinning mine (tagged for homing missiles) whose trigger lights its fuse; it blasts into the named pools.</summary>
+	public static Mine MineParts(GameObject go, string explosionName, string chunksName)
+	{
+		go.tag = "Target";
+		go.layer = LevelLayers.Mine;
+		Rigidbody body = go.AddComponent<Rigidbody>();
+		body.useGravity = false;
+		body.angularDrag = 1f;
+		var fuse = go.AddComponent<SphereCollider>();
+		fuse.isTrigger = true;
+		fuse.radius = 0.6f;
+		Clips(go, false, "Mine", 1f);
+		var mine = go.AddComponent<Mine>();
+		mine.explosion = Effect(mine.explosionName = explosionName, 2f);
+		mine.chunks = Effect(mine.chunksName = chunksName);
+		mine.spinMultiplier = 20;
+		return mine;
+	}
+
+	public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
+
+	/// <summary>An animation with the named states (clip lengths in seconds); the first plays on enable when
+	/// autoPlay is set.</summary>
+	public static Animation Clips(GameObject go, bool autoPlay, params object[] nameLengthPairs)
+	{
+		Animation anim = go.AddComponent<Animation>();
+		anim.playAutomatically = autoPlay;
+		for (int i = 0; i < nameLengthPairs.Length; i += 2)
+			anim.AddClip(new AnimationClip { name = (string)nameLengthPairs[i], length = (float)nameLengthPairs[i + 1] }, (string)nameLengthPairs[i]);
+		return anim;
+	}
+}

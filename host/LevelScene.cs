@@ -1,0 +1,371 @@
+// Builder of the level scenes ("Tutorial", "Tutorial2", "<World> - Level N", "<World> - Boss"): startup with fader and HUD, ship, scrolling anchor, cameras, spawn pools, the level with its segments, finish line and ghost.
+using System;
+using System.Linq;
+using System.Reflection;
+using PathologicalGames;
+using UnityEngine;
+
+public static class LevelScene
+{
+	public static readonly string[] Worlds = { "Terradomus", "Katora", "Debris Field", "Eremos", "Telma", "Nimbulos", "Glacia", "Plousia", "Magmir", "Zirgonian Mega Star Ship", "Black Hole" };
+
+	/// <summary>One generic layout: segments of SegmentLength along x from SegmentStart, the boss arena and the finish line after them.</summary>
+	public const int Segments = 5;
+	public const float SegmentStart = 10f, SegmentLength = 25f;
+	public const float BossX = SegmentStart + Segments * SegmentLength, FinishX = BossX + 15f;
+
+	/// <summary>Registers a builder for every level scene the code loads.</summary>
+	public static void Register()
+	{
+		Add("Tutorial");
+		Add("Tutorial2");
+		foreach (string world in Worlds)
+		{
+			for (int n = 1; n <= 4; n++) Add(world + " - Level " + n);
+			Add(world + " - Boss");
+		}
+	}
+
+	static void Add(string name) { Engine.RegisterScene(name, () => Build(name)); }
+
+	public static void Build(string sceneName)
+	{
+		LevelLayers.Apply();
+		bool tutorial = sceneName.StartsWith("Tutorial"), boss = sceneName.EndsWith(" - Boss");
+		int world = Math.Max(0, Array.FindIndex(Worlds, w => sceneName.StartsWith(w + " - ")));
+
+		// Starts run in creation order (REFERENCE section 9): the startup first, the HUD after the finish line, the ghost after the HUD.
+		var startup = new GameObject("!StartUp");
+		startup.tag = "Startup";
+		startup.AddComponent<GameStartup>();
+		startup.AddComponent<GUITexture>();
+		var fader = startup.AddComponent<ScreenFader>();
+
+		GameObject anchor = Body("Main Position", 0.814f);
+		anchor.tag = "Screen Follow";
+		var main = anchor.AddComponent<MainPosition>();
+
+		GameObject holder = Body("Camera Holder", 1.9445f);
+		holder.tag = "Game Camera Holder";
+		holder.AddComponent<CameraHolder>();
+		GameObject camera = Builders.Child(holder, "Game Camera");
+		camera.tag = "Game Camera";
+		camera.transform.localPosition = new Vector3(0f, 0f, -20f);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<FastBloom>();
+		camera.AddComponent<AntialiasingAsPostEffect>();
+		camera.AddComponent<AmplifyColorEffect>();
+		camera.AddComponent<DepthOfFieldScatter>();
+		camera.AddComponent<GameCamera>();
+
+		var pools = new GameObject("Spawn Pool");
+		pools.tag = "Spawn Pool";
+		pools.AddComponent<DespawnAll>();
+
+		Player player = Ship(pools);
+
+		new GameObject("Finish Level").AddComponent<FinishLevel>().tag = "Finish Level";
+		var finish = new GameObject("_FinishLine").AddComponent<FinishLine>();
+		finish.transform.position = new Vector3(FinishX, 0f, 0f);
+		Trigger(finish.gameObject, new Vector3(2f, 30f, 10f));
+		finish.WorldNumber = world;
+		finish.LevelNumber = tutorial ? 0 : boss ? 5 : sceneName[sceneName.Length - 1] - '0';
+
+		// The ground: LevelSegments re-arms its segments on every respawn; the strip only kills what is out of bounds.
+		var structure = new GameObject("Level Structure");
+		structure.tag = "Level Segments";
+		structure.AddComponent<LevelSegments>();
+		for (int i = 0; i * SegmentLength < FinishX + 20f; i++)
+		{
+			GameObject segment = Builders.Child(structure, "Ground" + i);
+			segment.transform.position = new Vector3(i * SegmentLength, 0f, 0f);
+			var stream = segment.AddComponent<EnableSegment>();
+			stream.StartActive = i == 0;
+			stream.Size = SegmentLength + 5f;
+			GameObject strip = Builders.Child(segment, "Floor");
+			strip.tag = "No Impact Damage";
+			strip.layer = LevelLayers.Structure;
+			strip.transform.localPosition = new Vector3(SegmentLength / 2f, -7.8f, 0f);
+			strip.AddComponent<BoxCollider>().size = new Vector3(SegmentLength, 2f, 10f);
+		}
+
+		var checkPoints = new GameObject("CheckPoints").AddComponent<CheckPointParent>();
+		for (int i = 0; i < Segments; i++)
+		{
+			var point = Builders.Child(checkPoints.gameObject, "CheckPoint" + i).AddComponent<CheckPoint>();
+			point.transform.position = new Vector3(SegmentStart + i * SegmentLength, 0f, 0f);
+			point.id = i;
+			point.player = player;
+		}
+		var backdrop = new GameObject("Backdrop").AddComponent<RepeatElement>();
+		backdrop.transform.position = new Vector3(20f, 0f, 40f);
+		backdrop.MovementAmount = 60f;
+		backdrop.CrossLineAmount = 30f;
+
+		if (tutorial) Tutorial(sceneName == "Tutorial");
+
+		var music = new GameObject("Music");
+		music.AddComponent<AudioSource>().clip = Clip("Level Music", 120f);
+		music.GetComponent<AudioSource>().loop = true;
+		music.AddComponent<MusicGeneralFadeLoop>();
+
+		fader.Level = LevelPrefab(pools, tutorial, boss, world);
+		// A copy in the scene: its content starts on the first frame and fills its pools; the fader replaces it on frame 3.
+		UnityEngine.Object.Instantiate(fader.Level);
+
+		var bar = new GameObject("BossBar");
+		if (boss)
+		{
+			bar.AddComponent<BossHealthBar>();
+			var prep = new GameObject("BossPrep").AddComponent<BossPrep>();
+			prep.transform.position = new Vector3(BossX, 0f, 0f);
+			prep.thisMainPosition = main;
+			prep.bossBar = bar;
+			prep.boostEnableWaitTime = 3f;
+		}
+		else bar.SetActive(false);
+		Hud(bar);
+		Body("!Ghost", 10f).AddComponent<GhostShip>();
+		LevelEffects.Add();
+	}
+
+	static Player Ship(GameObject pools)
+	{
+		GameObject ship = Body("!PlayerShip", 0.814f);
+		ship.tag = "Player";
+		ship.layer = LevelLayers.Player;
+		ship.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+		ship.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.4f, 1.4f);
+		var build = ship.AddComponent<PlayerShipBuild>();
+		var player = build.myPlayer = ship.AddComponent<Player>();
+		player.myTransform = ship.transform;
+		AudioSource boost = ship.AddComponent<AudioSource>();
+		boost.clip = Clip("Boost", 2f);
+		boost.playOnAwake = false;
+
+		player.shipParts = Builders.Child(ship, "ShipParts");
+		foreach (FieldInfo f in typeof(PlayerShipBuild).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+		{
+			GameObject part = Builders.Child(player.shipParts, f.Name);
+			part.SetActive(false);
+			f.SetValue(build, part);
+		}
+		player.shipMesh = Builders.Child(ship, "ShipMesh");
+		player.playerMesh = player.shipMesh.transform;
+		player.NormalShip = new[] { new Material { name = "Normal Ship" } };
+		player.BlueShip = new[] { new Material { name = "Blue Ship" } };
+		player.YellowShip = new[] { new Material { name = "Yellow Ship" } };
+		player.shipMesh.AddComponent<MeshRenderer>().sharedMaterials = player.NormalShip;
+		player.shipsCore = Builders.Child(ship, "Core");
+		player.shipsCore.layer = LevelLayers.PlayerCore;
+		player.shipsCore.AddComponent<SphereCollider>().isTrigger = true;
+		player.shipsCore.GetComponent<SphereCollider>().radius = 0.3f;
+		player.shipsCore.AddComponent<KillThisPlayerOnTrigger>();
+
+		player.bullet = Projectiles("Bullet", 39, Effect("Bullet Explosion", 0.5f), pools);
+		player.missile = Projectiles("Missile", 17, Effect("Missile Explosion", 1f), pools);
+		player.explode = Effect("Big Explosion", 2f);
+		player.steam = Effect("Steam Burst", 1f);
+		player.damageSmoke = Effect("Damage Smoke", 1.5f);
+		player.sparks = Effect("ShipDamage", 1f);
+		player.sparks.AddComponent<Rigidbody>().useGravity = false;
+		player.sparks.AddComponent<AudioSource>().clip = Clip("Spark", 0.5f);
+		player.trail = Effect("Trail", 2f);
+		player.trail.AddComponent<Rigidbody>().useGravity = false;
+		return player;
+	}
+
+	/// <summary>Prefabs of projectile ids 1..count (index 0 unused), each with its pre-existing pool of the same name.</summary>
+	static GameObject[] Projectiles(string kind, int count, GameObject explosion, GameObject pools)
+	{
+		Pool(pools, explosion.name);
+		var prefabs = new GameObject[count + 1];
+		for (int id = 1; id <= count; id++)
+		{
+			GameObject p = prefabs[id] = Engine.NewPrefab(kind + id);
+			p.layer = LevelLayers.PlayerProjectile;
+			Rigidbody body = p.AddComponent<Rigidbody>();
+			body.useGravity = false;
+			body.drag = 1f;
+			p.AddComponent<SphereCollider>().isTrigger = true;
+			p.GetComponent<SphereCollider>().radius = 0.25f;
+			var shot = p.AddComponent<PlayerProjectile>();
+			shot.myRigidbody = body;
+			shot.poolName = p.name;
+			shot.Explosion = explosion;
+			shot.ExplosionName = explosion.name;
+			shot.bulletSpeedForward = kind == "Missile" ? 25f : 40f;
+			shot.damage = kind == "Missile" ? 25f : 10f;
+			if (kind == "Missile")
+			{
+				shot.shootCooldown = 0.5f;
+				shot.isHoming = id >= 10;
+			}
+			Pool(pools, p.name);
+		}
+		return prefabs;
+	}
+
+	/// <summary>The Level prefab: segments (each an EnableSegment) holding pickups, a rock and the enemies, plus the boss arena.</summary>
+	static GameObject LevelPrefab(GameObject pools, bool tutorial, bool boss, int world)
+	{
+		GameObject level = Engine.NewPrefab("Level");
+		level.tag = "Destroy When Player Death";
+		level.AddComponent<Level>();
+		GameObject yellow = Effect("Yellow Got", 1f), blue = Effect("Blue Got", 1f), green = Effect("Green Got", 1f), red = Effect("Red Got", 1f);
+		GameObject blast = Effect("Bomb Explosion", 1f);
+		for (int i = 0; i < Segments; i++)
+		{
+			GameObject segment = Builders.Child(level, "Segment" + i);
+			segment.transform.localPosition = new Vector3(SegmentStart + i * SegmentLength, 0f, 0f);
+			segment.AddComponent<EnableSegment>();
+			for (int c = 0; c < 3; c++)
+			{
+				var coin = Pickup<Coin>(segment, 2f + c, 0f);
+				coin.amount = 25;
+				coin.coinsound = Clip("Coin", 0.5f);
+				coin.gotitem = yellow;
+			}
+			var boostup = Pickup<Boostup>(segment, 6f, 3f);
+			boostup.amount = 50;
+			boostup.gotitem = green;
+			var healthup = Pickup<Healthup>(segment, 8f, -3f);
+			healthup.amount = 50;
+			healthup.gotitem = red;
+			foreach (Component glow in new Component[] { boostup, healthup })
+			{
+				glow.gameObject.AddComponent<ParticleSystem>();
+				glow.gameObject.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(), new Material(), new Material() };
+			}
+			var shield = Pickup<ShieldPowerup>(segment, 10f, 4.5f);
+			shield.shieldSound = Clip("Shield", 0.5f);
+			shield.gotitem = blue;
+			var blaster = Pickup<WeaponPowerup>(segment, 12f, -4.5f);
+			blaster.powerup = Clip("Powerup", 0.5f);
+			blaster.gotitem = yellow;
+			var missiles = Pickup<WeaponPowerup>(segment, 14f, 5.5f);
+			missiles.MissileUp = true;
+			missiles.powerup = blaster.powerup;
+			missiles.gotitem = blue;
+			var bomb = Pickup<Bomb>(segment, 16f, -5.5f);
+			bomb.explosion = blast;
+			bomb.explosionName = blast.name;
+			GameObject rock = Builders.Child(segment, "Rock");
+			rock.layer = LevelLayers.Obstacle;
+			rock.transform.localPosition = new Vector3(20f, -5.5f, 0f);
+			rock.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 4f);
+			if (!tutorial) LevelContent.Populate(segment, i);
+		}
+		if (boss)
+		{
+			// The boss arena stays active from the start, so the boss starts with the level and fills its pools.
+			GameObject arena = Builders.Child(level, "BossSegment");
+			arena.transform.localPosition = new Vector3(BossX, 0f, 0f);
+			var stream = arena.AddComponent<EnableSegment>();
+			stream.StartActive = true;
+			stream.DontDie = true;
+			LevelContent.Boss(arena, world);
+		}
+		return level;
+	}
+
+	/// <summary>The tutorials' talk popups and teleporter pads; the first tutorial's exit fades into the second.</summary>
+	static void Tutorial(bool first)
+	{
+		string[] texts = first
+			? new[] { "Steer with the stick. Hold Boost to speed up.", "Hold Fire to shoot. Let the guns cool down.", "Fly into a teleporter pad to jump to the other." }
+			: new[] { "Collect coins to buy upgrades.", "Shields, health and boosts help you reach the finish." };
+		for (int i = 0; i < texts.Length; i++)
+		{
+			var popup = new GameObject("TextPopup" + i).AddComponent<TextPopup>();
+			popup.transform.position = new Vector3(2f + 20f * i, 0f, 0f);
+			popup.text = texts[i];
+			popup.waitTime = 3f;
+		}
+		if (!first) return;
+		var teleporter = new GameObject("Teleporter");
+		teleporter.AddComponent<AudioSource>().clip = Clip("Teleport", 1f);
+		teleporter.GetComponent<AudioSource>().playOnAwake = false;
+		var pads = teleporter.AddComponent<Teleporter>();
+		pads.teleportA = Pad(teleporter, "TeleportA", new Vector3(50f, -4f, 0f));
+		pads.teleportB = Pad(teleporter, "TeleportB", new Vector3(58f, 4f, 0f));
+		var exit = new GameObject("Tutorial Exit").AddComponent<FadeAndLoadOnTrigger>();
+		exit.transform.position = new Vector3(FinishX - 10f, 0f, 0f);
+		Trigger(exit.gameObject, new Vector3(2f, 30f, 10f));
+		exit.myLevel = "Tutorial2";
+		exit.delayFadeStart = 0.5f;
+	}
+
+	static Triggered Pad(GameObject teleporter, string name, Vector3 position)
+	{
+		GameObject pad = Builders.Child(teleporter, name);
+		pad.transform.position = position;
+		Trigger(pad, new Vector3(1.5f, 1f, 4f));
+		pad.AddComponent<MeshRenderer>();
+		pad.AddComponent<ParticleSystem>();
+		pad.AddComponent<ParticleSystemRenderer>();
+		return pad.AddComponent<Triggered>();
+	}
+
+	static T Pickup<T>(GameObject segment, float x, float y) where T : Component
+	{
+		GameObject go = Builders.Child(segment, typeof(T).Name);
+		go.transform.localPosition = new Vector3(x, y, 0f);
+		go.layer = LevelLayers.Pickup;
+		go.AddComponent<SphereCollider>().isTrigger = true;
+		return go.AddComponent<T>();
+	}
+
+	static UIController Hud(GameObject bossBar)
+	{
+		var hud = new GameObject("HUD");
+		var ui = hud.AddComponent<UIController>();
+		foreach (string n in new[] { "WeaponCool", "WeaponHot", "HealthBar", "BoostBar", "BoostBarDisable", "ScoreMultiBar", "WeaponSet", "ProgressBar", "Thermometer" })
+			typeof(UIController).GetField(n).SetValue(ui, Builders.Child(hud, n).AddComponent<UISprite>().gameObject);
+		foreach (string n in new[] { "ScoreText", "MoneyText", "EndMessage", "TimeMessage" })
+			typeof(UIController).GetField(n).SetValue(ui, Builders.Child(hud, n).AddComponent<UILabel>().gameObject);
+		ui.PointsNeeded2 = Builders.Child(hud, "PointsNeeded2").AddComponent<UILabel>();
+		ui.PointsNeeded2.gameObject.AddComponent<UITweener>();
+		ui.PointsNeeded3 = Builders.Child(hud, "PointsNeeded3").AddComponent<UILabel>();
+		ui.PointsNeeded3.gameObject.AddComponent<UITweener>();
+		ui.PauseWindow = Builders.Child(hud, "PauseWindow").AddComponent<UITweener>();
+		ui.PauseWindow.gameObject.SetActive(false);
+		ui.TalkWindow = Builders.Child(hud, "TalkWindow");
+		ui.TalkWindow.SetActive(false);
+		ui.BossBar = bossBar;
+		bossBar.transform.SetParent(hud.transform, false);
+		return ui;
+	}
+
+	static GameObject Body(string name, float drag)
+	{
+		var go = new GameObject(name);
+		Rigidbody body = go.AddComponent<Rigidbody>();
+		body.useGravity = false;
+		body.drag = drag;
+		return go;
+	}
+
+	static void Trigger(GameObject go, Vector3 size)
+	{
+		go.layer = LevelLayers.Trigger;
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = size;
+	}
+
+	/// <summary>An effect prefab that returns itself to its pool (named like the prefab) after a while.</summary>
+	static GameObject Effect(string name, float life)
+	{
+		GameObject fx = Engine.NewPrefab(name);
+		fx.AddComponent<ParticleSystem>();
+		var despawn = fx.AddComponent<DespawnAfterWait>();
+		despawn.waittime = life;
+		despawn.poolName = name;
+		return fx;
+	}
+
+	static void Pool(GameObject pools, string name) { Builders.Child(pools, name).AddComponent<SpawnPool>(); }
+
+	static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
+}

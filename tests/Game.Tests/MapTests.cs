@@ -1,0 +1,320 @@
+// World map jobs (P1-P9) through the host's "Map" scene, then the rules they rest on: star counting, unlocks, ghost replies, edge moves.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class MapTests : GameTest
+{
+	GameServer.Server server;
+
+	// GameTest.ResetStatics's TypeInitializer.Invoke does nothing on .NET 10 (a type initialises once), and statics without
+	// initializers are never cleared: so each test clears the game's statics and runs their initializers itself.
+	public MapTests()
+	{
+		foreach (Type t in typeof(Map).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+		{
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer == null) continue;
+			var init = new DynamicMethod("init", null, Type.EmptyTypes, typeof(MapTests).Module, true);
+			ILGenerator il = init.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			init.Invoke(null, null);
+		}
+	}
+
+	public override void Dispose()
+	{
+		if (server != null) server.Stop();
+		base.Dispose();
+	}
+
+	// Opens the map and waits out its fade-in (2 s), after which levels can be chosen.
+	static Map Open()
+	{
+		Load("Map");
+		Run("frames 130");
+		return Find<Map>();
+	}
+
+	static void Move(string axis, int value) { Run("axis " + axis + " " + value, "frames 2", "axis " + axis + " 0", "frames 8"); }
+
+	static void ZoomIn() { Run("press Select", "frames 70"); }
+
+	// Confirms the difficulty popup; returns the frames until the level load happened.
+	static int Confirm()
+	{
+		Run("press Select");
+		int frames = 0;
+		while (Application.loadedLevelName == "Map" && frames < 600) { Engine.Frame(); frames++; }
+		return frames;
+	}
+
+	// Chooses level 1 of the selected world and starts it.
+	static int Launch()
+	{
+		Map.MapZoomed = false;
+		Open();
+		ZoomIn();
+		Run("press Select");
+		return Confirm();
+	}
+
+	// A ghost-run service that keeps the runs of the stats records posted to it.
+	void Serve(params string[] runs)
+	{
+		int port = FreePort();
+		server = new GameServer.Server(port, new Dictionary<string, string>());
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		using (var client = new HttpClient())
+			foreach (string run in runs)
+			{
+				string content = Convert.ToBase64String(Encoding.UTF8.GetBytes(run));
+				string digits = Regex.Replace(content, "[^0-9]", "");
+				int v = int.Parse(digits.Length > 6 ? digits.Substring(digits.Length - 6) : digits);
+				var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "contentstring", content }, { "hash", (v + 5784891).ToString() } });
+				string reply = client.PostAsync("http://127.0.0.1:" + port + "/api/receive_006.php", form).Result.Content.ReadAsStringAsync().Result;
+				Assert.Equal("OK", reply);
+			}
+	}
+
+	[Fact]
+	public void SceneRunsIdleAndFiring()
+	{
+		Load("Map");
+		Run("frames 600", "hold Fire1", "frames 600", "release Fire1");
+		Assert.Empty(Engine.Exceptions);
+		Assert.Contains("label Map/worldName: Terradomus", Run("show"));
+	}
+
+	[Fact]
+	public void OpeningSavesAndShowsProgress()
+	{
+		GameStartup.PlayerOneMoney = 350;
+		GameStartup.WorldScoreTotalLevel1[0] = 5000;
+		Load("Map");
+		string screen = Run("frames 5", "show");
+		Assert.Contains("moneyLabel: $ 350", screen);
+		Assert.Contains("starsLabel: 3", screen);
+		Assert.Contains("worldName: Terradomus", screen);
+		Assert.Single(Directory.GetFiles(DataFolder, "*.dat"));
+		Assert.Equal(1000, GameStartup.ScoreNeededLevel1Star2World[0]);
+		Map map = Find<Map>();
+		Assert.True(map.MapNewSprite[0].enabled);
+		Assert.False(map.MapNewSprite[1].enabled);
+	}
+
+	[Fact]
+	public void BrowsingFollowsTheLines()
+	{
+		Open();
+		Move("Horizontal", 1);
+		Assert.Contains("worldName: Debris Field", Run("show"));
+		Move("Vertical", 1);
+		Move("Horizontal", -1);
+		Assert.Equal(1, Map.LocationSelected);
+		Assert.Contains("worldName: Katora", Run("show"));
+	}
+
+	[Fact]
+	public void SelectZoomsInAndBackZoomsOut()
+	{
+		Map map = Open();
+		Music music = Find<Music>();
+		Run("press Select", "frames 10");
+		Assert.True(map.MapCamera.animation.IsPlaying("Zoom Terradomus"));
+		Run("frames 60");
+		Assert.True(Map.MapZoomed);
+		Assert.Equal(1f, music.intenseLayer.volume);
+		Assert.Equal(0f, music.normalLayer.volume);
+		Assert.Contains("SelectALabel: Select a level.", Run("show"));
+		Run("press Back", "frames 70");
+		Assert.False(Map.MapZoomed);
+		Assert.Equal(1f, music.normalLayer.volume);
+		Assert.Contains("SelectALabel: Select a world.", Run("show"));
+	}
+
+	[Fact]
+	public void ZoomedWorldShowsBestRunsAndLocks()
+	{
+		GameStartup.WorldScoreTotalLevel1[0] = 1500;
+		GameStartup.WorldTimeTotalLevel1[0] = 75.5f;
+		Map map = Open();
+		ZoomIn();
+		string screen = Run("show");
+		Assert.Contains("BestScore1: 1500", screen);
+		Assert.Contains("BestTime1: 1:15.5", screen);
+		Assert.Contains("Level1TotalStar1: 2000", screen);
+		Assert.Contains("level3Message: You need [ffc600]4 Stars[ffffff] to unlock.", screen);
+		Assert.Equal(new[] { "Star Gold", "Star Gold", "Star Grey" }, map.level1Star.Select(s => s.spriteName));
+		Assert.Equal("Lock", map.level3Star[2].spriteName);
+		Move("Vertical", -1);
+		Move("Vertical", -1);
+		Run("press Select");
+		Assert.Equal(3, Map.LevelSelected);
+		Assert.True(map.myAudio[3].isPlaying);
+		Assert.DoesNotContain("forward Map/popUpWindow", Run("show"));
+	}
+
+	[Fact]
+	public void ChosenLevelAsksDifficultyAndLoads()
+	{
+		PlayerSetup.GhostOptionSelected = 4;
+		Open();
+		ZoomIn();
+		Run("press Select");
+		Assert.NotNull(GameObject.Find("rankLow"));
+		Assert.Contains("popUpWindowDesc: Minimal scoring potential", Run("show"));
+		Move("Horizontal", 1);
+		Assert.Contains("popUpWindowDesc: Low scoring potential", Run("show"));
+		Move("Horizontal", 1);
+		Confirm();
+		Assert.Equal("Terradomus - Level 1", Application.loadedLevelName);
+		Assert.Equal(2, PlayerSetup.difficulty);
+	}
+
+	[Fact]
+	public void NamedPlayersRunIsFetchedForTheLevel()
+	{
+		Serve("ace;0.0.6;0;1;42.5;900^10,20;30,40;^");
+		PlayerSetup.GhostOptionSelected = 3;
+		PlayerSetup.GhostUsername = "ace";
+		Launch();
+		Assert.Equal("Terradomus - Level 1", Application.loadedLevelName);
+		Assert.Equal("ace", GhostShip.ghostName);
+		Assert.Equal("42.5", GhostShip.ghostTime);
+		Assert.Equal(new[] { 10, 20, 30, 40 }, new[] { GhostShip.xPos[1], GhostShip.yPos[1], GhostShip.xPos[2], GhostShip.yPos[2] });
+		Assert.False(GhostShip.noConnection || GhostShip.noRun);
+	}
+
+	[Fact]
+	public void BackOnTheOverviewLoadsMenu()
+	{
+		Load("Map");
+		Run("frames 5", "press Back", "frames 40");
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void BeatLevelPromptAutoSelectsWorldOne()
+	{
+		Map.MapZoomed = true;
+		GameStartup.WorldScoreTotalLevel1[0] = 500;
+		Load("Map");
+		Assert.Contains("forward Map/beatLevelPopup", Run("frames 5", "show"));
+		Run("press Select", "frames 200");
+		Assert.Equal(1, Map.LocationSelected);
+		Assert.True(Map.MapZoomed);
+		Assert.Contains("worldName: Katora", Run("show"));
+	}
+
+	[Fact]
+	public void CameraTestKeysPlayTheZoomClips()
+	{
+		Load("Map");
+		Animation clips = Find<MapCameraTesting>().animation;
+		Run("hold Fire1", "frames 1", "release Fire1");
+		Assert.True(clips.IsPlaying("Zoom to 1"));
+		Run("hold Boost", "frames 1", "release Boost");
+		Assert.True(clips.IsPlaying("Zoom to 2"));
+		Run("axis WeaponSelect 1", "frames 1");
+		Assert.True(clips.IsPlaying("Zoom from 1 to 2"));
+	}
+
+	// ---- rules ----
+
+	[Fact]
+	public void StarsCountByStrictScoreThresholds()
+	{
+		GameStartup.WorldScoreTotalLevel1[0] = 1;     // > 0: one star
+		GameStartup.WorldScoreTotalLevel2[0] = 1201;  // > 1200: two
+		GameStartup.WorldScoreTotalLevel3[0] = 2800;  // = 2800, not above: still two
+		GameStartup.WorldScoreTotalLevel4[0] = 3201;  // > 3200: three
+		GameStartup.WorldScoreTotalLevel1[5] = 6001;  // world 5: > 6000, two
+		Load("Map");
+		Assert.Contains("starsLabel: 10", Run("frames 2", "show"));
+	}
+
+	[Fact]
+	public void LevelUnlocksAtExactlyItsStarCount()
+	{
+		GameStartup.WorldScoreTotalLevel1[0] = 1500;
+		Map map = Open();
+		string screen = Run("show");
+		Assert.Contains("level2Message: [00ffff]Unlocked!", screen);
+		Assert.Contains("level3Message: You need", screen);
+		Assert.True(map.newLevel[1].enabled);
+		Assert.False(map.newLevel[2].enabled);
+	}
+
+	[Fact]
+	public void StoredRunIsUsedAndFetchedOwnRunIsKept()
+	{
+		PlayerSetup.GhostRun[0, 1] = "5,6;7,8";
+		Launch();
+		Assert.Equal(new[] { 5, 6, 7, 8 }, new[] { GhostShip.xPos[1], GhostShip.yPos[1], GhostShip.xPos[2], GhostShip.yPos[2] });
+		Assert.False(GhostShip.noConnection);
+
+		Serve("me;0.0.6;0;1;50;0^1,2;^");
+		StatKeeper.username = "me";
+		PlayerSetup.GhostRun[0, 1] = null;
+		Launch();
+		Assert.Equal("1,2;", PlayerSetup.GhostRun[0, 1]);
+	}
+
+	[Fact]
+	public void GhostRepliesWithoutARunStillLoadTheLevel()
+	{
+		PlayerSetup.GhostOptionSelected = 2;
+		Assert.InRange(Launch(), 1, 240);
+		Assert.True(GhostShip.noConnection);
+
+		Serve("bad;0.0.6;0;1;9;0^x,1;^");
+		Launch();
+		Assert.True(GhostShip.noConnection);
+
+		PlayerSetup.GhostOptionSelected = 3;
+		PlayerSetup.GhostUsername = "nobody";
+		Launch();
+		Assert.True(GhostShip.noRun);
+		Assert.False(GhostShip.noConnection);
+		Assert.Equal("nobody", GhostShip.ghostName);
+
+		Auth.noDataConnection = true;
+		Launch();
+		Assert.True(GhostShip.noConnection);
+		Assert.Equal("Terradomus - Level 1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MovesGoExactlyAlongTheDrawnLines()
+	{
+		for (int world = 0; world <= 10; world++)
+		{
+			Map.LocationSelected = world;
+			Map map = Open();
+			Vector3 here = map.locations[world].transform.position;
+			var lit = map.lineRenderers.Where(l => l.startColor.a == 1f).Select(l => l.positions[0] == here ? l.positions[1] : l.positions[0]);
+			var linked = new HashSet<int>(lit.Select(p => Array.FindIndex(map.locations, g => g.transform.position == p)));
+			var reached = new HashSet<int>();
+			foreach (string move in new[] { "Horizontal 1", "Horizontal -1", "Vertical 1", "Vertical -1" })
+			{
+				Map.LocationSelected = world;
+				Load("Map");
+				Move(move.Split(' ')[0], int.Parse(move.Split(' ')[1]));
+				if (Map.LocationSelected != world) reached.Add(Map.LocationSelected);
+			}
+			Assert.True(linked.SetEquals(reached), "world " + world + ": lines " + string.Join(",", linked) + ", moves " + string.Join(",", reached));
+		}
+	}
+}
