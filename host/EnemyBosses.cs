@@ -40,7 +40,15 @@ public static class EnemyBosses
 		robot.leftShoulder = Part(go, "Left Shoulder", new Vector3(0f, 1.2f, -1.2f), 80f);
 		robot.rightArm = Part(go, "Right Arm", new Vector3(0f, -0.5f, 1.6f), 60f);
 		robot.leftArm = Part(go, "Left Arm", new Vector3(0f, -0.5f, -1.6f), 60f);
-		robot.MegaFireball = P.Bullet("Mega Fireball", 30, 4f);
+		// Its fireball bursts on the ship into a blast that splashes whatever body enters it.
+		GameObject blast = P.Effect("Fireball Blast", 0.5f);
+		blast.layer = LevelLayers.EnemyProjectile;
+		blast.AddComponent<SphereCollider>().isTrigger = true;
+		var splash = blast.AddComponent<SplashDamage>();
+		splash.radius = 3f;
+		splash.damage = 20f;
+		splash.power = 200f;
+		robot.MegaFireball = P.Bullet("Mega Fireball", 30, 4f, 0f, false, blast.name);
 		robot.detectionLayers = (1 << LevelLayers.Structure) | (1 << LevelLayers.Obstacle);
 		return go;
 	}

@@ -45,19 +45,25 @@ public static class EnemyKinds
 
 	static GameObject Brute(GameObject parent, Vector3 at)
 	{
-		GameObject go = Body(parent, "Brute", at, 0f, 20f, 3f);
+		GameObject go = Body(parent, "Brute", at, 0f, 20f, 3f, 20f);
+		go.transform.localRotation = Quaternion.Euler(0f, 270f, 90f);
 		go.AddComponent<AudioSource>().clip = P.Clip("Laser", 1f);
 		var brute = go.AddComponent<Brute>();
-		// Children 0-4: armour plates passing the ship's hits to the Brute; 5 and 6: the laser origins.
+		// It rolls a quarter turn either way to fire, so its wings lie along its x axis. Children 0-4: armour plates
+		// passing the ship's hits to the Brute; 5 and 6: the laser origins at the wing tips.
 		for (int i = 0; i < 5; i++)
 		{
-			GameObject plate = Child(go, "Plate" + i, new Vector3(0f, 0.8f * (i - 2), 0f));
+			GameObject plate = Child(go, "Plate" + i, new Vector3(0.8f * (i - 2), 0f, 0f));
 			plate.layer = LevelLayers.Enemy;
 			plate.AddComponent<SphereCollider>().radius = 0.4f;
 			plate.AddComponent<BruteColliders>().targetDamage = TargetDamage;
 		}
-		Child(go, "Top Laser", new Vector3(0f, 1.6f, 0.5f)).AddComponent<LineRenderer>();
-		Child(go, "Bottom Laser", new Vector3(0f, -1.6f, 0.5f)).AddComponent<LineRenderer>();
+		Child(go, "Right Laser", new Vector3(1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
+		Child(go, "Left Laser", new Vector3(-1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
+		// A targeting beam that shows for a moment once it is switched on.
+		GameObject aim = Child(go, "Targeting Laser", new Vector3(0f, 0f, 0.8f));
+		aim.AddComponent<LineRenderer>();
+		aim.AddComponent<Laser>().timeout = 0.5f;
 		brute.hitpoints = 60f;
 		brute.hitLayers = 1 << LevelLayers.Player;
 		brute.sparks = P.Effect("LaserHit", 0.3f);

@@ -12,7 +12,7 @@ public static class EnemyPrefabs
 	public static void ScenePools()
 	{
 		GameObject spawnPool = GameObject.FindGameObjectWithTag("Spawn Pool");
-		foreach (string name in new[] { "Blue Spark Burst", "Enemy Bullet Explosion" })
+		foreach (string name in new[] { "Blue Spark Burst", "Enemy Bullet Explosion", "Fireball Blast" })
 			if (spawnPool.transform.Find(name) == null) Builders.Child(spawnPool, name).AddComponent<SpawnPool>();
 	}
 
@@ -53,7 +53,7 @@ public static class EnemyPrefabs
 
 	/// <summary>An enemy projectile named as its pool: flies (pushed by its shooter or its own speed), may home,
 	/// hurts the ship on contact and goes back to its pool.</summary>
-	public static GameObject Bullet(string pool, int damage, float lifeSpan = 3f, float speed = 0f, bool homing = false)
+	public static GameObject Bullet(string pool, int damage, float lifeSpan = 3f, float speed = 0f, bool homing = false, string blast = "Enemy Bullet Explosion")
 	{
 		return Once(pool, () =>
 		{
@@ -71,8 +71,8 @@ public static class EnemyPrefabs
 			shot.HomingAccuracy = 5f;
 			shot.lifeSpan = lifeSpan;
 			shot.despawnOnLeftExit = true;
-			shot.explosionName = "Enemy Bullet Explosion";
-			shot.Explosion = Effect("Enemy Bullet Explosion", 0.5f);
+			shot.explosionName = blast;
+			shot.Explosion = Effect(blast, 0.5f);
 			var hit = prefab.AddComponent<SphereCollider>();
 			hit.radius = 0.25f;
 			hit.isTrigger = true;
@@ -97,6 +97,29 @@ public static class EnemyPrefabs
 		mine.chunks = Effect(mine.chunksName = chunksName);
 		mine.spinMultiplier = 20;
 		return mine;
+	}
+
+	/// <summary>Lightning far behind the level (it follows the scrolling anchor): flash, reflections, bolt and light.</summary>
+	public static GameObject Lightning()
+	{
+		var go = new GameObject("Lightning");
+		go.AddComponent<AudioSource>().playOnAwake = false;
+		Clips(go, false, "Take 001", 0.333f);
+		var strike = go.AddComponent<Lightning>();
+		strike.flash = Glow(go, "Flash");
+		strike.reflectionTop = Glow(go, "Reflection Top");
+		strike.reflectionBottom = Glow(go, "Reflection Bottom");
+		strike.lightning = Glow(go, "Bolt");
+		strike.pointLight = Builders.Child(go, "Light").AddComponent<Light>();
+		strike.sounds = new[] { Clip("Thunder", 3f), Clip("Thunder Far", 4f) };
+		return go;
+	}
+
+	static GameObject Glow(GameObject parent, string name)
+	{
+		GameObject go = Builders.Child(parent, name);
+		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = name } };
+		return go;
 	}
 
 	public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }

@@ -11,6 +11,8 @@ public static class LevelContent
 	public static void Populate(GameObject segment, int segmentIndex)
 	{
 		EnemyPrefabs.ScenePools();
+		// The level's weather: one lightning for the whole scene, outside the segments that come and go.
+		if (segmentIndex == 0) EnemyPrefabs.Lightning();
 		for (int k = segmentIndex, n = 0; k < EnemyKinds.All.Length; k += LevelScene.Segments, n++)
 			EnemyKinds.All[k](segment, spots[n]);
 	}

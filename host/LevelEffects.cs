@@ -9,7 +9,6 @@ public static class LevelEffects
 	/// <summary>Called at the end of a level's builder: decorates the scene just built and every effect prefab its scripts spawn.</summary>
 	public static void Add()
 	{
-		if (GameObject.Find("Scene Light") != null) return;
 		GameObject ship = GameObject.Find("!PlayerShip"), anchor = GameObject.FindGameObjectWithTag("Screen Follow");
 
 		var sun = new GameObject("Scene Light").AddComponent<Light>();
@@ -92,7 +91,6 @@ public static class LevelEffects
 	/// explosions, the big ones slowing time; moving effects go back to their pool once left behind.</summary>
 	static void Pooled(GameObject prefab)
 	{
-		if (prefab.GetComponent<ParticleDensityLod>() != null) return;
 		var density = prefab.AddComponent<ParticleDensityLod>();
 		density.burstAmountLow = 4;
 		density.burstAmountNormal = 8;

@@ -41,6 +41,7 @@ public static class LevelScene
 		startup.AddComponent<GUITexture>();
 		var fader = startup.AddComponent<ScreenFader>();
 
+		// Drag 0.814 turns the anchor's force (speed 1.2) into the velocity 1.474 that Player and CameraHolder take as normal.
 		GameObject anchor = Body("Main Position", 0.814f);
 		anchor.tag = "Screen Follow";
 		var main = anchor.AddComponent<MainPosition>();
@@ -71,24 +72,7 @@ public static class LevelScene
 		finish.WorldNumber = world;
 		finish.LevelNumber = tutorial ? 0 : boss ? 5 : sceneName[sceneName.Length - 1] - '0';
 
-		// The ground: LevelSegments re-arms its segments on every respawn; the strip only kills what is out of bounds.
-		var structure = new GameObject("Level Structure");
-		structure.tag = "Level Segments";
-		structure.AddComponent<LevelSegments>();
-		for (int i = 0; i * SegmentLength < FinishX + 20f; i++)
-		{
-			GameObject segment = Builders.Child(structure, "Ground" + i);
-			segment.transform.position = new Vector3(i * SegmentLength, 0f, 0f);
-			var stream = segment.AddComponent<EnableSegment>();
-			stream.StartActive = i == 0;
-			stream.Size = SegmentLength + 5f;
-			GameObject strip = Builders.Child(segment, "Floor");
-			strip.tag = "No Impact Damage";
-			strip.layer = LevelLayers.Structure;
-			strip.transform.localPosition = new Vector3(SegmentLength / 2f, -7.8f, 0f);
-			strip.AddComponent<BoxCollider>().size = new Vector3(SegmentLength, 2f, 10f);
-		}
-
+		Ground();
 		var checkPoints = new GameObject("CheckPoints").AddComponent<CheckPointParent>();
 		for (int i = 0; i < Segments; i++)
 		{
@@ -109,7 +93,7 @@ public static class LevelScene
 		music.GetComponent<AudioSource>().loop = true;
 		music.AddComponent<MusicGeneralFadeLoop>();
 
-		fader.Level = LevelPrefab(pools, tutorial, boss, world);
+		fader.Level = LevelPrefab(tutorial, boss, world);
 		// A copy in the scene: its content starts on the first frame and fills its pools; the fader replaces it on frame 3.
 		UnityEngine.Object.Instantiate(fader.Level);
 
@@ -127,6 +111,27 @@ public static class LevelScene
 		Hud(bar);
 		Body("!Ghost", 10f).AddComponent<GhostShip>();
 		LevelEffects.Add();
+	}
+
+	/// <summary>The ground: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
+	static void Ground()
+	{
+		var structure = new GameObject("Level Structure");
+		structure.tag = "Level Segments";
+		structure.AddComponent<LevelSegments>();
+		for (int i = 0; i * SegmentLength < FinishX + 20f; i++)
+		{
+			GameObject segment = Builders.Child(structure, "Ground" + i);
+			segment.transform.position = new Vector3(i * SegmentLength, 0f, 0f);
+			var stream = segment.AddComponent<EnableSegment>();
+			stream.StartActive = i == 0;
+			stream.Size = SegmentLength + 5f;
+			GameObject strip = Builders.Child(segment, "Floor");
+			strip.tag = "No Impact Damage";
+			strip.layer = LevelLayers.Structure;
+			strip.transform.localPosition = new Vector3(SegmentLength / 2f, -7.8f, 0f);
+			strip.AddComponent<BoxCollider>().size = new Vector3(SegmentLength, 2f, 10f);
+		}
 	}
 
 	static Player Ship(GameObject pools)
@@ -207,7 +212,7 @@ public static class LevelScene
 	}
 
 	/// <summary>The Level prefab: segments (each an EnableSegment) holding pickups, a rock and the enemies, plus the boss arena.</summary>
-	static GameObject LevelPrefab(GameObject pools, bool tutorial, bool boss, int world)
+	static GameObject LevelPrefab(bool tutorial, bool boss, int world)
 	{
 		GameObject level = Engine.NewPrefab("Level");
 		level.tag = "Destroy When Player Death";
@@ -312,7 +317,9 @@ public static class LevelScene
 		GameObject go = Builders.Child(segment, typeof(T).Name);
 		go.transform.localPosition = new Vector3(x, y, 0f);
 		go.layer = LevelLayers.Pickup;
-		go.AddComponent<SphereCollider>().isTrigger = true;
+		var area = go.AddComponent<SphereCollider>();
+		area.isTrigger = true;
+		area.radius = 0.25f;
 		return go.AddComponent<T>();
 	}
 

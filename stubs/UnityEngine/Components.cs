@@ -246,7 +246,8 @@ namespace UnityEngine
 				}
 				return sharedMaterials;
 			}
-			set { sharedMaterials = value; instanced = true; }
+			// Unity copies the array given, so the caller may reuse it for another renderer.
+			set { sharedMaterials = (Material[])value.Clone(); instanced = true; }
 		}
 		public Material material
 		{

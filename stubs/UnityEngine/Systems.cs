@@ -128,7 +128,7 @@ namespace UnityEngine
 		public static void SetString(string key, string value)
 		{
 			Dictionary<string, string> d = Read();
-			d[key] = value;
+			d[key] = value ?? "";
 			Directory.CreateDirectory(Application.DataFolder);
 			File.WriteAllLines(FilePath, d.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
 		}

@@ -6,54 +6,293 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
+	static Player Ship { get { return GameObject.Find("!PlayerShip").GetComponent<Player>(); } }
+
 	/// <summary>Loads a level and moves the scrolling anchor (and the ship with it) up to the named enemy, whose
 	/// segment then switches it on.</summary>
-	static GameObject Reach(string scene, string name, float distance = 10f)
+	static GameObject Reach(string scene, string name, float distance = 10f, float shipY = 0f)
 	{
 		Load(scene);
 		Run("frames 10");
-		GameObject enemy = Engine.AllObjects().First(g => g.name == name && g.transform.root.name == "Level(Clone)");
+		return Approach(Live(name), distance, shipY);
+	}
+
+	/// <summary>The named object of the level in play (the fader's copy of the Level prefab).</summary>
+	static GameObject Live(string name)
+	{
+		return Engine.AllObjects().First(g => g.name == name && g.transform.root.name == "Level(Clone)");
+	}
+
+	static GameObject Approach(GameObject enemy, float distance, float shipY)
+	{
 		float x = enemy.transform.position.x - distance;
 		MainPosition.myTransform.position = new Vector3(x, 0f, -22f);
-		GameObject.Find("!PlayerShip").transform.position = new Vector3(x, 0f, 0f);
+		Ship.transform.position = new Vector3(x, shipY, 0f);
 		Run("frames 90");
 		return enemy;
 	}
 
-	/// <summary>Whether the pool holds a live instance within a unit or two of the point.</summary>
+	/// <summary>Whether the pool holds a live instance within a couple of units of the point.</summary>
 	static bool SpawnedNear(string pool, Vector3 at)
 	{
 		return PoolManager.Pools[pool].transform.Cast<Transform>().Any(t => t.gameObject.activeSelf && (t.position - at).magnitude < 2.5f);
 	}
 
 	[Theory]
-	[InlineData("Brute", "Brute Damaged", "")] // E1
-	[InlineData("Crawler", "Chunks2", "")] // E2
-	[InlineData("Snake", null, "")] // E3
-	[InlineData("Duck", "Chunks4", "")] // E4
-	[InlineData("Fly", "Trail", "")] // E5
-	[InlineData("Gnat", "Normal Explosion", "")] // E6
-	[InlineData("Pacer", "Normal Explosion", "")] // E7
-	[InlineData("Scorpion", "Chunks4", "")] // E8
-	[InlineData("Seeker", "TinyExplosion", "")] // E9
-	[InlineData("ShieldBot", "Chunks7", "")] // E10
-	[InlineData("Zapper", "Blue Explosion", "Ball/Glow Ball")] // E11
-	[InlineData("Zipper", "Chunks2", "")] // E12
-	[InlineData("EmitterOrb", "Blue Explosion", "Orb")] // E13
-	[InlineData("BounceSpike", "Chunks4", "")] // E20
-	public void EnemyDiesWithItsEffectsAndPoints(string kind, string pool, string part)
+	[InlineData("Brute", "Brute Damaged", "", true)] // E1
+	[InlineData("Crawler", "Chunks2", "", true)] // E2
+	[InlineData("Snake", null, "", false)] // E3
+	[InlineData("Duck", "Chunks4", "", true)] // E4
+	[InlineData("Fly", "Trail", "", true)] // E5
+	[InlineData("Gnat", "Normal Explosion", "", true)] // E6
+	[InlineData("Pacer", "Normal Explosion", "", true)] // E7
+	[InlineData("Scorpion", "Chunks4", "", true)] // E8
+	[InlineData("Seeker", "TinyExplosion", "", true)] // E9
+	[InlineData("ShieldBot", "Chunks7", "", true)] // E10
+	[InlineData("Zapper", "Blue Explosion", "Ball/Glow Ball", false)] // E11
+	[InlineData("Zipper", "Chunks2", "", true)] // E12
+	[InlineData("EmitterOrb", "Blue Explosion", "Orb", false)] // E13
+	[InlineData("SplatBall", "SplatBallPop", null, true)] // E19: no points, gone for good
+	[InlineData("BounceSpike", "Chunks4", "", true)] // E20
+	public void EnemyMovesAndDiesWithItsEffectsAndPoints(string kind, string pool, string part, bool moves)
 	{
 		GameObject enemy = Reach("Terradomus - Level 1", kind);
 		Assert.True(enemy.activeInHierarchy);
 		Vector3 start = enemy.transform.position;
 		Run("frames 30");
+		Assert.Equal(moves, enemy.transform.position != start);
 		int score = GameStartup.score;
 		Vector3 at = enemy.transform.position;
 		enemy.SendMessage("TakeDamage", 1000f);
 		Run("frames 25");
-		Assert.True(GameStartup.score > score);
-		Assert.False(part == "" ? enemy.activeInHierarchy : enemy.transform.Find(part).gameObject.activeInHierarchy);
+		if (part == null) Assert.True(enemy == null && GameStartup.score == score);
+		else Assert.False((part == "" ? enemy : enemy.transform.Find(part).gameObject).activeInHierarchy);
+		Assert.True(part == null || GameStartup.score > score);
 		if (pool != null) Assert.True(SpawnedNear(pool, at));
 		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void BruteLasersTheShipAndItsWreckBlowsUp()
+	{
+		GameObject brute = Reach("Terradomus - Level 1", "Brute", 13f, -1.5f + 1.6f);
+		int f = 0;
+		for (; f < 400 && Ship.hitpoints >= 100f; f++) Run("frames 1");
+		Assert.True(Ship.hitpoints < 100f);
+		Assert.True(PoolManager.Pools["LaserHit"].Count > 0);
+		brute.transform.GetChild(0).SendMessage("TakeDamage", 100f);
+		Run("frames 2");
+		Transform wreck = PoolManager.Pools["Brute Damaged"].transform.Cast<Transform>().Single(t => t.gameObject.activeSelf);
+		Run("frames 240"); // the explosion's slow motion stretches the wreck's two seconds
+		Assert.False(wreck.gameObject.activeSelf);
+		Assert.Equal(2, PoolManager.Pools["Brute Head"].Count);
+	}
+
+	[Fact]
+	public void ZappersFireOnlyWhileTheirSwitchIsOn()
+	{
+		Load("Terradomus - Level 1");
+		Run("frames 10");
+		var power = Live("Switch").GetComponent<Switch>();
+		power.isOn = false;
+		GameObject zapper = Approach(Live("Zapper"), 0f, 1f);
+		Ship.transform.position = new Vector3(zapper.transform.position.x, 1f, 0f);
+		Run("frames 10");
+		Assert.Equal(100f, Ship.hitpoints);
+		Assert.False(zapper.GetComponent<LineRenderer>().enabled);
+		power.isOn = true;
+		Run("frames 5");
+		Assert.True(Ship.hitpoints < 100f);
+		Assert.True(zapper.GetComponent<LineRenderer>().enabled);
+		Assert.True(SpawnedNear("Bolt Explode", Ship.transform.position));
+	}
+
+	[Fact]
+	public void MineFuseBurnsThenTheBlastFallsOffWithDistance()
+	{
+		GameObject mine = Reach("Terradomus - Level 1", "Mine");
+		Ship.transform.position = mine.transform.position + new Vector3(-3f, 0f, 0f);
+		mine.SendMessage("TakeDamage", 1f);
+		Run("frames 30");
+		Assert.True(mine.activeSelf);
+		float hp = 0f, distance = 0f;
+		for (int f = 0; f < 30 && mine.activeSelf; f++)
+		{
+			hp = Ship.hitpoints;
+			distance = (mine.transform.position - Ship.transform.position).magnitude;
+			Run("frames 1");
+		}
+		Assert.False(mine.activeSelf);
+		Assert.True(SpawnedNear("Big Explosion", mine.transform.position));
+		Assert.InRange(hp - Ship.hitpoints, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier - 1f, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier + 1f);
+	}
+
+	[Fact]
+	public void EyeDropsAssistantsAsItsHitpointsFallThenEscapes()
+	{
+		PlayerSetup.popedUpOrb = true; // seen the orb tip before: no slow-motion tip
+		GameObject eye = Reach("Terradomus - Level 1", "Eye");
+		int score = GameStartup.score;
+		float y = eye.transform.position.y;
+		eye.SendMessage("TakeDamage", 5f);
+		Run("frames 2");
+		var helpers = PoolManager.Pools["Assistants"].transform.Cast<Transform>().Single(t => t.gameObject.activeSelf).GetComponent<Assistants>();
+		Assert.True(helpers.ball1.activeSelf && !helpers.ball2.activeSelf);
+		// The drone's ball hurts what stays inside it: a small hit on entry, then a larger one every 20 steps.
+		helpers.transform.position = eye.transform.position;
+		Run("frames 40");
+		Assert.True(eye.GetComponent<Eye>().hitpoints < 35f - 2.5f * 0.63f);
+		eye.SendMessage("TakeDamage", 40f);
+		Run("frames 30");
+		Assert.True(helpers.ball2.activeSelf && helpers.ball3.activeSelf && helpers.ball4.activeSelf);
+		Assert.True(GameStartup.score > score);
+		Assert.True(eye.transform.position.y < y - 1f);
+	}
+
+	[Fact]
+	public void ShieldBotShieldsAfterAHitAndItsSwordHurtsTheShip()
+	{
+		GameObject bot = Reach("Terradomus - Level 1", "ShieldBot", 5f);
+		var shieldBot = bot.GetComponent<ShieldBot>();
+		shieldBot.TakeDamage(10f);
+		Run("frames 2");
+		shieldBot.TakeDamage(10f);
+		Assert.Equal(42f - 10f - 10f * 0.04f, shieldBot.hitpoints, 3);
+		Ship.transform.position = bot.transform.position + new Vector3(-1.5f, 0f, 0f);
+		float hp = 100f;
+		for (int f = 0; f < 200 && Ship.hitpoints > hp - 1f; f++)
+		{
+			hp = Ship.hitpoints;
+			Run("frames 1");
+		}
+		Assert.InRange(hp - Ship.hitpoints, 15f * DifficultyManagement.PlayerDamageMultiplier - 0.2f, 15f * DifficultyManagement.PlayerDamageMultiplier + 0.2f);
+	}
+
+	[Fact]
+	public void RobotGuardianThrowsFireballsAndDiesWithItsHead()
+	{
+		GameObject robot = Reach("Debris Field - Boss", "RobotGuardian", 12f);
+		for (int f = 0; f < 600 && Ship.hitpoints >= 100f; f++) Run("frames 1");
+		Assert.True(Ship.hitpoints < 100f);
+		Assert.True(SpawnedNear("Fireball Blast", Ship.transform.position));
+		int score = GameStartup.score;
+		GameObject head = Live("Head");
+		head.SendMessage("TakeDamage", 149f);
+		Run("frames 2");
+		Assert.True(robot.GetComponent<RobotGuardian>().head != null);
+		head.SendMessage("TakeDamage", 1f);
+		Run("frames 2");
+		Assert.True(robot.GetComponent<RobotGuardian>().head == null);
+		Assert.True(SpawnedNear("Chunks10", head.transform.position));
+		Assert.Equal("Untagged", robot.tag);
+		Assert.True(GameStartup.score > score);
+	}
+
+	[Fact]
+	public void DragonShipFeedsTheBossBarAndMovesTheFinishLineWhenItDies()
+	{
+		Load("Terradomus - Boss");
+		Run("frames 10");
+		Assert.Equal(800f, GameStartup.bossHitpoints);
+		Transform finish = GameObject.Find("_FinishLine").transform;
+		Assert.Equal(13f, finish.position.z);
+		GameObject dragon = Approach(Live("DragonShip"), 12f, 0f);
+		var model = dragon.GetComponent<DragonShip>().myAnimation;
+		Assert.Equal(1f, model["DragonShipFall"].speed);
+		dragon.SendMessage("TakeDamage", 300f);
+		Assert.Equal(500f, GameStartup.bossHitpoints);
+		int score = GameStartup.score;
+		dragon.SendMessage("TakeDamage", 500f);
+		Run("frames 30");
+		Assert.True(model.IsPlaying("DragonShipDeath"));
+		Assert.Equal(new Vector3(dragon.transform.position.x + 6f, 0f, 0f), finish.position);
+		Assert.True(GameStartup.score > score);
+		Assert.True(PoolManager.Pools["Mega Explosion"].Count > 0);
+	}
+
+	[Theory]
+	[InlineData(0, 4)]
+	[InlineData(1, 7)]
+	[InlineData(2, 10)]
+	public void WormSpitsEggsThatHatchBabyWormsByDifficulty(int difficulty, int babies)
+	{
+		PlayerSetup.difficulty = difficulty;
+		GameObject worm = Reach("Katora - Boss", "Worm", 12f);
+		Assert.Equal(1500f, GameStartup.bossHitpoints);
+		SpawnPool eggs = PoolManager.Pools["Egg"];
+		for (int f = 0; f < 600 && eggs.Count == 0; f++) Run("frames 1");
+		Assert.Equal(1, eggs.Count);
+		for (int f = 0; f < 300 && eggs.Count > 0; f++) Run("frames 1");
+		Assert.Equal(babies, PoolManager.Pools["Baby Worm"].Count);
+		Assert.True(SpawnedNear("Egg Pop", PoolManager.Pools["Baby Worm"].transform.Cast<Transform>().First(t => t.gameObject.activeSelf).position));
+	}
+
+	[Fact]
+	public void WormDiesIntoTheWaterAndMovesTheFinishLine()
+	{
+		GameObject worm = Reach("Katora - Boss", "Worm", 12f);
+		worm.SendMessage("TakeDamage", 1500f);
+		Assert.Equal(0f, GameStartup.bossHitpoints);
+		int score = GameStartup.score;
+		Run("frames 320");
+		Assert.True(worm.GetComponent<Worm>().myAnimation.IsPlaying("Worm Death"));
+		Assert.Equal(0f, GameObject.Find("_FinishLine").transform.position.z);
+		Assert.True(GameStartup.score > score);
+	}
+
+	[Fact]
+	public void EnemyProjectilesHomeOnTheShipHitItAndGoBackToTheirPool()
+	{
+		GameObject pacer = Reach("Terradomus - Level 1", "Pacer", 8f, 2f);
+		SpawnPool shots = PoolManager.Pools["Pacer Bullet"];
+		for (int f = 0; f < 300 && shots.Count == 0; f++) Run("frames 1");
+		Transform shot = shots.transform.Cast<Transform>().First(t => t.gameObject.activeSelf);
+		float hp = Ship.hitpoints, turned = 0f;
+		Vector3 heading = shot.forward;
+		for (int f = 0; f < 240 && shot.gameObject.activeSelf; f++)
+		{
+			turned = Mathf.Max(turned, Vector3.Angle(heading, shot.forward));
+			Run("frames 1");
+		}
+		Assert.True(turned > 30f);
+		Assert.True(Ship.hitpoints < hp);
+		Assert.False(shot.gameObject.activeSelf);
+		Assert.Equal(shots.transform, shot.parent);
+	}
+
+	[Fact]
+	public void LightningStrikesNearTheShipAndTheTargetingLaserFades()
+	{
+		GameObject brute = Reach("Terradomus - Level 1", "Brute");
+		var strike = GameObject.Find("Lightning").GetComponent<Lightning>();
+		float brightest = 0f;
+		for (int f = 0; f < 400; f++)
+		{
+			Run("frames 1");
+			brightest = Mathf.Max(brightest, strike.pointLight.intensity);
+		}
+		Assert.True(brightest > 1f);
+		Assert.Equal(64f, strike.transform.position.z);
+		Assert.InRange(strike.transform.position.x, MainPosition.myTransform.position.x - 61f, MainPosition.myTransform.position.x + 61f);
+		Assert.True(brute.transform.Find("Targeting Laser") == null);
+	}
+
+	[Fact]
+	public void HitsBelowOneHurtWithoutAFlashAndEachKindHasItsDeathThreshold()
+	{
+		GameObject gnat = Reach("Terradomus - Level 1", "Gnat");
+		var zapper = Live("Zapper").GetComponent<Zapper>();
+		SpawnPool flashes = PoolManager.Pools["Target Damage"];
+		int before = flashes.Count;
+		gnat.SendMessage("TakeDamage", 0.5f);
+		zapper.SendMessage("TakeDamage", 0.5f);
+		Run("frames 2");
+		Assert.Equal(before, flashes.Count);
+		Assert.False(gnat.activeSelf); // a Gnat is down below one hitpoint
+		zapper.SendMessage("TakeDamage", 9f);
+		Run("frames 2");
+		Assert.Equal(before + 1, flashes.Count);
+		Assert.Equal(0.5f, zapper.hitpoints);
+		Assert.True(zapper.transform.Find("Ball/Glow Ball").gameObject.activeSelf); // a Zapper lasts until zero
 	}
 }

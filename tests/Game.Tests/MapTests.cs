@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
-using System.Reflection.Emit;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -14,23 +12,6 @@ using Xunit;
 public class MapTests : GameTest
 {
 	GameServer.Server server;
-
-	// GameTest.ResetStatics's TypeInitializer.Invoke does nothing on .NET 10 (a type initialises once), and statics without
-	// initializers are never cleared: so each test clears the game's statics and runs their initializers itself.
-	public MapTests()
-	{
-		foreach (Type t in typeof(Map).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-		{
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer == null) continue;
-			var init = new DynamicMethod("init", null, Type.EmptyTypes, typeof(MapTests).Module, true);
-			ILGenerator il = init.GetILGenerator();
-			il.Emit(OpCodes.Call, t.TypeInitializer);
-			il.Emit(OpCodes.Ret);
-			init.Invoke(null, null);
-		}
-	}
 
 	public override void Dispose()
 	{

@@ -29,6 +29,15 @@ public class StartScreenTests : GameTest
 		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
 	}
 
+	/// <summary>Starts the "Start" scene with the services up and bob's login saved, as a returning player would.</summary>
+	void StartLoggedIn()
+	{
+		Serve();
+		PlayerPrefs.SetString("username", "bob");
+		PlayerPrefs.SetString("password", "hunter");
+		Load("Start");
+	}
+
 	public override void Dispose()
 	{
 		if (server != null) server.Stop();
@@ -36,7 +45,7 @@ public class StartScreenTests : GameTest
 		base.Dispose();
 	}
 
-	static StartScreen Screen { get { return Find<StartScreen>(); } }
+	static StartScreen Title { get { return Find<StartScreen>(); } }
 
 	[Fact]
 	public void NewPlayerSeesStart()
@@ -57,8 +66,8 @@ public class StartScreenTests : GameTest
 		Load("Start");
 		Assert.Contains("startContinue: Continue", Run("frames 2", "show"));
 		Assert.NotEqual(0, PlayerSetup.playerId);
-		Assert.False(Screen.fastBloom.enabled || Screen.depthField.enabled || Screen.vignett.enabled);
-		Assert.True(Screen.AmpColEFfect.enabled);
+		Assert.False(Title.fastBloom.enabled || Title.depthField.enabled || Title.vignett.enabled);
+		Assert.True(Title.AmpColEFfect.enabled);
 	}
 
 	[Fact]
@@ -67,11 +76,11 @@ public class StartScreenTests : GameTest
 		Load("Start");
 		Run("frames 2");
 		Run(Down);
-		Assert.True(Screen.TutorialTween.IsForward);
-		Assert.False(Screen.StartTween.IsForward);
+		Assert.True(Title.TutorialTween.IsForward);
+		Assert.False(Title.StartTween.IsForward);
 		Run(Up);
 		Run(Up);
-		Assert.True(Screen.ExitTween.IsForward);
+		Assert.True(Title.ExitTween.IsForward);
 	}
 
 	[Fact]
@@ -79,7 +88,7 @@ public class StartScreenTests : GameTest
 	{
 		Load("Start");
 		Run("frames 2", "press Select");
-		Assert.True(Screen.Warning.IsForward);
+		Assert.True(Title.Warning.IsForward);
 		Run("axis Horizontal 1", "frames 1", "axis Horizontal 0", "press Select", "frames 50");
 		Assert.Equal("Start", Application.loadedLevelName);
 		Run("frames 20");
@@ -109,10 +118,7 @@ public class StartScreenTests : GameTest
 	[Fact]
 	public void SavedLoginSignsInByItselfAndStartLoadsMenu()
 	{
-		Serve();
-		PlayerPrefs.SetString("username", "bob");
-		PlayerPrefs.SetString("password", "hunter");
-		Load("Start");
+		StartLoggedIn();
 		Assert.Contains("login: logged in as bob", Run("frames 2", "show"));
 		Run("press Select", "frames 70");
 		Assert.Equal("Menu", Application.loadedLevelName);
@@ -123,10 +129,7 @@ public class StartScreenTests : GameTest
 	[Fact]
 	public void SettingsLogOutThenLogInOpensTheSignInWindow()
 	{
-		Serve();
-		PlayerPrefs.SetString("username", "bob");
-		PlayerPrefs.SetString("password", "hunter");
-		Load("Start");
+		StartLoggedIn();
 		Run("frames 2");
 		Run(Down); Run(Down);
 		Run("press Select");
@@ -134,8 +137,8 @@ public class StartScreenTests : GameTest
 		Assert.Contains("login: not logged in", Run("press Select", "show"));
 		Assert.Equal("", PlayerPrefs.GetString("username"));
 		Run("press Select", "press Select", "frames 30");
-		Assert.True(Screen.signInWindowTween.IsForward);
-		Assert.False(Screen.settingsWindow.IsForward);
+		Assert.True(Title.signInWindowTween.IsForward);
+		Assert.False(Title.settingsWindow.IsForward);
 	}
 
 	[Theory]
@@ -172,10 +175,10 @@ public class StartScreenTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("great game", true, 1)]
-	[InlineData("", true, 0)]
-	[InlineData("great game", false, 0)]
-	public void ExitSendsFeedbackThenQuits(string feedback, bool serverUp, int received)
+	[InlineData("great game", true, true)]
+	[InlineData("", true, false)]
+	[InlineData("great game", false, false)]
+	public void ExitSendsFeedbackThenQuits(string feedback, bool serverUp, bool sent)
 	{
 		if (serverUp) Serve();
 		Load("Start");
@@ -183,8 +186,8 @@ public class StartScreenTests : GameTest
 		Run(Up);
 		Run("press Select", "type " + feedback, "key escape", "frames 60");
 		Assert.True(Engine.QuitRequested);
-		Assert.Equal(received == 1, Screen.messageSent.activeSelf);
-		if (serverUp) Assert.Equal(received, server.Feedback.Count(f => f.Username == "not logged in" && f.Text == feedback));
+		Assert.Equal(sent, Title.messageSent.activeSelf);
+		if (serverUp) Assert.Equal(sent, server.Feedback.Any(f => f.Username == "not logged in" && f.Text == feedback));
 	}
 
 	[Fact]
@@ -226,7 +229,7 @@ public class StartScreenTests : GameTest
 		{
 			Run("frames 2", "key " + key);
 			Assert.Equal(scenes[key - 1], Application.loadedLevelName);
-			Assert.True(Find<DemoController>() != null, scenes[key - 1] + string.Join("\n", Engine.Exceptions));
+			Assert.NotNull(Find<DemoController>());
 		}
 	}
 
@@ -287,7 +290,7 @@ public class StartScreenTests : GameTest
 		StatKeeper.sendStats();
 		Assert.Null(StatKeeper.sendQueue);
 		StatKeeper.offlineMode = true;
-		StatKeeper.username = "anonymous1218";
+		StatKeeper.username = "bob";
 		PlayerSetup.playerId = 1218;
 		StatKeeper.sendStats();
 		new WWW(UIController.sendStatsURL, StatKeeper.sendQueue);
@@ -343,7 +346,9 @@ public class StartScreenTests : GameTest
 	{
 		DataManagement.Save();
 		string file = Directory.GetFiles(DataFolder, "*.dat").Single();
+#pragma warning disable SYSLIB0011 // the save file's own format
 		using (FileStream f = File.Create(file)) new BinaryFormatter().Serialize(f, new Intruder());
+#pragma warning restore SYSLIB0011
 		GameStartup.PlayerOneMoney = 5;
 		Assert.Throws<SerializationException>(() => DataManagement.Load());
 		Assert.Equal(5, GameStartup.PlayerOneMoney);

@@ -1,0 +1,227 @@
+// Level jobs L1-L9 (boot, flight, fire, boost, score, death, streaming) through the host's level scenes ("Tutorial", "Tutorial2", "<World> - Level N", "<World> - Boss").
+using System.Linq;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Shared set-up of the level tests: statics of a new process, the ship, moves through the level.</summary>
+public abstract class LevelTestBase : GameTest
+{
+	protected const string Level1 = "Terradomus - Level 1";
+
+	// Statics without initializers keep their values across tests; put back those of a new process.
+	protected LevelTestBase()
+	{
+		Map.LocationSelected = Map.LevelSelected = 0;
+		Auth.noDataConnection = StatKeeper.offlineMode = GhostShip.noConnection = MainPosition.boosting = false;
+		GameStartup.bossHitpoints = FinishLine.LevelTime = 0f;
+		FinishLine.starRating = 0;
+		StatKeeper.sendQueue = null;
+	}
+
+	protected static Player Ship { get { return Find<Player>(); } }
+	protected static UIController Hud { get { return Find<UIController>(); } }
+
+	/// <summary>Loads the scene and runs past its slow intro (the anchor crosses x 1.5 after about 430 frames); a
+	/// shielded ship takes no damage from the level's enemies meanwhile.</summary>
+	protected static void Play(string scene, bool shielded = false)
+	{
+		Load(scene);
+		Run("frames 1");
+		Ship.vunerable = !shielded;
+		Run("frames 449");
+	}
+
+	/// <summary>Puts the anchor, the camera and the ship at x, as if they had scrolled there.</summary>
+	protected static void FlyTo(float x)
+	{
+		Scroll(x);
+		Ship.transform.position = new Vector3(x, 0f, 0f);
+		Run("frames 2");
+	}
+
+	static void Scroll(float x)
+	{
+		MainPosition.myTransform.position = new Vector3(x, 0f, -22f);
+		GameObject.FindWithTag("Game Camera Holder").transform.position = new Vector3(x, 0f, 0f);
+	}
+
+	/// <summary>Puts the ship (and the screen) on the object and lets the physics steps meet them.</summary>
+	protected static void Touch(Component c)
+	{
+		Scroll(Mathf.Max(MainPosition.myTransform.position.x, c.transform.position.x - 2f));
+		Ship.transform.position = c.transform.position;
+		Run("frames 2");
+	}
+
+	protected static string Label(string name) { return GameObject.Find("HUD/" + name).GetComponent<UILabel>().text; }
+
+	/// <summary>A shootable object on the Enemy layer that counts the damage it is sent.</summary>
+	protected static Hittable Target(Vector3 at)
+	{
+		var go = new GameObject("Target");
+		go.layer = LevelLayers.Enemy;
+		go.tag = "Target";
+		go.transform.position = at;
+		go.AddComponent<SphereCollider>().radius = 1f;
+		go.AddComponent<Rigidbody>().isKinematic = true;
+		return go.AddComponent<Hittable>();
+	}
+}
+
+public class Hittable : MonoBehaviour
+{
+	public float damage;
+	void TakeDamage(float amount) { damage += amount; }
+}
+
+public class LevelTests : LevelTestBase
+{
+	[Fact]
+	public void EveryLevelSceneIsRegisteredAndEachLayoutRunsIdleWithoutExceptions()
+	{
+		foreach (string scene in new[] { "Tutorial", "Tutorial2", Level1, "Black Hole - Level 4", "Terradomus - Boss", "Katora - Boss", "Debris Field - Boss" })
+		{
+			Load(scene);
+			Run("frames 600");
+			Assert.True(Engine.Exceptions.Count == 0, scene + ": " + string.Join("; ", Engine.Exceptions.Select(e => e.Message)));
+		}
+		foreach (string world in LevelScene.Worlds)
+			for (int n = 1; n <= 5; n++) Assert.True(Engine.HasScene(world + (n < 5 ? " - Level " + n : " - Boss")));
+	}
+
+	[Fact]
+	public void BootCachesPoolsClearsThemAndFadesIntoAFreshLevel()
+	{
+		GameStartup.score = 500;
+		Load(Level1);
+		Run("frames 1");
+		Level first = Find<Level>();
+		Assert.Equal(10, PoolManager.Pools["Yellow Got"].Count);
+		Run("frames 1");
+		Assert.Equal(0, PoolManager.Pools["Yellow Got"].Count);
+		Assert.Equal(0, GameStartup.score);
+		Assert.Equal("0;0", StatKeeper.level);
+		Run("frames 3");
+		Assert.True(first == null && Find<Level>() != null);
+		Assert.True(Find<ScreenFader>().guiTexture.enabled);
+		Run("frames 300");
+		Assert.False(Find<ScreenFader>().guiTexture.enabled);
+	}
+
+	[Fact]
+	public void AnchorScrollsTheCameraFollowsAndBoostSpeedsUp()
+	{
+		Play("Tutorial");
+		Assert.Equal(1f, Time.timeScale);
+		float x = MainPosition.myTransform.position.x;
+		Assert.True(x > 1.5f);
+		Assert.InRange(GameObject.FindWithTag("Game Camera Holder").transform.position.x - x, -2f, 2f);
+		Run("hold Boost", "frames 120");
+		Assert.True(MainPosition.boosting && MainPosition.speed > 8f && MainPosition.myRigidbody.velocity.x > 5f);
+		Assert.InRange(Ship.transform.position.x - MainPosition.myTransform.position.x, -2f, 2f);
+	}
+
+	[Fact]
+	public void AxesSteerTheShipInsideTheScreenLimits()
+	{
+		Play("Tutorial");
+		Run("axis Vertical 1", "axis Horizontal 1", "frames 300");
+		Assert.InRange(Ship.transform.position.y, 6.5f, 6.9f);
+		Assert.InRange(Ship.transform.position.x - MainPosition.myTransform.position.x, 10f, 10.9f);
+		Run("axis Vertical -1", "axis Horizontal -1", "frames 300");
+		Assert.InRange(Ship.transform.position.y, -6.9f, -6.5f);
+		Assert.InRange(Ship.transform.position.x - MainPosition.myTransform.position.x, -10.9f, -10f);
+	}
+
+	[Fact]
+	public void Fire1ShootsTheLoadoutHeatsTheGunAndLetsOffSteam()
+	{
+		PlayerSetup.MissileForward = 1;
+		PlayerSetup.missileFront = 1;
+		Play("Tutorial");
+		Run("hold Fire1", "frames 30");
+		Assert.True(PoolManager.Pools["Bullet1"].Count > 0 && PoolManager.Pools["Missile1"].Count > 0);
+		Assert.True(Ship.gunHeat > 0f);
+		Assert.True(Hud.WeaponHot.GetComponent<UISprite>().color.a > 0f);
+		Run("frames 200");
+		Assert.True(Ship.gunHeat >= 3f);
+		Assert.True(PoolManager.Pools["Steam Burst"].Count > 0);
+	}
+
+	[Fact]
+	public void BulletsAndHomingMissilesHitExplodeAndGoBackToTheirPools()
+	{
+		PlayerSetup.MissileForward = 1;
+		PlayerSetup.missileFront = 14;
+		Play("Tutorial");
+		Hittable ahead = Target(Ship.transform.position + new Vector3(4f, 0f, 0f));
+		ahead.tag = "Untagged";
+		Hittable above = Target(Ship.transform.position + new Vector3(4f, 3f, 0f));
+		Run("hold Fire1", "frames 40");
+		Assert.True(ahead.damage > 0f && above.damage > 0f);
+		Assert.True(PoolManager.Pools["Bullet Explosion"].Count > 0 && PoolManager.Pools["Missile Explosion"].Count > 0);
+		Run("release Fire1", "frames 60");
+		Assert.Equal(0, PoolManager.Pools["Bullet1"].Count + PoolManager.Pools["Missile14"].Count);
+	}
+
+	[Fact]
+	public void BoostDrainsAndRefillsAndRepairsTheShipOnlyWhileBoosting()
+	{
+		PlayerSetup.difficulty = 2;
+		Play("Tutorial");
+		Ship.hitpoints = 50f;
+		Run("hold Boost", "frames 60", "release Boost", "frames 1");
+		float boost = Player.boost, hitpoints = Ship.hitpoints;
+		Assert.True(boost < 90f && hitpoints > 50f);
+		Run("frames 60");
+		Assert.True(Player.boost > boost);
+		Assert.Equal(hitpoints, Ship.hitpoints);
+	}
+
+	[Fact]
+	public void CoinRaisesMoneyAndScoreAndTheHudShowsThemWithTheMultiplier()
+	{
+		Play("Tutorial");
+		Touch(Find<Coin>());
+		Assert.Equal(45, GameStartup.PlayerOneMoney);
+		Assert.True(GameStartup.score > 0);
+		Assert.Equal("$45", Label("MoneyText"));
+		Assert.Equal(GameStartup.score.ToString(), Label("ScoreText"));
+		int bar = Mathf.Clamp((int)((GameStartup.scoreMultiplier - 6) * 33 * -1), 0, 165);
+		Assert.Equal(bar, Hud.ScoreMultiBar.GetComponent<UISprite>().leftAnchor.absolute);
+	}
+
+	[Fact]
+	public void SelfDestructExplodesFadesAndRespawnsAtTheStartWithTheLevelRebuilt()
+	{
+		Play("Tutorial");
+		Run("frames 60");
+		Level level = Find<Level>();
+		Run("hold Start", "frames 2", "release Start");
+		Assert.True(Ship.hitpoints <= 0f);
+		Assert.Equal(1, PoolManager.Pools["Big Explosion"].Count);
+		Assert.False(Ship.shipMesh.activeSelf);
+		Run("frames 200");
+		Assert.Equal(100f, Ship.hitpoints);
+		Assert.True(Ship.shipMesh.activeSelf && Ship.transform.position.x < 1f);
+		Assert.True(level == null && Find<Level>() != null);
+	}
+
+	[Fact]
+	public void SegmentsStreamInAheadAndOutBehindWhileCheckpointsAndBackdropsFollow()
+	{
+		Play("Tutorial");
+		Transform segment2 = Find<Level>().transform.GetChild(2);
+		Assert.False(segment2.GetChild(0).gameObject.activeSelf);
+		FlyTo(40f);
+		Run("frames 60");
+		Assert.True(segment2.Cast<Transform>().All(t => t.gameObject.activeSelf));
+		Assert.False(Find<Level>().transform.GetChild(0).gameObject.activeSelf);
+		float[] flags = Find<CheckPointParent>().checkPointFlags;
+		Assert.True(flags[0] > 0f && flags[1] > 0f && flags[2] == 0f);
+		FlyTo(60f);
+		Run("frames 130");
+		Assert.Equal(80f, GameObject.Find("Backdrop").transform.position.x);
+	}
+}

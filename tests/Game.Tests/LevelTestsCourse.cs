@@ -1,0 +1,251 @@
+// Level jobs L10-L21 (finish, pause, tips, boss, teleporter, exit, hazards, ghost, pickups, drones, ship build,
+// tutorial flow) through the host's level scenes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+public class LevelTestsCourse : LevelTestBase
+{
+	[Fact]
+	public void FinishRatesTheRunKeepsTheBestsPaysTheBonusAndRetryReloads()
+	{
+		GameStartup.ScoreNeededLevel1Star2World[0] = 1000;
+		GameStartup.ScoreNeededLevel1Star3World[0] = 2000;
+		Play(Level1, true);
+		Touch(Find<Coin>());
+		int score = GameStartup.score;
+		FlyTo(LevelScene.FinishX - 1f);
+		Run("frames 2");
+		Assert.Equal(1, FinishLine.starRating);
+		Assert.Equal("Good Job!", Label("EndMessage"));
+		Assert.Equal(score, GameStartup.WorldScoreTotalLevel1[0]);
+		Assert.Equal(FinishLine.LevelTime, GameStartup.WorldTimeTotalLevel1[0]);
+		Assert.Equal(70, GameStartup.PlayerOneMoney);
+		Assert.Equal("$ +25", Label("BonusCoinTotal"));
+		UIController hud = Hud;
+		Run("frames 100", "axis Horizontal 1", "frames 2", "axis Horizontal 0", "press Select", "frames 60");
+		Assert.True(hud == null && Find<UIController>() != null);
+		Assert.Equal(Level1, Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void FinishSendsTheStatsRecordWithTheRunAndKeepsTheRunAsOwnGhost()
+	{
+		int port = FreePort();
+		server = new GameServer.Server(port, new Dictionary<string, string>());
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		StatKeeper.username = "bob";
+		Map.LevelSelected = 1;
+		Play(Level1, true);
+		FlyTo(LevelScene.FinishX - 1f);
+		Run("frames 100", "press Select");
+		for (int i = 0; i < 200 && Application.loadedLevelName != "Map"; i++)
+		{
+			Run("frames 1");
+			System.Threading.Thread.Sleep(5);
+		}
+		GameServer.StatsRecord record = server.StatsRecords.Single();
+		Assert.Equal("bob", record.User);
+		Assert.Equal(1, record.Level);
+		Assert.Equal(PlayerSetup.GhostRun[0, 1], record.GhostRecording);
+		Assert.True(record.GhostRecording.Split(';').Length > 50);
+		Assert.Equal("Map", Application.loadedLevelName);
+	}
+
+	GameServer.Server server;
+
+	public override void Dispose()
+	{
+		if (server != null) server.Stop();
+		base.Dispose();
+	}
+
+	[Theory]
+	[InlineData(Level1, 2, "Map")]
+	[InlineData(Level1, 1, "Menu")]
+	[InlineData("Tutorial", 1, "Start")]
+	public void BackPausesNoResumesAndTheOtherChoicesLeaveTheLevel(string scene, int lefts, string goesTo)
+	{
+		Play(scene, true);
+		Ship.vunerable = true;
+		Run("press Back");
+		Assert.Equal(0.001f, Time.timeScale);
+		Assert.True(Hud.PauseWindow.gameObject.activeSelf);
+		Run("press Select", "frames 120");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Hud.PauseWindow.gameObject.activeSelf);
+		Run("press Back");
+		for (int i = 0; i < lefts; i++) Run("axis Horizontal -1", "frames 2", "axis Horizontal 0", "frames 2");
+		Run("press Select", "frames 60");
+		Assert.Equal(goesTo, Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TalkWindowShowsPopupTextAndAWeaponTipRunsInSlowMotion()
+	{
+		Load("Tutorial");
+		Run("frames 470");
+		Assert.True(Hud.TalkWindow.activeSelf);
+		Assert.Equal("Steer with the stick. Hold Boost to speed up.", Label("WindowText"));
+		Run("frames 220");
+		Assert.False(Hud.TalkWindow.activeSelf);
+		Touch(Find<WeaponPowerup>());
+		Run("frames 30");
+		Assert.Equal(0.001f, Time.timeScale);
+		Assert.True(Hud.PopUpBlaster.activeSelf);
+		Run("frames 400");
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void BossPrepShowsTheBossBarWhichTracksTheBossHitpoints()
+	{
+		Play("Katora - Boss", true);
+		GameObject bar = Hud.BossBar;
+		Assert.False(bar.activeSelf);
+		FlyTo(LevelScene.BossX + 1f);
+		Assert.True(bar.activeSelf && !Ship.canBoost);
+		Run("frames 200");
+		Assert.True(Ship.canBoost);
+		UISprite health = bar.GetComponent<BossHealthBar>().bossBarHealth;
+		Assert.Equal(-937, health.leftAnchor.absolute);
+		GameStartup.bossHitpoints /= 2f;
+		Run("frames 120");
+		Assert.InRange(health.leftAnchor.absolute, -575, -571);
+	}
+
+	[Fact]
+	public void TeleporterPadMovesTheShipToTheOtherPad()
+	{
+		Play("Tutorial");
+		FlyTo(50f);
+		var pads = Find<Teleporter>();
+		Touch(pads.teleportA);
+		Run("frames 2");
+		Assert.InRange((Ship.transform.position - pads.teleportB.transform.position).magnitude, 0f, 0.5f);
+	}
+
+	[Fact]
+	public void TutorialExitFadesAndLoadsTutorial2()
+	{
+		Play("Tutorial");
+		FlyTo(LevelScene.FinishX - 10f);
+		Assert.False(Ship.vunerable);
+		Run("frames 90");
+		Assert.Equal("Tutorial2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void RocksDamageTheShipAndTheGroundKillsItWhenLeftBehind()
+	{
+		Play("Tutorial");
+		Touch(Find<Level>().transform.GetChild(0).Find("Rock"));
+		Assert.InRange(Ship.hitpoints, 80f, 92f);
+		FlyTo(20f);
+		Ship.transform.position = new Vector3(20f - 10.85f, -6.9f, 0f);
+		Run("frames 2");
+		Assert.True(Ship.hitpoints <= 0f);
+	}
+
+	[Fact]
+	public void GhostFollowsTheFetchedRunUntilTheFinish()
+	{
+		PlayerSetup.GhostOptionSelected = 2;
+		GhostShip.ghostName = "ace";
+		for (int i = 0; i < 4500; i++)
+		{
+			GhostShip.xPos[i] = 5 * i;
+			GhostShip.yPos[i] = 20;
+		}
+		Play(Level1, true);
+		Assert.Equal("ace", Label("ghostLabel"));
+		Transform ghost = GameObject.Find("!Ghost").transform;
+		Assert.InRange(ghost.position.y, 1.5f, 2.5f);
+		Assert.InRange(ghost.position.x - GhostShip.xPos[GhostShip.frameCounter / 2] * 0.1f, -4f, 1f);
+		Run("frames 900");
+		Assert.False(ghost.GetComponent<GhostShip>().playIt);
+	}
+
+	[Fact]
+	public void PickupsPayOutOnce()
+	{
+		PlayerSetup.popedUpBlaster = PlayerSetup.popedUpMissile = true;
+		Play("Tutorial");
+		Player ship = Ship;
+		Coin coin = Find<Coin>();
+		Touch(coin);
+		Touch(coin);
+		Assert.Equal(45, GameStartup.PlayerOneMoney);
+		Player.boost = 20f;
+		Touch(Find<Boostup>());
+		Assert.InRange(Player.boost, 70f, 72f);
+		ship.hitpoints = 30f;
+		Touch(Find<Healthup>());
+		Assert.InRange(ship.hitpoints, 80f, 82f);
+		Touch(Find<ShieldPowerup>());
+		Assert.Equal(0.8f, ship.additionalShielding);
+		Assert.Equal("Blue Ship", ship.playerMesh.renderer.sharedMaterial.name);
+		Touch(Find<WeaponPowerup>());
+		Assert.Equal(1, ship.GunBulletFront);
+		Touch(Find<WeaponPowerup>());
+		Assert.True(ship.GunMissileFront == 1 && ship.missileFront == 1);
+		Bomb bomb = Find<Bomb>();
+		Hittable near = Target(bomb.transform.position + new Vector3(0f, 2f, 0f));
+		Touch(bomb);
+		Assert.True(near.damage > 0f);
+	}
+
+	[Fact]
+	public void EyeDropsAssistantDronesTetheredToTheShip()
+	{
+		PlayerSetup.popedUpOrb = true;
+		Play(Level1, true);
+		Eye eye = Find<Level>().GetComponentsInChildren<Eye>(true).First();
+		FlyTo(eye.transform.position.x - 8f);
+		Run("frames 60");
+		eye.SendMessage("TakeDamage", eye.hitpoints * 0.2f);
+		Run("frames 2");
+		Assistants drone = Find<Assistants>();
+		float far = (drone.transform.position - Ship.transform.position).magnitude;
+		Run("frames 120");
+		Assert.True((drone.transform.position - Ship.transform.position).magnitude < far);
+		Assert.Equal(Ship.transform.position, drone.lr1.positions[1]);
+		Ship.hitpoints = 0f;
+		Run("frames 2");
+		Assert.False(drone.lr1.enabled);
+	}
+
+	[Fact]
+	public void ShipIsBuiltFromTheFittedUpgrades()
+	{
+		PlayerSetup.BlasterForward = 2;
+		PlayerSetup.BlastFuser = 3;
+		PlayerSetup.ShockPhaseInverter = 1;
+		PlayerSetup.bulletFront = 5;
+		Load("Tutorial");
+		Run("frames 1");
+		PlayerShipBuild build = Find<PlayerShipBuild>();
+		Assert.True(build.BlasterForward2.activeSelf && build.BlastFuser3.activeSelf && build.ShockPhaseInverter1.activeSelf);
+		Assert.False(build.BlasterRear1.activeSelf || build.ShockPhaseInverter2.activeSelf);
+		Assert.Equal(2, Ship.GunBulletFront);
+		Assert.Equal(1.2001f, Ship.ShootRate, 3);
+		Assert.Equal(0.93f, Ship.playerShield, 3);
+		Assert.Equal(Ship.acceleration, MainPosition.acceleration);
+		Run("frames 450", "hold Fire1", "frames 20");
+		Assert.True(PoolManager.Pools["Bullet5"].Count >= 2);
+	}
+
+	[Fact]
+	public void Tutorial2FinishReturnsToTheStartScreen()
+	{
+		Play("Tutorial2");
+		FlyTo(LevelScene.FinishX - 1f);
+		Run("frames 30", "press Select", "frames 60");
+		Assert.Equal("Start", Application.loadedLevelName);
+		Assert.True(Map.LocationSelected == 99 && Map.LevelSelected == 2);
+	}
+}
