@@ -227,17 +227,17 @@ public static class EnemyKinds
 		return go;
 	}
 
-	/// <summary>Two zappers facing each other across the lane (their beam is blocked by nothing but the ship) and
-	/// the switch they depend on.</summary>
+	/// <summary>Two zappers facing each other across a stretch of the lane (their beam hurts what crosses it, the
+	/// ship included) and the switch they depend on.</summary>
 	static GameObject Zappers(GameObject parent, Vector3 at)
 	{
-		var power = Child(parent, "Switch", at + new Vector3(1.5f, -6f, 0f)).AddComponent<Switch>();
-		Zapper top = Zapper(parent, at + new Vector3(0f, 6f, 0f), Quaternion.Euler(90f, 0f, 0f));
-		Zapper bottom = Zapper(parent, at + new Vector3(0f, -6f, 0f), Quaternion.Euler(-90f, 0f, 0f));
-		top.ZapperDependancy = bottom.gameObject;
-		bottom.ZapperDependancy = top.gameObject;
-		top.SwitchDependancy = bottom.SwitchDependancy = power.gameObject;
-		return top.gameObject;
+		var power = Child(parent, "Switch", at + new Vector3(0f, 0.6f, 0f)).AddComponent<Switch>();
+		Zapper left = Zapper(parent, at + new Vector3(-3f, 0f, 0f), Quaternion.Euler(0f, 90f, 0f));
+		Zapper right = Zapper(parent, at + new Vector3(3f, 0f, 0f), Quaternion.Euler(0f, 270f, 0f));
+		left.ZapperDependancy = right.gameObject;
+		right.ZapperDependancy = left.gameObject;
+		left.SwitchDependancy = right.SwitchDependancy = power.gameObject;
+		return left.gameObject;
 	}
 
 	static Zapper Zapper(GameObject parent, Vector3 at, Quaternion facing)

@@ -63,7 +63,7 @@ public static partial class Host
 		{
 			Vector3 c = cam.transform.position;
 			foreach (GameObject go in Engine.AllObjects())
-				if (go.activeInHierarchy && go.transform.parent == null && go != cam && Mathf.Abs(go.transform.position.x - c.x) < 20f && go.GetComponents<MonoBehaviour>().Length > 0)
+				if (go.activeInHierarchy && (go.transform.parent == null || go.transform.parent.GetComponent<EnableSegment>() != null) && go != cam && Mathf.Abs(go.transform.position.x - c.x) < 20f && go.GetComponents<MonoBehaviour>().Length > 0)
 					sb.AppendLine("object " + go.name + " at " + go.transform.position);
 		}
 		return sb.ToString();

@@ -3,8 +3,16 @@ using UnityEngine;
 
 public static class LevelContent
 {
-	/// <summary>Where the enemies sit in a segment (local x, y), clear of its pickups and rock.</summary>
-	static readonly Vector3[] spots = { new Vector3(5f, -1.5f, 0f), new Vector3(11f, 2f, 0f), new Vector3(17f, 1f, 0f), new Vector3(23f, 0f, 0f) };
+	/// <summary>Where each kind of EnemyKinds.All sits in its segment (local x, y): clear of the segment's pickups and
+	/// rock, and those that kill on contact (the Brute's wings and lasers, the zappers' beam) off the line y = 0 that
+	/// a ship left alone flies.</summary>
+	static readonly Vector3[] places =
+	{
+		new Vector3(5f, -4f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f),
+		new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f),
+		new Vector3(18.5f, 6.2f, 0f), new Vector3(17f, 1f, 0f), new Vector3(17f, 2.5f, 0f), new Vector3(17f, 3f, 0f), new Vector3(17f, 1f, 0f),
+		new Vector3(23f, 0f, 0f), new Vector3(23f, 0f, 0f),
+	};
 
 	/// <summary>Places the enemies of one level segment as its children: kind k goes to segment k modulo the number of
 	/// segments, so the level holds one of each ordinary kind.</summary>
@@ -13,8 +21,8 @@ public static class LevelContent
 		EnemyPrefabs.ScenePools();
 		// The level's weather: one lightning for the whole scene, outside the segments that come and go.
 		if (segmentIndex == 0) EnemyPrefabs.Lightning();
-		for (int k = segmentIndex, n = 0; k < EnemyKinds.All.Length; k += LevelScene.Segments, n++)
-			EnemyKinds.All[k](segment, spots[n]);
+		for (int k = segmentIndex; k < EnemyKinds.All.Length; k += LevelScene.Segments)
+			EnemyKinds.All[k](segment, places[k]);
 	}
 
 	/// <summary>Places the world's boss (with its parts) under the given object: DragonShip, Worm and RobotGuardian in

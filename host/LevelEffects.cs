@@ -103,7 +103,8 @@ public static class LevelEffects
 			for (int i = int.Parse(name.Substring(6)); i > 0; i--)
 			{
 				GameObject chunk = Builders.Child(prefab, "Chunk" + i);
-				chunk.tag = "No Impact Damage";
+				// Debris meets only the ground, as the ship's core does; touching the floor holds it still.
+				chunk.layer = LevelLayers.PlayerCore;
 				chunk.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
 				var hold = chunk.AddComponent<DisableComponentOnCollisionStay>();
 				hold.myRigidbody = chunk.AddComponent<Rigidbody>();

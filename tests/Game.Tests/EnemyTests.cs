@@ -75,9 +75,11 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void BruteLasersTheShipAndItsWreckBlowsUp()
 	{
-		GameObject brute = Reach("Terradomus - Level 1", "Brute", 13f, -1.5f + 1.6f);
-		int f = 0;
-		for (; f < 400 && Ship.hitpoints >= 100f; f++) Run("frames 1");
+		Load("Terradomus - Level 1");
+		Run("frames 10");
+		GameObject brute = Live("Brute");
+		Approach(brute, 13f, brute.transform.position.y + 1.6f); // in line with its upper laser
+		for (int f = 0; f < 400 && Ship.hitpoints >= 100f; f++) Run("frames 1");
 		Assert.True(Ship.hitpoints < 100f);
 		Assert.True(PoolManager.Pools["LaserHit"].Count > 0);
 		brute.transform.GetChild(0).SendMessage("TakeDamage", 100f);
@@ -95,8 +97,8 @@ public class EnemyTests : GameTest
 		Run("frames 10");
 		var power = Live("Switch").GetComponent<Switch>();
 		power.isOn = false;
-		GameObject zapper = Approach(Live("Zapper"), 0f, 1f);
-		Ship.transform.position = new Vector3(zapper.transform.position.x, 1f, 0f);
+		GameObject zapper = Approach(Live("Zapper"), -3f, 0f);
+		Ship.transform.position = zapper.transform.position + new Vector3(3f, 0f, 0f);
 		Run("frames 10");
 		Assert.Equal(100f, Ship.hitpoints);
 		Assert.False(zapper.GetComponent<LineRenderer>().enabled);
@@ -217,7 +219,7 @@ public class EnemyTests : GameTest
 	public void WormSpitsEggsThatHatchBabyWormsByDifficulty(int difficulty, int babies)
 	{
 		PlayerSetup.difficulty = difficulty;
-		GameObject worm = Reach("Katora - Boss", "Worm", 12f);
+		Reach("Katora - Boss", "Worm", 12f);
 		Assert.Equal(1500f, GameStartup.bossHitpoints);
 		SpawnPool eggs = PoolManager.Pools["Egg"];
 		for (int f = 0; f < 600 && eggs.Count == 0; f++) Run("frames 1");
@@ -243,7 +245,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void EnemyProjectilesHomeOnTheShipHitItAndGoBackToTheirPool()
 	{
-		GameObject pacer = Reach("Terradomus - Level 1", "Pacer", 8f, 2f);
+		Reach("Terradomus - Level 1", "Pacer", 8f, 2f);
 		SpawnPool shots = PoolManager.Pools["Pacer Bullet"];
 		for (int f = 0; f < 300 && shots.Count == 0; f++) Run("frames 1");
 		Transform shot = shots.transform.Cast<Transform>().First(t => t.gameObject.activeSelf);

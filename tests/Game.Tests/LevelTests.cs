@@ -12,8 +12,9 @@ public abstract class LevelTestBase : GameTest
 	// Statics without initializers keep their values across tests; put back those of a new process.
 	protected LevelTestBase()
 	{
-		Map.LocationSelected = Map.LevelSelected = 0;
-		Auth.noDataConnection = StatKeeper.offlineMode = GhostShip.noConnection = MainPosition.boosting = false;
+		Map.LocationSelected = Map.LevelSelected = PlayerSetup.difficulty = 0;
+		Auth.noDataConnection = StatKeeper.offlineMode = GhostShip.noConnection = MainPosition.boosting = UIController.recordOnlyFinishes = false;
+		GhostShip.ghostName = GhostShip.ghostTime = null;
 		GameStartup.bossHitpoints = FinishLine.LevelTime = 0f;
 		FinishLine.starRating = 0;
 		StatKeeper.sendQueue = null;
@@ -214,7 +215,7 @@ public class LevelTests : LevelTestBase
 		Play("Tutorial");
 		Transform segment2 = Find<Level>().transform.GetChild(2);
 		Assert.False(segment2.GetChild(0).gameObject.activeSelf);
-		FlyTo(40f);
+		FlyTo(segment2.position.x - 20f);
 		Run("frames 60");
 		Assert.True(segment2.Cast<Transform>().All(t => t.gameObject.activeSelf));
 		Assert.False(Find<Level>().transform.GetChild(0).gameObject.activeSelf);

@@ -71,17 +71,24 @@ public class LevelTestsCourse : LevelTestBase
 	public void BackPausesNoResumesAndTheOtherChoicesLeaveTheLevel(string scene, int lefts, string goesTo)
 	{
 		Play(scene, true);
-		Ship.vunerable = true;
-		Run("press Back");
+		Pause();
 		Assert.Equal(0.001f, Time.timeScale);
 		Assert.True(Hud.PauseWindow.gameObject.activeSelf);
 		Run("press Select", "frames 120");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Hud.PauseWindow.gameObject.activeSelf);
-		Run("press Back");
+		Pause();
 		for (int i = 0; i < lefts; i++) Run("axis Horizontal -1", "frames 2", "axis Horizontal 0", "frames 2");
 		Run("press Select", "frames 60");
 		Assert.Equal(goesTo, Application.loadedLevelName);
+	}
+
+	/// <summary>Back pauses only a vulnerable ship; the shield is back on once the pause is open.</summary>
+	static void Pause()
+	{
+		Ship.vunerable = true;
+		Run("press Back");
+		Ship.vunerable = false;
 	}
 
 	[Fact]
