@@ -35,13 +35,14 @@ public static class LevelEffects
 		List<GameObject> prefabs = Prefabs();
 		foreach (GameObject prefab in prefabs.Where(p => p.GetComponent<DespawnAfterWait>() != null)) Pooled(prefab);
 		// The Brute's laser glow: a light among its children (after the laser origins).
-		foreach (Brute brute in prefabs.SelectMany(p => p.GetComponentsInChildren<Brute>(true)).Concat(UnityEngine.Object.FindObjectsOfType(typeof(Brute)).Cast<Brute>()))
+		foreach (Brute brute in prefabs.SelectMany(p => p.GetComponentsInChildren<Brute>(true)).Concat(UnityEngine.Object.FindObjectsOfType(typeof(Brute)).Cast<Brute>()).Distinct())
 			Lamp(brute.gameObject, "Laser Glow", new Vector3(0f, 0f, 0.6f), 0f).gameObject.AddComponent<LaserGlow>();
 	}
 
 	/// <summary>Props along the first stretch of the level, one for each scenery helper.</summary>
 	static void Scenery()
 	{
+		new GameObject("Debug Overlay").AddComponent<GUIDisplay>();
 		var pulse = Lamp(null, "Warning Light", new Vector3(12f, 6f, 2f), 2f).gameObject.AddComponent<LightPulse>();
 		pulse.FadeSpeed = -4f;
 		pulse.DarkWaitTime = pulse.LightWaitTime = 0.5f;

@@ -72,7 +72,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool selfActive = true;
 		[NonSerialized] internal bool keepOnLoad;
 		[NonSerialized] internal bool isPrefab;
-		[NonSerialized] internal int sceneGeneration;
 		public string tag = "Untagged";
 		public int layer;
 		public bool isStatic;

@@ -8,12 +8,10 @@ public class EffectTests : GameTest
 {
 	const string Level1 = "Terradomus - Level 1";
 
-	/// <summary>Loads a scene and flies past its slow opening (time runs at 0.3 until the anchor passes x 1.5). In the
-	/// level the ship is kept alive, as the enemies it meets are not the subject here.</summary>
+	/// <summary>Loads a scene and flies past its slow opening (time runs at 0.3 until the anchor passes x 1.5).</summary>
 	static void Flying(string scene = "Tutorial")
 	{
 		Load(scene);
-		Find<Player>().vunerable = scene == "Tutorial";
 		Run("frames 600");
 	}
 
@@ -249,7 +247,6 @@ public class EffectTests : GameTest
 		SpawnPool bullets = PoolManager.Pools["Bullet1"];
 		int spawned = bullets.Count;
 		new GameObject("Cache").AddComponent<Cache>();
-		new GameObject("Overlay").AddComponent<GUIDisplay>();
 		Time.timeScale = 1.2f;
 		Run("frames 1");
 		Transform copy = bullets.transform.Cast<Transform>().Last();

@@ -79,12 +79,12 @@ public class Hittable : MonoBehaviour
 public class LevelTests : LevelTestBase
 {
 	[Fact]
-	public void EveryLevelSceneIsRegisteredAndEachLayoutRunsIdleWithoutExceptions()
+	public void EveryLevelSceneIsRegisteredAndEachLayoutRunsIdleAndFiringWithoutExceptions()
 	{
 		foreach (string scene in new[] { "Tutorial", "Tutorial2", Level1, "Black Hole - Level 4", "Terradomus - Boss", "Katora - Boss", "Debris Field - Boss" })
 		{
 			Load(scene);
-			Run("frames 600");
+			Run("frames 600", "hold Fire1", "frames 600", "release Fire1");
 			Assert.True(Engine.Exceptions.Count == 0, scene + ": " + string.Join("; ", Engine.Exceptions.Select(e => e.Message)));
 		}
 		foreach (string world in LevelScene.Worlds)
