@@ -65,7 +65,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public sealed class AnimationClip : Object
 	{
@@ -79,11 +79,9 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float time;
 		public float speed = 1f;
-		public float weight = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public float length { get { return clip != null ? clip.length : 0f; } }
-		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
 	}
 
 	public sealed class Animation : Behaviour, IEnumerable
@@ -113,10 +111,8 @@ namespace UnityEngine
 			s.enabled = true;
 			return true;
 		}
-		public void CrossFade(string n) { Play(n); }
 		public void CrossFade(string n, float fadeLength) { Play(n); }
 		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; } }
-		public void Stop(string n) { AnimationState s = this[n]; if (s != null) { s.enabled = false; s.time = 0f; } }
 		string DefaultStateName()
 		{
 			AnimationState s = states.FirstOrDefault(x => x.clip == clip);
@@ -156,8 +152,6 @@ namespace UnityEngine
 		public bool enableEmission = true;
 		public float startSize = 1f;
 		public float startLifetime = 5f;
-		public float startSpeed = 5f;
-		public Color startColor = Color.white;
 		[NonSerialized] bool playing;
 		[NonSerialized] float playTime;
 		[NonSerialized] float emitCarry;
@@ -197,8 +191,6 @@ namespace UnityEngine
 		internal override void EngineUpdate(float dt) { Advance(dt); }
 	}
 
-	public class Texture : Object { }
-
 	public class Material : Object
 	{
 		public Color color = Color.white;
@@ -216,11 +208,8 @@ namespace UnityEngine
 		}
 		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
 		public Vector2 GetTextureOffset(string property) { Vector2 v; return offsets.TryGetValue(property, out v) ? v : Vector2.zero; }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
 		public void SetColor(string property, Color c) { if (property == "_Color") color = c; colors[property] = c; }
-		public Color GetColor(string property) { Color c; return property == "_Color" ? color : colors.TryGetValue(property, out c) ? c : Color.white; }
 		public void SetFloat(string property, float v) { floats[property] = v; }
-		public float GetFloat(string property) { float v; return floats.TryGetValue(property, out v) ? v : 0f; }
 	}
 
 	public class Renderer : Component
@@ -276,12 +265,11 @@ namespace UnityEngine
 	}
 
 	public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
-	public enum LightType { Spot = 0, Directional = 1, Point = 2 }
+	public enum LightType { Directional = 1, Point = 2 }
 
 	public sealed class Light : Behaviour
 	{
 		public LightType type = LightType.Point;
-		public Color color = Color.white;
 		public float intensity = 1f;
 		public float range = 10f;
 		public LightShadows shadows = LightShadows.None;
@@ -290,12 +278,11 @@ namespace UnityEngine
 		public float shadowSoftnessFade = 1f;
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, Nothing = 4 }
 
 	public sealed class Camera : Behaviour
 	{
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public float fieldOfView = 60f;
 		internal override bool NeedsEngineUpdate { get { return true; } }
 	}
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo[]> methodCache = new Dictionary<string, MethodInfo[]>();
 		static string pendingLevel;
 		static bool loading;
-		internal static bool buildingPrefab;
 
 		/// <summary>Exceptions thrown by callbacks; each aborts only its own callback, as in Unity.</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
@@ -42,7 +41,7 @@ namespace UnityEngine
 		{
 			pendingLevel = null;
 			foreach (GameObject go in objects.ToArray())
-				if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+				if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.RemoveAll(o => o.destroyed);
 			Physics.ClearContacts();
 			Application.loadedLevelName = name;
@@ -58,13 +57,6 @@ namespace UnityEngine
 
 		/// <summary>Makes a prefab: an object outside the scene (never updated or found) that Instantiate copies.</summary>
 		public static GameObject NewPrefab(string name) { return new GameObject(name, true); }
-
-		/// <summary>Builds objects as prefab parts while the action runs (children of a prefab).</summary>
-		public static T InPrefab<T>(Func<T> build)
-		{
-			bool was = buildingPrefab; buildingPrefab = true;
-			try { return build(); } finally { buildingPrefab = was; }
-		}
 
 		internal static void Register(GameObject go) { objects.Add(go); }
 		internal static IEnumerable<GameObject> SceneObjects() { return objects.Where(o => !o.destroyed && !o.isPrefab); }
@@ -235,15 +227,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Type FindType(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t = a.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
-				if (t != null) return t;
-			}
-			return null;
-		}
 		internal static bool TypeNameMatches(Type t, string name)
 		{
 			for (; t != null; t = t.BaseType) if (t.Name == name) return true;
@@ -379,10 +362,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			foreach (InvokeEntry e in invokes) if (e.owner == owner && (method == null || e.method == method)) e.cancelled = true;
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(e => !e.cancelled && e.owner == owner && e.method == method);
 		}
 		static void RunInvokes()
 		{

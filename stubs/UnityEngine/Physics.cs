@@ -36,22 +36,16 @@ namespace UnityEngine
 			}
 		}
 		public void AddForce(Vector3 force) { Add(force, ForceMode.Force, false); }
-		public void AddForce(Vector3 force, ForceMode mode) { Add(force, mode, false); }
 		public void AddForce(float x, float y, float z) { Add(new Vector3(x, y, z), ForceMode.Force, false); }
-		public void AddForce(float x, float y, float z, ForceMode mode) { Add(new Vector3(x, y, z), mode, false); }
 		public void AddRelativeForce(Vector3 force) { Add(transform.TransformDirection(force), ForceMode.Force, false); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode) { Add(transform.TransformDirection(force), mode, false); }
 		public void AddRelativeForce(float x, float y, float z) { AddRelativeForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(float x, float y, float z, ForceMode mode) { AddRelativeForce(new Vector3(x, y, z), mode); }
 		public void AddTorque(Vector3 torque) { Add(torque, ForceMode.Force, true); }
-		public void AddTorque(Vector3 torque, ForceMode mode) { Add(torque, mode, true); }
 		public void AddTorque(float x, float y, float z) { Add(new Vector3(x, y, z), ForceMode.Force, true); }
 		public void AddTorque(float x, float y, float z, ForceMode mode) { Add(new Vector3(x, y, z), mode, true); }
 		public void AddRelativeTorque(Vector3 torque) { Add(transform.TransformDirection(torque), ForceMode.Force, true); }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { Add(transform.TransformDirection(torque), mode, true); }
 		public void AddRelativeTorque(float x, float y, float z) { AddRelativeTorque(new Vector3(x, y, z)); }
 		public void AddRelativeTorque(float x, float y, float z, ForceMode mode) { AddRelativeTorque(new Vector3(x, y, z), mode); }
-		public void AddExplosionForce(float force, Vector3 explosionPosition, float radius) { AddExplosionForce(force, explosionPosition, radius, 0f); }
 		public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier)
 		{
 			Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
@@ -121,7 +115,6 @@ namespace UnityEngine
 			l = new Vector3(Mathf.Clamp(l.x, -h.x, h.x), Mathf.Clamp(l.y, -h.y, h.y), Mathf.Clamp(l.z, -h.z, h.z));
 			return c + transform.rotation * l;
 		}
-		internal bool Contains(Vector3 p) { return (ClosestPoint(p) - p).sqrMagnitude < 1e-8f; }
 
 		/// <summary>Distance along the ray to this shape grown by radius, or -1.</summary>
 		internal float Cast(Vector3 origin, Vector3 dir, float radius)
@@ -169,29 +162,6 @@ namespace UnityEngine
 		internal override Vector3 HalfExtents { get { Vector3 s = transform.lossyScale; return new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) * 0.5f; } }
 	}
 
-	/// <summary>Taken as the box around the capsule.</summary>
-	public sealed class CapsuleCollider : Collider
-	{
-		public float radius = 0.5f;
-		public float height = 2f;
-		public int direction = 1;
-		internal override bool IsSphere { get { return false; } }
-		internal override float WorldRadius { get { return 0f; } }
-		internal override Vector3 HalfExtents
-		{
-			get
-			{
-				Vector3 size = new Vector3(radius * 2f, radius * 2f, radius * 2f);
-				size[direction] = Math.Max(height, radius * 2f);
-				Vector3 s = transform.lossyScale;
-				return new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) * 0.5f;
-			}
-		}
-	}
-
-	/// <summary>Taken as the unit box of its object's scale.</summary>
-	public sealed class MeshCollider : BoxCollider { }
-
 	public struct Bounds
 	{
 		public Vector3 center, extents;
@@ -213,7 +183,6 @@ namespace UnityEngine
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public struct ContactPoint
@@ -230,8 +199,6 @@ namespace UnityEngine
 		public Vector3 relativeVelocity;
 		public ContactPoint[] contacts;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public struct LayerMask
@@ -241,7 +208,6 @@ namespace UnityEngine
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 		public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
-		public static string LayerToName(int layer) { return names[layer] ?? ""; }
 		/// <summary>Names a layer (the host sets the project's layer names).</summary>
 		public static void SetLayerName(int layer, string layerName) { names[layer] = layerName; }
 	}
@@ -258,7 +224,6 @@ namespace UnityEngine
 		static long nextId;
 
 		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { ignored[a, b] = ignored[b, a] = ignore; }
-		public static bool GetIgnoreLayerCollision(int a, int b) { return ignored[a, b]; }
 
 		static long Id(Collider c)
 		{
@@ -420,10 +385,8 @@ namespace UnityEngine
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { return Cast(origin, direction, 0f, out hitInfo, distance, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { return Cast(origin, direction, 0f, out hitInfo, distance, layerMask); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Cast(origin, direction, 0f, out h, distance, DefaultRaycastLayers); }
 		public static bool SphereCast(Ray ray, float radius, float distance) { RaycastHit h; return Cast(ray.origin, ray.direction, radius, out h, distance, DefaultRaycastLayers); }
 		public static bool SphereCast(Ray ray, float radius, float distance, int layerMask) { RaycastHit h; return Cast(ray.origin, ray.direction, radius, out h, distance, layerMask); }
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float distance) { return Cast(origin, direction, radius, out hitInfo, distance, DefaultRaycastLayers); }
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { return Cast(origin, direction, radius, out hitInfo, distance, layerMask); }
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, -1); }

@@ -29,7 +29,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None = 0, Tab = 9, Pause = 19, Escape = 27, Space = 32, P = 112 }
+	public enum KeyCode { Tab = 9, Pause = 19, Escape = 27, Space = 32, P = 112 }
 
 	/// <summary>Input state that the host sets (buttons, axes, keys, typed text); the scripts read it.</summary>
 	public static class Input
@@ -37,9 +37,7 @@ namespace UnityEngine
 		static readonly HashSet<string> buttons = new HashSet<string>();
 		static readonly HashSet<string> keys = new HashSet<string>();
 		static HashSet<string> keysBefore = new HashSet<string>();
-		static HashSet<string> buttonsBefore = new HashSet<string>();
 		static readonly HashSet<string> keysDown = new HashSet<string>();
-		static readonly HashSet<string> buttonsDown = new HashSet<string>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static string typed = "";
 		public static string inputString { get; private set; } = "";
@@ -51,31 +49,27 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			keysDown.Clear(); buttonsDown.Clear();
+			keysDown.Clear();
 			foreach (string k in keys) if (!keysBefore.Contains(k)) keysDown.Add(k);
-			foreach (string b in buttons) if (!buttonsBefore.Contains(b)) buttonsDown.Add(b);
 			inputString = typed;
 			typed = "";
 		}
 		internal static void EndFrame()
 		{
 			keysBefore = new HashSet<string>(keys);
-			buttonsBefore = new HashSet<string>(buttons);
 		}
 		internal static void ResetAll()
 		{
-			buttons.Clear(); keys.Clear(); keysBefore.Clear(); buttonsBefore.Clear(); keysDown.Clear(); buttonsDown.Clear(); axes.Clear();
+			buttons.Clear(); keys.Clear(); keysBefore.Clear(); keysDown.Clear(); axes.Clear();
 			typed = ""; inputString = "";
 		}
 
 		static string KeyName(KeyCode k) { return k.ToString().ToLowerInvariant(); }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
-		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(KeyName(key)); }
 		public static bool GetKey(string name) { return keys.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(KeyName(key)); }
-		public static bool GetKeyDown(string name) { return keysDown.Contains(name.ToLowerInvariant()); }
 		public static bool anyKey { get { return buttons.Count > 0 || keys.Count > 0; } }
 	}
 

@@ -11,7 +11,6 @@ public class UIInput : MonoBehaviour
 	public enum InputType
 	{
 		Standard,
-		AutoCorrect,
 		Password,
 	}
 

@@ -39,13 +39,6 @@ public class UITweener : MonoBehaviour
 		get { return mDirection * (duration > 0f ? 1f / duration : 1000f); }
 	}
 
-	/// <summary>Where the tween is: 0 at its start, 1 at its end.</summary>
-	public float tweenFactor
-	{
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01(value); }
-	}
-
 	/// <summary>1 when last played forward (or never played), -1 when played in reverse
 	/// (the values of NGUI's AnimationOrTween.Direction).</summary>
 	public int direction

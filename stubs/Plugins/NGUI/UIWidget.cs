@@ -27,13 +27,6 @@ public class UIWidget : UIRect
 		set { SetDimensions(value < minWidth ? minWidth : value, mHeight); }
 	}
 
-	/// <summary>Height in pixels; NGUI keeps it at least 2.</summary>
-	public int height
-	{
-		get { return mHeight; }
-		set { SetDimensions(mWidth, value < minHeight ? minHeight : value); }
-	}
-
 	public virtual int minWidth { get { return 2; } }
 	public virtual int minHeight { get { return 2; } }
 

@@ -58,16 +58,6 @@ namespace PathologicalGames
 			}
 		}
 
-		/// <summary>Number of live pools.</summary>
-		public int Count
-		{
-			get
-			{
-				Prune();
-				return pools.Count;
-			}
-		}
-
 		internal void Add(SpawnPool spawnPool)
 		{
 			SpawnPool existing;

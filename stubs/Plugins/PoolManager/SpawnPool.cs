@@ -36,12 +36,6 @@ namespace PathologicalGames
 			PoolManager.Pools.Remove(this);
 		}
 
-		/// <summary>The object holding the pool, parent of its instances.</summary>
-		public Transform group
-		{
-			get { return transform; }
-		}
-
 		/// <summary>Number of instances spawned now (not despawned, not destroyed).</summary>
 		public int Count
 		{
