@@ -1,4 +1,5 @@
 // Small helpers the scene builders share.
+using PathologicalGames;
 using UnityEngine;
 
 public static class Builders
@@ -10,11 +11,34 @@ public static class Builders
 		return go;
 	}
 
+	/// <summary>A child placed at a local position.</summary>
+	public static GameObject Child(GameObject parent, string name, Vector3 at)
+	{
+		GameObject go = Child(parent, name);
+		go.transform.localPosition = at;
+		return go;
+	}
+
 	/// <summary>An NGUI input with its label as a child.</summary>
 	public static UIInput Input(GameObject parent, string name)
 	{
 		var input = Child(parent, name + "Input").AddComponent<UIInput>();
 		input.label = Child(input.gameObject, name + "Label").AddComponent<UILabel>();
 		return input;
+	}
+
+	/// <summary>A scene pool (registered under its object's name) as a child of the pools' object.</summary>
+	public static void Pool(GameObject pools, string name) { Child(pools, name).AddComponent<SpawnPool>(); }
+
+	public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
+
+	/// <summary>The scene's music: a looping clip that MusicGeneralFadeLoop fades in and out.</summary>
+	public static void Music(string clip)
+	{
+		var music = new GameObject("Music");
+		AudioSource source = music.AddComponent<AudioSource>();
+		source.clip = Clip(clip, 120f);
+		source.loop = true;
+		music.AddComponent<MusicGeneralFadeLoop>();
 	}
 }

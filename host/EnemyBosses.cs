@@ -6,8 +6,7 @@ public static class EnemyBosses
 {
 	static GameObject Body(GameObject parent, string name, Vector3 at, float mass, float drag)
 	{
-		GameObject go = Builders.Child(parent, name);
-		go.transform.localPosition = at;
+		GameObject go = Builders.Child(parent, name, at);
 		go.transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
 		go.tag = "Target";
 		go.layer = LevelLayers.Boss;
@@ -19,13 +18,6 @@ public static class EnemyBosses
 		return go;
 	}
 
-	static GameObject Child(GameObject parent, string name, Vector3 at)
-	{
-		GameObject go = Builders.Child(parent, name);
-		go.transform.localPosition = at;
-		return go;
-	}
-
 	/// <summary>The robot: child 0 is its animated model; head, shoulders and arms are plates of destructible parts
 	/// (losing the head kills it).</summary>
 	public static GameObject RobotGuardian(GameObject parent, Vector3 at)
@@ -33,7 +25,7 @@ public static class EnemyBosses
 		GameObject go = Body(parent, "RobotGuardian", at, 10f, 2f);
 		go.AddComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1.5f);
 		var robot = go.AddComponent<RobotGuardian>();
-		P.Clips(Child(go, "Robot", Vector3.zero), false, "Idle", 1f, "Death", 1f, "Dash", 1.66f, "UpAttack", 1.333f, "DownAttack", 1.333f,
+		P.Clips(Builders.Child(go, "Robot"), false, "Idle", 1f, "Death", 1f, "Dash", 1.66f, "UpAttack", 1.333f, "DownAttack", 1.333f,
 			"UpStart", 0.5f, "UpEnd", 0.167f, "DownStart", 0.5f, "DownEnd", 0.167f);
 		robot.head = Part(go, "Head", new Vector3(0f, 2f, 0f), 150f);
 		robot.rightShoulder = Part(go, "Right Shoulder", new Vector3(0f, 1.2f, 1.2f), 80f);
@@ -56,7 +48,7 @@ public static class EnemyBosses
 	/// <summary>A destructible part; returns its plate, which the part destroys when it dies.</summary>
 	static GameObject Part(GameObject robot, string name, Vector3 at, float hitpoints)
 	{
-		GameObject go = Child(robot, name, at);
+		GameObject go = Builders.Child(robot, name, at);
 		go.tag = "Target";
 		go.layer = LevelLayers.EnemyPart;
 		go.AddComponent<SphereCollider>().radius = 0.6f;
@@ -67,7 +59,7 @@ public static class EnemyBosses
 		part.explosion = P.Effect(part.explosionName = "Big Explosion", 2f);
 		part.chunks = P.Effect(part.chunksName = "Chunks10");
 		part.targetDamage = P.Effect("Target Damage", 0.3f);
-		return Child(go, name + " Plate", Vector3.zero);
+		return Builders.Child(go, name + " Plate");
 	}
 
 	/// <summary>The dragon: its body takes the hits (jaw, chest and neck colliders), its model plays the sequences,
@@ -75,43 +67,33 @@ public static class EnemyBosses
 	public static GameObject DragonShip(GameObject parent, Vector3 at)
 	{
 		GameObject go = Body(parent, "DragonShip", at, 100f, 1f);
-		go.AddComponent<AudioSource>().clip = P.Clip("Dragon Motor", 2f);
+		go.AddComponent<AudioSource>().clip = Builders.Clip("Dragon Motor", 2f);
 		var dragon = go.AddComponent<DragonShip>();
 		dragon.jaw = Collider(go, new Vector3(0f, 1f, 2.5f), 0.8f);
 		dragon.chest = Collider(go, Vector3.zero, 1.5f);
 		dragon.neck = Collider(go, new Vector3(0f, 1f, 1.4f), 0.6f);
-		dragon.myAnimation = P.Clips(Child(go, "Model", Vector3.zero), true, "DragonShipFall", 3.5f, "DragonShip Lunge", 3.5f, "Run", 2.3f,
+		dragon.myAnimation = P.Clips(Builders.Child(go, "Model"), true, "DragonShipFall", 3.5f, "DragonShip Lunge", 3.5f, "Run", 2.3f,
 			"DragonShipHighFlame", 3.5f, "DragonShipLowAttack", 3f, "DragonShipDeath", 4.5f);
-		dragon.explosionTail1 = Child(go, "Tail1", new Vector3(0f, 0.5f, -2f));
-		dragon.explosionTail2 = Child(go, "Tail2", new Vector3(0f, 0.8f, -3f));
-		dragon.explosionTail3 = Child(go, "Tail3", new Vector3(0f, 1.1f, -4f));
-		dragon.explosionTail4 = Child(go, "Tail4", new Vector3(0f, 1.4f, -5f));
-		dragon.explosionRearRightShin = Child(go, "Rear Right Shin", new Vector3(0.6f, -1.5f, -1f));
-		dragon.explosionFrontLeftShin = Child(go, "Front Left Shin", new Vector3(-0.6f, -1.5f, 1f));
-		dragon.FlameEmitter = Child(go, "Flame Emitter", new Vector3(0f, 1f, 3f)).transform;
-		dragon.sounds = new[] { P.Clip("Roar", 2f), P.Clip("Flame Roar", 2f) };
+		dragon.explosionTail1 = Builders.Child(go, "Tail1", new Vector3(0f, 0.5f, -2f));
+		dragon.explosionTail2 = Builders.Child(go, "Tail2", new Vector3(0f, 0.8f, -3f));
+		dragon.explosionTail3 = Builders.Child(go, "Tail3", new Vector3(0f, 1.1f, -4f));
+		dragon.explosionTail4 = Builders.Child(go, "Tail4", new Vector3(0f, 1.4f, -5f));
+		dragon.explosionRearRightShin = Builders.Child(go, "Rear Right Shin", new Vector3(0.6f, -1.5f, -1f));
+		dragon.explosionFrontLeftShin = Builders.Child(go, "Front Left Shin", new Vector3(-0.6f, -1.5f, 1f));
+		dragon.FlameEmitter = Builders.Child(go, "Flame Emitter", new Vector3(0f, 1f, 3f)).transform;
+		dragon.sounds = new[] { Builders.Clip("Roar", 2f), Builders.Clip("Flame Roar", 2f) };
 		dragon.explosion = P.Effect("Normal Explosion");
 		dragon.largeExplosion = P.Effect("Mega Explosion", 2f);
 		dragon.chunks = P.Effect("Chunks10");
 		dragon.shootMine = P.Once("ShootMine", () => P.MineParts(Engine.NewPrefab("ShootMine"), "Big Explosion", "Chunks10").gameObject);
-		dragon.EnemyFlame = P.Once("EnemyFlame", () =>
-		{
-			GameObject flame = Engine.NewPrefab("EnemyFlame");
-			flame.layer = LevelLayers.EnemyProjectile;
-			Rigidbody body = flame.AddComponent<Rigidbody>();
-			body.useGravity = false;
-			body.drag = 0.5f;
-			flame.AddComponent<ConstantForce>();
-			flame.AddComponent<ParticleSystem>();
-			var burn = flame.AddComponent<SphereCollider>();
-			burn.isTrigger = true;
-			burn.radius = 0.4f;
-			flame.AddComponent<DamageOnCollision>().damage = 4f;
-			var back = flame.AddComponent<DespawnAfterWait>();
-			back.poolName = "EnemyFlame";
-			back.waittime = 1.5f;
-			return flame;
-		});
+		GameObject flame = dragon.EnemyFlame = P.MovingEffect("EnemyFlame", 1.5f);
+		flame.layer = LevelLayers.EnemyProjectile;
+		flame.rigidbody.drag = 0.5f;
+		flame.AddComponent<ConstantForce>();
+		var burn = flame.AddComponent<SphereCollider>();
+		burn.isTrigger = true;
+		burn.radius = 0.4f;
+		flame.AddComponent<DamageOnCollision>().damage = 4f;
 		return go;
 	}
 
@@ -129,15 +111,15 @@ public static class EnemyBosses
 		GameObject go = Body(parent, "Worm", at, 100f, 4f);
 		go.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
 		go.AddComponent<BoxCollider>().size = new Vector3(1.5f, 6f, 1.5f);
-		go.AddComponent<AudioSource>().clip = P.Clip("Huge Splash", 2f);
+		go.AddComponent<AudioSource>().clip = Builders.Clip("Huge Splash", 2f);
 		var worm = go.AddComponent<Worm>();
-		worm.myAnimation = P.Clips(Child(go, "Model", Vector3.zero), true, "Worm Reveal", 11.5f, "Worm Reveal Fast", 4f, "Worm Hide Short", 3.2f,
+		worm.myAnimation = P.Clips(Builders.Child(go, "Model"), true, "Worm Reveal", 11.5f, "Worm Reveal Fast", 4f, "Worm Hide Short", 3.2f,
 			"Worm Hide Long", 3.5f, "Worm Projectile High", 2.5f, "Worm Projectile Low", 2.5f, "Worm Whip", 2f, "Worm Attack High", 2.5f,
 			"Worm Attack Medium", 2.5f, "Worm Shake", 2f, "Worm Move", 2f, "Worm Death", 6f);
-		worm.shootPoint = Child(go, "Mouth", new Vector3(0f, 3f, 0.8f));
+		worm.shootPoint = Builders.Child(go, "Mouth", new Vector3(0f, 3f, 0.8f));
 		worm.eggPop = P.Effect("Egg Pop");
 		worm.miniSplat = P.Effect("MiniSplat", 0.5f);
-		worm.miniSplat.AddComponent<AudioSource>().clip = P.Clip("Splat", 0.5f);
+		worm.miniSplat.AddComponent<AudioSource>().clip = Builders.Clip("Splat", 0.5f);
 		worm.babyWorm = P.Once("Baby Worm", () =>
 		{
 			GameObject baby = Engine.NewPrefab("Baby Worm");

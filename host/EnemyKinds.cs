@@ -14,8 +14,7 @@ public static class EnemyKinds
 	/// <summary>A flying or walking enemy facing the ship (-x), on the Enemy layer, tagged for homing missiles.</summary>
 	static GameObject Body(GameObject parent, string name, Vector3 at, float radius, float mass = 1f, float drag = 2f, float angularDrag = 45f)
 	{
-		GameObject go = Builders.Child(parent, name);
-		go.transform.localPosition = at;
+		GameObject go = Builders.Child(parent, name, at);
 		go.transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
 		go.tag = "Target";
 		go.layer = LevelLayers.Enemy;
@@ -31,13 +30,6 @@ public static class EnemyKinds
 		return go;
 	}
 
-	static GameObject Child(GameObject parent, string name, Vector3 at)
-	{
-		GameObject go = Builders.Child(parent, name);
-		go.transform.localPosition = at;
-		return go;
-	}
-
 	static GameObject TargetDamage { get { return P.Effect("Target Damage", 0.3f); } }
 	static GameObject NormalExplosion { get { return P.Effect("Normal Explosion"); } }
 	static GameObject Trail { get { return P.MovingEffect("Trail", 2f); } }
@@ -47,23 +39,27 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Brute", at, 0f, 20f, 3f, 20f);
 		go.transform.localRotation = Quaternion.Euler(0f, 270f, 90f);
-		go.AddComponent<AudioSource>().clip = P.Clip("Laser", 1f);
+		go.AddComponent<AudioSource>().clip = Builders.Clip("Laser", 1f);
 		var brute = go.AddComponent<Brute>();
 		// It rolls a quarter turn either way to fire, so its wings lie along its x axis. Children 0-4: armour plates
 		// passing the ship's hits to the Brute; 5 and 6: the laser origins at the wing tips.
 		for (int i = 0; i < 5; i++)
 		{
-			GameObject plate = Child(go, "Plate" + i, new Vector3(0.8f * (i - 2), 0f, 0f));
+			GameObject plate = Builders.Child(go, "Plate" + i, new Vector3(0.8f * (i - 2), 0f, 0f));
 			plate.layer = LevelLayers.Enemy;
 			plate.AddComponent<SphereCollider>().radius = 0.4f;
 			plate.AddComponent<BruteColliders>().targetDamage = TargetDamage;
 		}
-		Child(go, "Right Laser", new Vector3(1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
-		Child(go, "Left Laser", new Vector3(-1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
+		Builders.Child(go, "Right Laser", new Vector3(1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
+		Builders.Child(go, "Left Laser", new Vector3(-1.6f, 0f, 0.5f)).AddComponent<LineRenderer>();
 		// A targeting beam that shows for a moment once it is switched on.
-		GameObject aim = Child(go, "Targeting Laser", new Vector3(0f, 0f, 0.8f));
+		GameObject aim = Builders.Child(go, "Targeting Laser", new Vector3(0f, 0f, 0.8f));
 		aim.AddComponent<LineRenderer>();
 		aim.AddComponent<Laser>().timeout = 0.5f;
+		// The laser glow: a light that brightens while it fires.
+		Light glow = Builders.Child(go, "Laser Glow", new Vector3(0f, 0f, 0.6f)).AddComponent<Light>();
+		glow.intensity = 0f;
+		glow.gameObject.AddComponent<LaserGlow>();
 		brute.hitpoints = 60f;
 		brute.hitLayers = 1 << LevelLayers.Player;
 		brute.sparks = P.Effect("LaserHit", 0.3f);
@@ -89,7 +85,7 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Crawler", at, 0.5f);
 		var crawler = go.AddComponent<Crawler>();
-		P.Clips(Child(go, "Legs", Vector3.zero), true, "crawl", 1f, "curl", 0.3f, "uncurl", 0.3f);
+		P.Clips(Builders.Child(go, "Legs"), true, "crawl", 1f, "curl", 0.3f, "uncurl", 0.3f);
 		crawler.explosion = NormalExplosion;
 		crawler.chunks = P.Effect("Chunks2");
 		crawler.targetDamage = TargetDamage;
@@ -100,8 +96,8 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Snake", at, 0.6f, 0f);
 		var snake = go.AddComponent<Snake>();
-		snake.SnakeAnim = P.Clips(Child(go, "Model", Vector3.zero), false, "Pop Out", 0.5f, "Attack", 1.2f, "Die", 0.5f);
-		snake.firePoint = Child(go, "FirePoint", new Vector3(0f, 0.8f, 0.6f)).transform;
+		snake.SnakeAnim = P.Clips(Builders.Child(go, "Model"), false, "Pop Out", 0.5f, "Attack", 1.2f, "Die", 0.5f);
+		snake.firePoint = Builders.Child(go, "FirePoint", new Vector3(0f, 0.8f, 0.6f)).transform;
 		snake.splat = P.Bullet("FireSpit", 8, 2f);
 		return go;
 	}
@@ -110,7 +106,7 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Duck", at, 0.5f);
 		var duck = go.AddComponent<Duck>();
-		duck.BulletSpawn = Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.9f));
+		duck.BulletSpawn = Builders.Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.9f));
 		duck.Bullet = Shot;
 		duck.bulletName = Shot.name;
 		duck.explosion = NormalExplosion;
@@ -124,9 +120,9 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Fly", at, 0.4f);
 		var fly = go.AddComponent<Fly>();
-		fly.fly = Child(go, "Wings", Vector3.zero);
+		fly.fly = Builders.Child(go, "Wings");
 		P.Clips(fly.fly, false, "wingtilt", 0.5f);
-		fly.BulletSpawn = Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.8f));
+		fly.BulletSpawn = Builders.Child(go, "BulletSpawn", new Vector3(0f, 0f, 0.8f));
 		fly.Bullet = Shot;
 		fly.bulletName = Shot.name;
 		fly.explosion = NormalExplosion;
@@ -152,9 +148,9 @@ public static class EnemyKinds
 		// Its waypoints stay in the segment while it flies between them.
 		pacer.targets = new[]
 		{
-			Child(parent, "Pacer Waypoint", at + new Vector3(-3f, 2f, 0f)).transform,
-			Child(parent, "Pacer Waypoint", at + new Vector3(3f, 2f, 0f)).transform,
-			Child(parent, "Pacer Waypoint", at + new Vector3(0f, -2f, 0f)).transform,
+			Builders.Child(parent, "Pacer Waypoint", at + new Vector3(-3f, 2f, 0f)).transform,
+			Builders.Child(parent, "Pacer Waypoint", at + new Vector3(3f, 2f, 0f)).transform,
+			Builders.Child(parent, "Pacer Waypoint", at + new Vector3(0f, -2f, 0f)).transform,
 		};
 		pacer.Bullet = P.Bullet("Pacer Bullet", 5, 3f, 8f, true);
 		pacer.bulletName = pacer.Bullet.name;
@@ -167,10 +163,9 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "Scorpion", at, 0.5f, 1f, 3f, 5f);
 		var scorpion = go.AddComponent<Scorpion>();
-		scorpion.mesh = Child(go, "Model", Vector3.zero);
+		scorpion.mesh = Builders.Child(go, "Model");
 		P.Clips(scorpion.mesh, true, "Walk", 1f);
-		scorpion.gun = Child(go, "Gun", new Vector3(0f, 0.6f, 0.3f)).transform;
-		scorpion.bulletTransform = Child(scorpion.gun.gameObject, "Muzzle", new Vector3(0f, 0f, 0.6f)).transform;
+		scorpion.bulletTransform = Builders.Child(go, "Muzzle", new Vector3(0f, 0.6f, 0.9f)).transform;
 		scorpion.Bullet = Shot;
 		scorpion.bulletName = Shot.name;
 		scorpion.explosion = NormalExplosion;
@@ -198,9 +193,9 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "ShieldBot", at, 0f, 200f, 5f);
 		go.AddComponent<BoxCollider>().size = new Vector3(1f, 2f, 1f);
-		go.AddComponent<AudioSource>().clip = P.Clip("Swing", 0.5f);
+		go.AddComponent<AudioSource>().clip = Builders.Clip("Swing", 0.5f);
 		var bot = go.AddComponent<ShieldBot>();
-		bot.shieldbot = Child(go, "Model", Vector3.zero);
+		bot.shieldbot = Builders.Child(go, "Model");
 		P.Clips(bot.shieldbot, true, "idle", 1f, "run", 1f, "swoop", 1f, "u-jab", 0.8f, "a-jab", 0.8f, "f-jab", 0.8f, "shield", 1.5f);
 		// Sensors ahead of it (top, middle, bottom) that only the ship sets off, and the sword.
 		bot.topCollider = Zone(go, "Top Sensor", new Vector3(0f, 2.5f, 1.5f));
@@ -219,7 +214,7 @@ public static class EnemyKinds
 	/// <summary>A trigger box that only the ship sets off.</summary>
 	static GameObject Zone(GameObject bot, string name, Vector3 at)
 	{
-		GameObject go = Child(bot, name, at);
+		GameObject go = Builders.Child(bot, name, at);
 		go.layer = LevelLayers.Trigger;
 		var box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
@@ -231,7 +226,7 @@ public static class EnemyKinds
 	/// ship included) and the switch they depend on.</summary>
 	static GameObject Zappers(GameObject parent, Vector3 at)
 	{
-		var power = Child(parent, "Switch", at + new Vector3(0f, 0.6f, 0f)).AddComponent<Switch>();
+		var power = Builders.Child(parent, "Switch", at + new Vector3(0f, 0.6f, 0f)).AddComponent<Switch>();
 		Zapper left = Zapper(parent, at + new Vector3(-3f, 0f, 0f), Quaternion.Euler(0f, 90f, 0f));
 		Zapper right = Zapper(parent, at + new Vector3(3f, 0f, 0f), Quaternion.Euler(0f, 270f, 0f));
 		left.ZapperDependancy = right.gameObject;
@@ -247,9 +242,9 @@ public static class EnemyKinds
 		go.tag = "Enemy Neutral";
 		var zapper = go.AddComponent<Zapper>();
 		go.AddComponent<LineRenderer>().sharedMaterials = new[] { new Material { name = "Bolt" }, new Material { name = "Bolt Glow" } };
-		GameObject ball = Child(go, "Ball", Vector3.zero);
+		GameObject ball = Builders.Child(go, "Ball");
 		P.Clips(ball, false, "Charge", 0.5f);
-		Child(ball, "Glow Ball", Vector3.zero);
+		Builders.Child(ball, "Glow Ball");
 		zapper.explosion = P.Effect("Blue Explosion");
 		zapper.boltExplode = P.Effect("Bolt Explode", 0.3f);
 		zapper.targetDamage = TargetDamage;
@@ -272,8 +267,8 @@ public static class EnemyKinds
 	{
 		GameObject go = Body(parent, "EmitterOrb", at, 0.8f, 0f);
 		var orb = go.AddComponent<EmitterOrb>();
-		Child(go, "Core", Vector3.zero);
-		Child(go, "Orb", Vector3.zero).AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Orb" }, new Material { name = "Orb Lightning" } };
+		Builders.Child(go, "Core");
+		Builders.Child(go, "Orb").AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Orb" }, new Material { name = "Orb Lightning" } };
 		orb.Bullet = P.Bullet(orb.bulletName, 5, 4f);
 		orb.SparkBurst = P.Effect(orb.sparkBurstName, 0.5f);
 		orb.explosion = P.Effect(orb.explosionName);
@@ -283,7 +278,7 @@ public static class EnemyKinds
 
 	static GameObject Mine(GameObject parent, Vector3 at)
 	{
-		GameObject go = Child(parent, "Mine", at);
+		GameObject go = Builders.Child(parent, "Mine", at);
 		P.MineParts(go, "Big Explosion", "Chunks4").hitpoints = 3;
 		return go;
 	}
@@ -293,7 +288,7 @@ public static class EnemyKinds
 		GameObject go = Body(parent, "Eye", at, 1f, 5f, 1f);
 		go.AddComponent<ParticleSystem>().playOnAwake = false;
 		AudioSource sound = go.AddComponent<AudioSource>();
-		sound.clip = P.Clip("Eye", 1f);
+		sound.clip = Builders.Clip("Eye", 1f);
 		sound.playOnAwake = false;
 		var eye = go.AddComponent<Eye>();
 		eye.hitpoints = 40f;
@@ -307,22 +302,20 @@ public static class EnemyKinds
 			var helpers = prefab.AddComponent<Assistants>();
 			var balls = new GameObject[4];
 			var lines = new LineRenderer[4];
-			var triggers = new DamageTrigger[4];
 			for (int i = 0; i < 4; i++)
 			{
-				balls[i] = Child(prefab, "Ball" + (i + 1), Quaternion.Euler(0f, 0f, 90f * i) * Vector3.right);
+				balls[i] = Builders.Child(prefab, "Ball" + (i + 1), Quaternion.Euler(0f, 0f, 90f * i) * Vector3.right);
 				balls[i].layer = LevelLayers.PlayerProjectile;
 				lines[i] = balls[i].AddComponent<LineRenderer>();
 				var hit = balls[i].AddComponent<SphereCollider>();
 				hit.isTrigger = true;
 				hit.radius = 0.4f;
-				triggers[i] = balls[i].AddComponent<DamageTrigger>();
-				triggers[i].damage = 2.5f;
+				balls[i].AddComponent<DamageTrigger>().damage = 2.5f;
 				balls[i].SetActive(i == 0);
 			}
 			helpers.ball1 = balls[0]; helpers.ball2 = balls[1]; helpers.ball3 = balls[2]; helpers.ball4 = balls[3];
 			helpers.lr1 = lines[0]; helpers.lr2 = lines[1]; helpers.lr3 = lines[2]; helpers.lr4 = lines[3];
-			helpers.DamageTrigger1 = triggers[0]; helpers.DamageTrigger2 = triggers[1]; helpers.DamageTrigger3 = triggers[2]; helpers.DamageTrigger4 = triggers[3];
+			helpers.DamageTrigger1 = balls[0].GetComponent<DamageTrigger>();
 			return prefab;
 		});
 		return go;

@@ -1,6 +1,5 @@
-// Enemy parts for the level scenes: the pooled effects and projectiles the enemies spawn, and the pools they spawn into.
+// Prefabs of the level scenes: pooled effects (their parts by kind), enemy projectiles and mines, the pools no script makes, the lightning.
 using System.Collections.Generic;
-using PathologicalGames;
 using UnityEngine;
 
 public static class EnemyPrefabs
@@ -13,7 +12,7 @@ public static class EnemyPrefabs
 	{
 		GameObject spawnPool = GameObject.FindGameObjectWithTag("Spawn Pool");
 		foreach (string name in new[] { "Blue Spark Burst", "Enemy Bullet Explosion", "Fireball Blast" })
-			if (spawnPool.transform.Find(name) == null) Builders.Child(spawnPool, name).AddComponent<SpawnPool>();
+			Builders.Pool(spawnPool, name);
 	}
 
 	/// <summary>A prefab made once per scene (prefabs go with the scene that made them).</summary>
@@ -30,17 +29,15 @@ public static class EnemyPrefabs
 		return Once(pool, () => NewEffect(pool, seconds));
 	}
 
-	/// <summary>A pooled effect with a rigidbody (its spawner sets its velocity or pushes it).</summary>
+	/// <summary>A pooled effect with a rigidbody (its spawner sets its velocity or pushes it) that also goes back to its
+	/// pool once left behind.</summary>
 	public static GameObject MovingEffect(string pool, float seconds = 1f)
 	{
-		return Once(pool, () =>
-		{
-			GameObject prefab = NewEffect(pool, seconds);
-			prefab.AddComponent<Rigidbody>().useGravity = false;
-			return prefab;
-		});
+		return Once(pool, () => NewMovingEffect(pool, seconds));
 	}
 
+	/// <summary>The parts of an effect by its kind: particle density by quality; chunks that scatter; a flash and sparks
+	/// for explosions, the big ones slowing time.</summary>
 	static GameObject NewEffect(string pool, float seconds)
 	{
 		GameObject prefab = Engine.NewPrefab(pool);
@@ -48,7 +45,47 @@ public static class EnemyPrefabs
 		var back = prefab.AddComponent<DespawnAfterWait>();
 		back.poolName = pool;
 		back.waittime = seconds;
+		var density = prefab.AddComponent<ParticleDensityLod>();
+		density.burstAmountLow = 4;
+		density.burstAmountNormal = 8;
+		density.burstAmountHigh = 12;
+		density.burstAmountHighest = 16;
+		if (pool.StartsWith("Chunks")) Chunks(prefab, int.Parse(pool.Substring(6)));
+		if (pool.Contains("Explosion"))
+		{
+			Light flash = Builders.Child(prefab, "Flash").AddComponent<Light>();
+			flash.intensity = 0f;
+			flash.gameObject.AddComponent<BurstFade>();
+			Builders.Child(prefab, "Sparks").AddComponent<ParticleSystem>().gameObject.AddComponent<FrameRateDisable>();
+		}
+		if (pool == "Big Explosion" || pool == "Mega Explosion") prefab.AddComponent<UltraExplosion>();
 		return prefab;
+	}
+
+	static GameObject NewMovingEffect(string pool, float seconds)
+	{
+		GameObject prefab = NewEffect(pool, seconds);
+		prefab.AddComponent<Rigidbody>().useGravity = false;
+		prefab.AddComponent<DespawnWhenOutOfView>().poolName = pool;
+		return prefab;
+	}
+
+	static void Chunks(GameObject prefab, int count)
+	{
+		prefab.AddComponent<ChunkyExplosion>();
+		for (int i = count; i > 0; i--)
+		{
+			GameObject chunk = Builders.Child(prefab, "Chunk" + i);
+			// Debris meets only the ground, as the ship's core does; touching the floor holds it still.
+			chunk.layer = LevelLayers.PlayerCore;
+			chunk.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
+			var hold = chunk.AddComponent<DisableComponentOnCollisionStay>();
+			hold.myRigidbody = chunk.AddComponent<Rigidbody>();
+			hold.disableRigidbody = true;
+			hold.collisionTag = "No Impact Damage";
+			chunk.AddComponent<Chunkmovement>();
+			Clips(Builders.Child(chunk, "Mesh"), false, "Take 001", 1f);
+		}
 	}
 
 	/// <summary>An enemy projectile named as its pool: flies (pushed by its shooter or its own speed), may home,
@@ -111,7 +148,7 @@ public static class EnemyPrefabs
 		strike.reflectionBottom = Glow(go, "Reflection Bottom");
 		strike.lightning = Glow(go, "Bolt");
 		strike.pointLight = Builders.Child(go, "Light").AddComponent<Light>();
-		strike.sounds = new[] { Clip("Thunder", 3f), Clip("Thunder Far", 4f) };
+		strike.sounds = new[] { Builders.Clip("Thunder", 3f), Builders.Clip("Thunder Far", 4f) };
 		return go;
 	}
 
@@ -121,8 +158,6 @@ public static class EnemyPrefabs
 		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = name } };
 		return go;
 	}
-
-	public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 
 	/// <summary>An animation with the named states (clip lengths in seconds); the first plays on enable when
 	/// autoPlay is set.</summary>

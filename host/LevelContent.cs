@@ -18,9 +18,6 @@ public static class LevelContent
 	/// segments, so the level holds one of each ordinary kind.</summary>
 	public static void Populate(GameObject segment, int segmentIndex)
 	{
-		EnemyPrefabs.ScenePools();
-		// The level's weather: one lightning for the whole scene, outside the segments that come and go.
-		if (segmentIndex == 0) EnemyPrefabs.Lightning();
 		for (int k = segmentIndex; k < EnemyKinds.All.Length; k += LevelScene.Segments)
 			EnemyKinds.All[k](segment, places[k]);
 	}
@@ -29,7 +26,6 @@ public static class LevelContent
 	/// turn by world.</summary>
 	public static void Boss(GameObject level, int world)
 	{
-		EnemyPrefabs.ScenePools();
 		var at = new Vector3(12f, 0f, 0f);
 		if (world % 3 == 0) EnemyBosses.DragonShip(level, at);
 		else if (world % 3 == 1) EnemyBosses.Worm(level, at);

@@ -1,12 +1,9 @@
-// Effect scripts of the level scenes: the scene light, the ship's glow and exhaust, scenery helpers, and the parts of the pooled effects.
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
+// Effect scripts of the level scenes: the scene light, the ship's glow and exhaust, and scenery helpers.
 using UnityEngine;
 
 public static class LevelEffects
 {
-	/// <summary>Called at the end of a level's builder: decorates the scene just built and every effect prefab its scripts spawn.</summary>
+	/// <summary>Called at the end of a level's builder: decorates the scene just built.</summary>
 	public static void Add()
 	{
 		GameObject ship = GameObject.Find("!PlayerShip"), anchor = GameObject.FindGameObjectWithTag("Screen Follow");
@@ -23,8 +20,7 @@ public static class LevelEffects
 		Light glow = Lamp(ship, "Gun Glow", Vector3.right, 0f);
 		glow.gameObject.AddComponent<GunGlow>();
 		glow.gameObject.AddComponent<PointLightRangeScale>().Range = glow.range = 3f;
-		GameObject exhaust = Builders.Child(ship, "Exhaust");
-		exhaust.transform.localPosition = new Vector3(0f, 0f, -0.8f);
+		GameObject exhaust = Builders.Child(ship, "Exhaust", new Vector3(0f, 0f, -0.8f));
 		exhaust.AddComponent<ParticleSystem>().emissionRate = 40f;
 		exhaust.AddComponent<ShipExhaust>();
 		exhaust.AddComponent<ParticleDensityNonSpawn>();
@@ -32,11 +28,6 @@ public static class LevelEffects
 		Builders.Child(anchor, "Ship Shadow").AddComponent<RotateMirror>();
 
 		Scenery();
-		List<GameObject> prefabs = Prefabs();
-		foreach (GameObject prefab in prefabs.Where(p => p.GetComponent<DespawnAfterWait>() != null)) Pooled(prefab);
-		// The Brute's laser glow: a light among its children (after the laser origins).
-		foreach (Brute brute in prefabs.SelectMany(p => p.GetComponentsInChildren<Brute>(true)).Concat(UnityEngine.Object.FindObjectsOfType(typeof(Brute)).Cast<Brute>()).Distinct())
-			Lamp(brute.gameObject, "Laser Glow", new Vector3(0f, 0f, 0.6f), 0f).gameObject.AddComponent<LaserGlow>();
 	}
 
 	/// <summary>Props along the first stretch of the level, one for each scenery helper.</summary>
@@ -86,65 +77,6 @@ public static class LevelEffects
 		new GameObject("Load Cover").AddComponent<DestroyOnStart>().WaitFrames = 2;
 		new GameObject("Warm-up").AddComponent<DisableAfterOneFrame>();
 		Prop("Start Gate", new Vector3(-4f, 0f, 3f)).AddComponent<DestroyWhenOutOfView>();
-	}
-
-	/// <summary>Parts of an effect prefab by its kind: particle density by quality; chunks that scatter; a flash and sparks for
-	/// explosions, the big ones slowing time; moving effects go back to their pool once left behind.</summary>
-	static void Pooled(GameObject prefab)
-	{
-		var density = prefab.AddComponent<ParticleDensityLod>();
-		density.burstAmountLow = 4;
-		density.burstAmountNormal = 8;
-		density.burstAmountHigh = 12;
-		density.burstAmountHighest = 16;
-		string name = prefab.name;
-		if (name.StartsWith("Chunks"))
-		{
-			prefab.AddComponent<ChunkyExplosion>();
-			for (int i = int.Parse(name.Substring(6)); i > 0; i--)
-			{
-				GameObject chunk = Builders.Child(prefab, "Chunk" + i);
-				// Debris meets only the ground, as the ship's core does; touching the floor holds it still.
-				chunk.layer = LevelLayers.PlayerCore;
-				chunk.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
-				var hold = chunk.AddComponent<DisableComponentOnCollisionStay>();
-				hold.myRigidbody = chunk.AddComponent<Rigidbody>();
-				hold.disableRigidbody = true;
-				hold.collisionTag = "No Impact Damage";
-				chunk.AddComponent<Chunkmovement>();
-				var spin = Builders.Child(chunk, "Mesh").AddComponent<Animation>();
-				spin.playAutomatically = false;
-				spin.AddClip(new AnimationClip { name = "Take 001", length = 1f }, "Take 001");
-			}
-		}
-		if (name.Contains("Explosion"))
-		{
-			Lamp(prefab, "Flash", Vector3.zero, 0f).gameObject.AddComponent<BurstFade>();
-			Builders.Child(prefab, "Sparks").AddComponent<ParticleSystem>().gameObject.AddComponent<FrameRateDisable>();
-		}
-		if (name == "Big Explosion" || name == "Mega Explosion") prefab.AddComponent<UltraExplosion>();
-		if (prefab.GetComponent<Rigidbody>() != null) prefab.AddComponent<DespawnWhenOutOfView>().poolName = name;
-	}
-
-	/// <summary>The prefabs that the scene's scripts (and the scripts of those prefabs) are wired to.</summary>
-	static List<GameObject> Prefabs()
-	{
-		var scene = new HashSet<GameObject>(Engine.AllObjects());
-		var seen = new HashSet<GameObject>();
-		var todo = new Queue<MonoBehaviour>(UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>());
-		var found = new List<GameObject>();
-		while (todo.Count > 0)
-		{
-			MonoBehaviour b = todo.Dequeue();
-			foreach (FieldInfo f in b.GetType().GetFields())
-				foreach (GameObject go in f.GetValue(b) as GameObject[] ?? new[] { f.GetValue(b) as GameObject })
-				{
-					if (go == null || scene.Contains(go.transform.root.gameObject) || !seen.Add(go)) continue;
-					foreach (MonoBehaviour inner in go.GetComponentsInChildren<MonoBehaviour>(true)) todo.Enqueue(inner);
-					found.Add(go);
-				}
-		}
-		return found;
 	}
 
 	static Light Lamp(GameObject parent, string name, Vector3 at, float intensity)

@@ -2,8 +2,8 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using PathologicalGames;
 using UnityEngine;
+using P = EnemyPrefabs;
 
 public static class LevelScene
 {
@@ -88,10 +88,7 @@ public static class LevelScene
 
 		if (tutorial) Tutorial(sceneName == "Tutorial");
 
-		var music = new GameObject("Music");
-		music.AddComponent<AudioSource>().clip = Clip("Level Music", 120f);
-		music.GetComponent<AudioSource>().loop = true;
-		music.AddComponent<MusicGeneralFadeLoop>();
+		Builders.Music("Level Music");
 
 		fader.Level = LevelPrefab(tutorial, boss, world);
 		// A copy in the scene: its content starts on the first frame and fills its pools; the fader replaces it on frame 3.
@@ -126,10 +123,9 @@ public static class LevelScene
 			var stream = segment.AddComponent<EnableSegment>();
 			stream.StartActive = i == 0;
 			stream.Size = SegmentLength + 5f;
-			GameObject strip = Builders.Child(segment, "Floor");
+			GameObject strip = Builders.Child(segment, "Floor", new Vector3(SegmentLength / 2f, -7.8f, 0f));
 			strip.tag = "No Impact Damage";
 			strip.layer = LevelLayers.Structure;
-			strip.transform.localPosition = new Vector3(SegmentLength / 2f, -7.8f, 0f);
 			strip.AddComponent<BoxCollider>().size = new Vector3(SegmentLength, 2f, 10f);
 		}
 	}
@@ -145,7 +141,7 @@ public static class LevelScene
 		var player = build.myPlayer = ship.AddComponent<Player>();
 		player.myTransform = ship.transform;
 		AudioSource boost = ship.AddComponent<AudioSource>();
-		boost.clip = Clip("Boost", 2f);
+		boost.clip = Builders.Clip("Boost", 2f);
 		boost.playOnAwake = false;
 
 		player.shipParts = Builders.Child(ship, "ShipParts");
@@ -167,23 +163,21 @@ public static class LevelScene
 		player.shipsCore.GetComponent<SphereCollider>().radius = 0.3f;
 		player.shipsCore.AddComponent<KillThisPlayerOnTrigger>();
 
-		player.bullet = Projectiles("Bullet", 39, Effect("Bullet Explosion", 0.5f), pools);
-		player.missile = Projectiles("Missile", 17, Effect("Missile Explosion", 1f), pools);
-		player.explode = Effect("Big Explosion", 2f);
-		player.steam = Effect("Steam Burst", 1f);
-		player.damageSmoke = Effect("Damage Smoke", 1.5f);
-		player.sparks = Effect("ShipDamage", 1f);
-		player.sparks.AddComponent<Rigidbody>().useGravity = false;
-		player.sparks.AddComponent<AudioSource>().clip = Clip("Spark", 0.5f);
-		player.trail = Effect("Trail", 2f);
-		player.trail.AddComponent<Rigidbody>().useGravity = false;
+		player.bullet = Projectiles("Bullet", 39, P.Effect("Bullet Explosion", 0.5f), pools);
+		player.missile = Projectiles("Missile", 17, P.Effect("Missile Explosion"), pools);
+		player.explode = P.Effect("Big Explosion", 2f);
+		player.steam = P.Effect("Steam Burst");
+		player.damageSmoke = P.Effect("Damage Smoke", 1.5f);
+		player.sparks = P.MovingEffect("ShipDamage");
+		player.sparks.AddComponent<AudioSource>().clip = Builders.Clip("Spark", 0.5f);
+		player.trail = P.MovingEffect("Trail", 2f);
 		return player;
 	}
 
 	/// <summary>Prefabs of projectile ids 1..count (index 0 unused), each with its pre-existing pool of the same name.</summary>
 	static GameObject[] Projectiles(string kind, int count, GameObject explosion, GameObject pools)
 	{
-		Pool(pools, explosion.name);
+		Builders.Pool(pools, explosion.name);
 		var prefabs = new GameObject[count + 1];
 		for (int id = 1; id <= count; id++)
 		{
@@ -206,7 +200,7 @@ public static class LevelScene
 				shot.shootCooldown = 0.5f;
 				shot.isHoming = id >= 10;
 			}
-			Pool(pools, p.name);
+			Builders.Pool(pools, p.name);
 		}
 		return prefabs;
 	}
@@ -217,18 +211,24 @@ public static class LevelScene
 		GameObject level = Engine.NewPrefab("Level");
 		level.tag = "Destroy When Player Death";
 		level.AddComponent<Level>();
-		GameObject yellow = Effect("Yellow Got", 1f), blue = Effect("Blue Got", 1f), green = Effect("Green Got", 1f), red = Effect("Red Got", 1f);
-		GameObject blast = Effect("Bomb Explosion", 1f);
+		GameObject yellow = P.Effect("Yellow Got"), blue = P.Effect("Blue Got"), green = P.Effect("Green Got"), red = P.Effect("Red Got");
+		GameObject blast = P.Effect("Bomb Explosion");
+		if (!tutorial)
+		{
+			// The pools the enemies spawn into that no script makes, and the level's weather: one lightning for the
+			// whole scene, outside the segments that come and go.
+			P.ScenePools();
+			P.Lightning();
+		}
 		for (int i = 0; i < Segments; i++)
 		{
-			GameObject segment = Builders.Child(level, "Segment" + i);
-			segment.transform.localPosition = new Vector3(SegmentStart + i * SegmentLength, 0f, 0f);
+			GameObject segment = Builders.Child(level, "Segment" + i, new Vector3(SegmentStart + i * SegmentLength, 0f, 0f));
 			segment.AddComponent<EnableSegment>();
 			for (int c = 0; c < 3; c++)
 			{
 				var coin = Pickup<Coin>(segment, 2f + c, 0f);
 				coin.amount = 25;
-				coin.coinsound = Clip("Coin", 0.5f);
+				coin.coinsound = Builders.Clip("Coin", 0.5f);
 				coin.gotitem = yellow;
 			}
 			var boostup = Pickup<Boostup>(segment, 6f, 3f);
@@ -243,10 +243,10 @@ public static class LevelScene
 				glow.gameObject.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(), new Material(), new Material() };
 			}
 			var shield = Pickup<ShieldPowerup>(segment, 10f, 4.5f);
-			shield.shieldSound = Clip("Shield", 0.5f);
+			shield.shieldSound = Builders.Clip("Shield", 0.5f);
 			shield.gotitem = blue;
 			var blaster = Pickup<WeaponPowerup>(segment, 12f, -4.5f);
-			blaster.powerup = Clip("Powerup", 0.5f);
+			blaster.powerup = Builders.Clip("Powerup", 0.5f);
 			blaster.gotitem = yellow;
 			var missiles = Pickup<WeaponPowerup>(segment, 14f, 5.5f);
 			missiles.MissileUp = true;
@@ -255,17 +255,15 @@ public static class LevelScene
 			var bomb = Pickup<Bomb>(segment, 16f, -5.5f);
 			bomb.explosion = blast;
 			bomb.explosionName = blast.name;
-			GameObject rock = Builders.Child(segment, "Rock");
+			GameObject rock = Builders.Child(segment, "Rock", new Vector3(20f, -5.5f, 0f));
 			rock.layer = LevelLayers.Obstacle;
-			rock.transform.localPosition = new Vector3(20f, -5.5f, 0f);
 			rock.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 4f);
 			if (!tutorial) LevelContent.Populate(segment, i);
 		}
 		if (boss)
 		{
 			// The boss arena stays active from the start, so the boss starts with the level and fills its pools.
-			GameObject arena = Builders.Child(level, "BossSegment");
-			arena.transform.localPosition = new Vector3(BossX, 0f, 0f);
+			GameObject arena = Builders.Child(level, "BossSegment", new Vector3(BossX, 0f, 0f));
 			var stream = arena.AddComponent<EnableSegment>();
 			stream.StartActive = true;
 			stream.DontDie = true;
@@ -289,7 +287,7 @@ public static class LevelScene
 		}
 		if (!first) return;
 		var teleporter = new GameObject("Teleporter");
-		teleporter.AddComponent<AudioSource>().clip = Clip("Teleport", 1f);
+		teleporter.AddComponent<AudioSource>().clip = Builders.Clip("Teleport", 1f);
 		teleporter.GetComponent<AudioSource>().playOnAwake = false;
 		var pads = teleporter.AddComponent<Teleporter>();
 		pads.teleportA = Pad(teleporter, "TeleportA", new Vector3(50f, -4f, 0f));
@@ -314,8 +312,7 @@ public static class LevelScene
 
 	static T Pickup<T>(GameObject segment, float x, float y) where T : Component
 	{
-		GameObject go = Builders.Child(segment, typeof(T).Name);
-		go.transform.localPosition = new Vector3(x, y, 0f);
+		GameObject go = Builders.Child(segment, typeof(T).Name, new Vector3(x, y, 0f));
 		go.layer = LevelLayers.Pickup;
 		var area = go.AddComponent<SphereCollider>();
 		area.isTrigger = true;
@@ -360,19 +357,4 @@ public static class LevelScene
 		box.isTrigger = true;
 		box.size = size;
 	}
-
-	/// <summary>An effect prefab that returns itself to its pool (named like the prefab) after a while.</summary>
-	static GameObject Effect(string name, float life)
-	{
-		GameObject fx = Engine.NewPrefab(name);
-		fx.AddComponent<ParticleSystem>();
-		var despawn = fx.AddComponent<DespawnAfterWait>();
-		despawn.waittime = life;
-		despawn.poolName = name;
-		return fx;
-	}
-
-	static void Pool(GameObject pools, string name) { Builders.Child(pools, name).AddComponent<SpawnPool>(); }
-
-	static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 }

@@ -85,7 +85,7 @@ public static class MapScene
 	{
 		var source = Builders.Child(parent, name).AddComponent<AudioSource>();
 		source.playOnAwake = false;
-		source.clip = new AudioClip { name = name, length = length };
+		source.clip = Builders.Clip(name, length);
 		return source;
 	}
 

@@ -1,6 +1,5 @@
 // Builder of the "Menu" scene (hangar): main view, upgrade shop, projectile shop with its preview firing, display ship, stats relay and music.
 using System.Reflection;
-using PathologicalGames;
 using UnityEngine;
 
 public static class MenuScene
@@ -8,10 +7,7 @@ public static class MenuScene
 	public static void Build()
 	{
 		new GameObject("Relay").AddComponent<Relay>();
-		var music = new GameObject("Music");
-		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Menu Music", length = 120f };
-		music.GetComponent<AudioSource>().loop = true;
-		music.AddComponent<MusicGeneralFadeLoop>();
+		Builders.Music("Menu Music");
 
 		// The display ship: one object per installable part, shown by PlayerShipMenuScreen, tinted by EquipmentMenu.
 		var ship = Body("PlayerShipMenuScreen").gameObject.AddComponent<PlayerShipMenuScreen>();
@@ -56,9 +52,9 @@ public static class MenuScene
 		shop.weaponCostLabel = Labels(shop.gameObject, "WeaponCost");
 
 		// The preview fires the browsed item from pools Bullet1..39 / Missile1..17 (index = projectile id, 0 unused).
-		var pools = new GameObject("Pools").transform;
+		var pools = new GameObject("Pools");
 		GameObject explosion = Engine.NewPrefab("Projectile Explosion");
-		Builders.Child(pools.gameObject, explosion.name).AddComponent<SpawnPool>();
+		Builders.Pool(pools, explosion.name);
 		var firing = Builders.Child(bridge.Projectiles, "PreviewShip").AddComponent<ProjectileFiringPoint>();
 		shop.myProjectileFiringPoint = firing;
 		firing.bullet = Projectiles("Bullet", 39, explosion, pools);
@@ -98,7 +94,7 @@ public static class MenuScene
 		return labels;
 	}
 
-	static GameObject[] Projectiles(string kind, int count, GameObject explosion, Transform pools)
+	static GameObject[] Projectiles(string kind, int count, GameObject explosion, GameObject pools)
 	{
 		var prefabs = new GameObject[count + 1];
 		for (int id = 1; id <= count; id++)
@@ -111,7 +107,7 @@ public static class MenuScene
 			shot.poolName = kind + id;
 			shot.Explosion = explosion;
 			shot.ExplosionName = explosion.name;
-			Builders.Child(pools.gameObject, kind + id).AddComponent<SpawnPool>();
+			Builders.Pool(pools, kind + id);
 		}
 		return prefabs;
 	}

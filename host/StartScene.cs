@@ -7,16 +7,12 @@ public static class StartScene
 	{
 		var auth = new GameObject("Auth").AddComponent<Auth>();
 		new GameObject("CheckInternet").AddComponent<CheckInternet>();
-		var music = new GameObject("Music");
-		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Start Music", length = 120f };
-		music.GetComponent<AudioSource>().loop = true;
-		var fade = music.AddComponent<MusicGeneralFadeLoop>();
+		Builders.Music("Start Music");
 
 		var camera = new GameObject("Camera");
 		camera.AddComponent<Camera>();
 		var screen = new GameObject("StartScreen").AddComponent<StartScreen>();
 		screen.myAuth = auth;
-		screen.music = fade;
 		screen.fastBloom = camera.AddComponent<FastBloom>();
 		screen.depthField = camera.AddComponent<DepthOfField34>();
 		screen.vignett = camera.AddComponent<Vignetting>();

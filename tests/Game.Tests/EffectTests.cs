@@ -4,11 +4,9 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-public class EffectTests : GameTest
+public class EffectTests : LevelTestBase
 {
-	const string Level1 = "Terradomus - Level 1";
-
-	/// <summary>Loads a scene and flies past its slow opening (time runs at 0.3 until the anchor passes x 1.5).</summary>
+	/// <summary>Loads a scene and flies on well past its slow opening (time runs at 0.3 until the anchor passes x 1.5).</summary>
 	static void Flying(string scene = "Tutorial")
 	{
 		Load(scene);
@@ -22,7 +20,7 @@ public class EffectTests : GameTest
 	/// <summary>Spawns a pooled effect as its spawners do (the pool's prefab is the one named like it).</summary>
 	static Transform Spawn(string pool, Vector3 at)
 	{
-		GameObject prefab = pool == "Trail" ? Find<Player>().trail : pool == "Chunks10" ? Find<ScreenFader>().Level.GetComponentsInChildren<Brute>(true)[0].chunks : Find<Player>().explode;
+		GameObject prefab = pool == "Trail" ? Ship.trail : pool == "Chunks10" ? Find<ScreenFader>().Level.GetComponentsInChildren<Brute>(true)[0].chunks : Ship.explode;
 		return PoolManager.Pools[pool].Spawn(prefab.transform, at, Quaternion.identity);
 	}
 
@@ -53,6 +51,7 @@ public class EffectTests : GameTest
 		Assert.True(Gone("Start Gate"));
 	}
 
+	// F1: a moving effect goes back to its pool once left behind the screen, not ahead of it.
 	[Fact]
 	public void MovingEffectsGoBackToTheirPoolOnlyWhenLeftBehind()
 	{
@@ -90,6 +89,7 @@ public class EffectTests : GameTest
 		Assert.Equal(1f, sun.intensity);
 	}
 
+	// F2: chunks resting on the ground are held (DisableComponentOnCollisionStay); a shot wreck passes the hit on to its plates (TransferMotion).
 	[Fact]
 	public void ChunksAreHeldWhileOnTheGroundAndShotWrecksRock()
 	{
@@ -125,6 +125,7 @@ public class EffectTests : GameTest
 		Assert.Equal(4, blast.particleCount);
 	}
 
+	// F3: slow renders shrink the point lights, harden the shadows, drop antialiasing and thin the blasts.
 	[Fact]
 	public void SlowRendersShrinkLightsHardenShadowsAndThinBlasts()
 	{
@@ -148,6 +149,7 @@ public class EffectTests : GameTest
 		Assert.Equal(3f, glow.range);
 	}
 
+	// F3: a hit shakes the game camera, which then settles.
 	[Fact]
 	public void HitsShakeTheCameraForASecond()
 	{
@@ -183,7 +185,7 @@ public class EffectTests : GameTest
 	{
 		Flying();
 		Run("hold Fire1", "frames 200");
-		Assert.Equal((Find<Player>().gunHeat - 1.5f) * 6.667f, Get("!PlayerShip/Gun Glow").light.intensity, 3);
+		Assert.Equal((Ship.gunHeat - 1.5f) * 6.667f, Get("!PlayerShip/Gun Glow").light.intensity, 3);
 		Light pulse = Get("Warning Light").light, lamp = Get("Broken Lamp").light;
 		var pulses = new System.Collections.Generic.List<float>();
 		var flickers = new System.Collections.Generic.HashSet<float>();
@@ -197,6 +199,7 @@ public class EffectTests : GameTest
 		Assert.True(flickers.Count > 5 && flickers.All(v => v >= 0f && v < 1.5f));
 	}
 
+	// F5: the Brute's LaserGlow lights while it fires and goes dark after.
 	[Fact]
 	public void BruteGlowsWhileItsLaserFires()
 	{
@@ -218,7 +221,7 @@ public class EffectTests : GameTest
 	public void MotionAndVisualLoopsFollowTimeAndBoost()
 	{
 		Flying();
-		Assert.Equal(Time.time * 90f % 360f, Get("Fan").transform.rotation.eulerAngles.z, 1);
+		Assert.Equal(Time.time * 90f % 360f, Get("Fan").transform.rotation.eulerAngles.z, 0.01f);
 		Material belt = Get("Conveyor").renderer.materials[0];
 		Assert.Equal(new Vector2(Time.time * 0.5f, 0f), belt.GetTextureOffset("_MainTex"));
 		Assert.Equal(belt.GetTextureOffset("_MainTex"), belt.GetTextureOffset("_BumpMap"));
@@ -275,7 +278,7 @@ public class EffectTests : GameTest
 		Assert.True(music.isPlaying);
 	}
 
-	// The hangar's Back fades its loop before "Start" loads; the map's launch fades both of its layers before the level loads.
+	// F8: the hangar's Back fades its loop before "Start" loads; the map's launch fades both of its layers before the level loads.
 	[Theory]
 	[InlineData("Menu", "frames 120", "press Back")]
 	[InlineData("Map", "frames 130", "press Select", "frames 70", "press Select", "press Select")]

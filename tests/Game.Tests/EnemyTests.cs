@@ -4,10 +4,8 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-public class EnemyTests : GameTest
+public class EnemyTests : LevelTestBase
 {
-	static Player Ship { get { return GameObject.Find("!PlayerShip").GetComponent<Player>(); } }
-
 	/// <summary>Loads a level and moves the scrolling anchor (and the ship with it) up to the named enemy, whose
 	/// segment then switches it on.</summary>
 	static GameObject Reach(string scene, string name, float distance = 10f, float shipY = 0f)
@@ -38,6 +36,8 @@ public class EnemyTests : GameTest
 		return PoolManager.Pools[pool].transform.Cast<Transform>().Any(t => t.gameObject.activeSelf && (t.position - at).magnitude < 2.5f);
 	}
 
+	// E1-E13, E19, E20: each ordinary kind placed by the level builder moves (or not), takes the hit, dies with its effect
+	// and scores (the SplatBall pops for no points).
 	[Theory]
 	[InlineData("Brute", "Brute Damaged", "", true)] // E1
 	[InlineData("Crawler", "Chunks2", "", true)] // E2
@@ -72,6 +72,7 @@ public class EnemyTests : GameTest
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// E1: the Brute lasers the ship; its plates (BruteColliders) pass hits on; its wreck (DamagedBrute) blows up and drops its head.
 	[Fact]
 	public void BruteLasersTheShipAndItsWreckBlowsUp()
 	{
@@ -90,6 +91,7 @@ public class EnemyTests : GameTest
 		Assert.Equal(2, PoolManager.Pools["Brute Head"].Count);
 	}
 
+	// E11
 	[Fact]
 	public void ZappersFireOnlyWhileTheirSwitchIsOn()
 	{
@@ -109,6 +111,7 @@ public class EnemyTests : GameTest
 		Assert.True(SpawnedNear("Bolt Explode", Ship.transform.position));
 	}
 
+	// E14
 	[Fact]
 	public void MineFuseBurnsThenTheBlastFallsOffWithDistance()
 	{
@@ -129,6 +132,7 @@ public class EnemyTests : GameTest
 		Assert.InRange(hp - Ship.hitpoints, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier - 1f, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier + 1f);
 	}
 
+	// E15, E22 (DamageTrigger on the drones' balls)
 	[Fact]
 	public void EyeDropsAssistantsAsItsHitpointsFallThenEscapes()
 	{
@@ -151,6 +155,7 @@ public class EnemyTests : GameTest
 		Assert.True(eye.transform.position.y < y - 1f);
 	}
 
+	// E10, E22 (DamageOnCollision on the sword)
 	[Fact]
 	public void ShieldBotShieldsAfterAHitAndItsSwordHurtsTheShip()
 	{
@@ -170,6 +175,7 @@ public class EnemyTests : GameTest
 		Assert.InRange(hp - Ship.hitpoints, 15f * DifficultyManagement.PlayerDamageMultiplier - 0.2f, 15f * DifficultyManagement.PlayerDamageMultiplier + 0.2f);
 	}
 
+	// E16, E22 (SplashDamage of the fireball blast)
 	[Fact]
 	public void RobotGuardianThrowsFireballsAndDiesWithItsHead()
 	{
@@ -190,6 +196,7 @@ public class EnemyTests : GameTest
 		Assert.True(GameStartup.score > score);
 	}
 
+	// E17
 	[Fact]
 	public void DragonShipFeedsTheBossBarAndMovesTheFinishLineWhenItDies()
 	{
@@ -212,6 +219,7 @@ public class EnemyTests : GameTest
 		Assert.True(PoolManager.Pools["Mega Explosion"].Count > 0);
 	}
 
+	// E18
 	[Theory]
 	[InlineData(0, 4)]
 	[InlineData(1, 7)]
@@ -229,6 +237,7 @@ public class EnemyTests : GameTest
 		Assert.True(SpawnedNear("Egg Pop", PoolManager.Pools["Baby Worm"].transform.Cast<Transform>().First(t => t.gameObject.activeSelf).position));
 	}
 
+	// E18
 	[Fact]
 	public void WormDiesIntoTheWaterAndMovesTheFinishLine()
 	{
@@ -242,6 +251,7 @@ public class EnemyTests : GameTest
 		Assert.True(GameStartup.score > score);
 	}
 
+	// E21
 	[Fact]
 	public void EnemyProjectilesHomeOnTheShipHitItAndGoBackToTheirPool()
 	{
@@ -262,6 +272,7 @@ public class EnemyTests : GameTest
 		Assert.Equal(shots.transform, shot.parent);
 	}
 
+	// E23
 	[Fact]
 	public void LightningStrikesNearTheShipAndTheTargetingLaserFades()
 	{
@@ -279,6 +290,7 @@ public class EnemyTests : GameTest
 		Assert.True(brute.transform.Find("Targeting Laser") == null);
 	}
 
+	// E6, E11: a hit below one flashes nothing; a Gnat is down below one hitpoint, a Zapper only at zero.
 	[Fact]
 	public void HitsBelowOneHurtWithoutAFlashAndEachKindHasItsDeathThreshold()
 	{

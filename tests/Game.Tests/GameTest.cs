@@ -1,5 +1,7 @@
-// Shared test set-up: a fresh data folder, game statics as at process start, a closed service port, a scene loaded by the host.
+// Shared test set-up: a fresh data folder, game statics as at process start, a closed service port (or the services
+// on demand), a scene loaded by the host.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -13,6 +15,8 @@ using UnityEngine;
 public abstract class GameTest : IDisposable
 {
 	protected readonly string DataFolder;
+	/// <summary>The game's web services, once Serve has started them.</summary>
+	protected GameServer.Server server;
 
 	protected GameTest()
 	{
@@ -50,12 +54,22 @@ public abstract class GameTest : IDisposable
 		return port;
 	}
 
+	/// <summary>Runs the game's web services in-process, with bob/hunter's account, and points GAME_SERVER at them.</summary>
+	protected void Serve()
+	{
+		int port = FreePort();
+		server = new GameServer.Server(port, new Dictionary<string, string> { { "bob", "hunter" } });
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+	}
+
 	protected static void Load(string scene) { Host.Boot(scene); }
 	protected static string Run(params string[] commands) { return string.Concat(commands.Select(Host.Run)); }
 	protected static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectOfType(typeof(T)); }
 
 	public virtual void Dispose()
 	{
+		if (server != null) server.Stop();
 		Engine.Reset();
 		try { Directory.Delete(DataFolder, true); } catch (IOException) { }
 	}

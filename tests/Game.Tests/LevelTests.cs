@@ -56,28 +56,11 @@ public abstract class LevelTestBase : GameTest
 	}
 
 	protected static string Label(string name) { return GameObject.Find("HUD/" + name).GetComponent<UILabel>().text; }
-
-	/// <summary>A shootable object on the Enemy layer that counts the damage it is sent.</summary>
-	protected static Hittable Target(Vector3 at)
-	{
-		var go = new GameObject("Target");
-		go.layer = LevelLayers.Enemy;
-		go.tag = "Target";
-		go.transform.position = at;
-		go.AddComponent<SphereCollider>().radius = 1f;
-		go.AddComponent<Rigidbody>().isKinematic = true;
-		return go.AddComponent<Hittable>();
-	}
-}
-
-public class Hittable : MonoBehaviour
-{
-	public float damage;
-	void TakeDamage(float amount) { damage += amount; }
 }
 
 public class LevelTests : LevelTestBase
 {
+	// L1: every level the map can load is registered; each layout (tutorials, level, bosses) runs idle and firing without faults.
 	[Fact]
 	public void EveryLevelSceneIsRegisteredAndEachLayoutRunsIdleAndFiringWithoutExceptions()
 	{
@@ -91,6 +74,7 @@ public class LevelTests : LevelTestBase
 			for (int n = 1; n <= 5; n++) Assert.True(Engine.HasScene(world + (n < 5 ? " - Level " + n : " - Boss")));
 	}
 
+	// L1
 	[Fact]
 	public void BootCachesPoolsClearsThemAndFadesIntoAFreshLevel()
 	{
@@ -110,6 +94,7 @@ public class LevelTests : LevelTestBase
 		Assert.False(Find<ScreenFader>().guiTexture.enabled);
 	}
 
+	// L2
 	[Fact]
 	public void AnchorScrollsTheCameraFollowsAndBoostSpeedsUp()
 	{
@@ -123,6 +108,7 @@ public class LevelTests : LevelTestBase
 		Assert.InRange(Ship.transform.position.x - MainPosition.myTransform.position.x, -2f, 2f);
 	}
 
+	// L3
 	[Fact]
 	public void AxesSteerTheShipInsideTheScreenLimits()
 	{
@@ -135,6 +121,7 @@ public class LevelTests : LevelTestBase
 		Assert.InRange(Ship.transform.position.x - MainPosition.myTransform.position.x, -10.9f, -10f);
 	}
 
+	// L4
 	[Fact]
 	public void Fire1ShootsTheLoadoutHeatsTheGunAndLetsOffSteam()
 	{
@@ -150,22 +137,30 @@ public class LevelTests : LevelTestBase
 		Assert.True(PoolManager.Pools["Steam Burst"].Count > 0);
 	}
 
+	// L5: the shots hit the level's Brute (TakeDamage through its plates): from 4 units above its line only the homing
+	// missiles reach it, in line the bullets too; each hit explodes, and every shot, hit or not, goes back to its pool.
 	[Fact]
 	public void BulletsAndHomingMissilesHitExplodeAndGoBackToTheirPools()
 	{
 		PlayerSetup.MissileForward = 1;
 		PlayerSetup.missileFront = 14;
-		Play("Tutorial");
-		Hittable ahead = Target(Ship.transform.position + new Vector3(4f, 0f, 0f));
-		ahead.tag = "Untagged";
-		Hittable above = Target(Ship.transform.position + new Vector3(4f, 3f, 0f));
-		Run("hold Fire1", "frames 40");
-		Assert.True(ahead.damage > 0f && above.damage > 0f);
-		Assert.True(PoolManager.Pools["Bullet Explosion"].Count > 0 && PoolManager.Pools["Missile Explosion"].Count > 0);
-		Run("release Fire1", "frames 60");
+		Play(Level1, true);
+		Brute brute = Find<Level>().GetComponentsInChildren<Brute>(true).First();
+		float hitpoints = brute.hitpoints;
+		FlyTo(brute.transform.position.x - 8f);
+		Ship.transform.position = brute.transform.position + new Vector3(-8f, 4f, 0f);
+		Run("hold Fire1", "frames 70");
+		Assert.True(brute.hitpoints < hitpoints);
+		Assert.Equal(0, PoolManager.Pools["Bullet Explosion"].Count);
+		Assert.True(PoolManager.Pools["Missile Explosion"].Count > 0);
+		Ship.transform.position = brute.transform.position + new Vector3(-6f, 0f, 0f);
+		Run("frames 25");
+		Assert.True(PoolManager.Pools["Bullet Explosion"].Count > 0);
+		Run("release Fire1", "frames 200");
 		Assert.Equal(0, PoolManager.Pools["Bullet1"].Count + PoolManager.Pools["Missile14"].Count);
 	}
 
+	// L6
 	[Fact]
 	public void BoostDrainsAndRefillsAndRepairsTheShipOnlyWhileBoosting()
 	{
@@ -180,6 +175,7 @@ public class LevelTests : LevelTestBase
 		Assert.Equal(hitpoints, Ship.hitpoints);
 	}
 
+	// L7
 	[Fact]
 	public void CoinRaisesMoneyAndScoreAndTheHudShowsThemWithTheMultiplier()
 	{
@@ -193,6 +189,7 @@ public class LevelTests : LevelTestBase
 		Assert.Equal(bar, Hud.ScoreMultiBar.GetComponent<UISprite>().leftAnchor.absolute);
 	}
 
+	// L8
 	[Fact]
 	public void SelfDestructExplodesFadesAndRespawnsAtTheStartWithTheLevelRebuilt()
 	{
@@ -209,6 +206,7 @@ public class LevelTests : LevelTestBase
 		Assert.True(level == null && Find<Level>() != null);
 	}
 
+	// L9
 	[Fact]
 	public void SegmentsStreamInAheadAndOutBehindWhileCheckpointsAndBackdropsFollow()
 	{

@@ -1,7 +1,5 @@
 // Level jobs L10-L21 (finish, pause, tips, boss, teleporter, exit, hazards, ghost, pickups, drones, ship build,
 // tutorial flow) through the host's level scenes.
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using PathologicalGames;
 using UnityEngine;
@@ -9,6 +7,7 @@ using Xunit;
 
 public class LevelTestsCourse : LevelTestBase
 {
+	// L10
 	[Fact]
 	public void FinishRatesTheRunKeepsTheBestsPaysTheBonusAndRetryReloads()
 	{
@@ -31,13 +30,11 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(Level1, Application.loadedLevelName);
 	}
 
+	// L10
 	[Fact]
 	public void FinishSendsTheStatsRecordWithTheRunAndKeepsTheRunAsOwnGhost()
 	{
-		int port = FreePort();
-		server = new GameServer.Server(port, new Dictionary<string, string>());
-		server.Start();
-		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		Serve();
 		StatKeeper.username = "bob";
 		Map.LevelSelected = 1;
 		Play(Level1, true);
@@ -56,14 +53,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal("Map", Application.loadedLevelName);
 	}
 
-	GameServer.Server server;
-
-	public override void Dispose()
-	{
-		if (server != null) server.Stop();
-		base.Dispose();
-	}
-
+	// L11
 	[Theory]
 	[InlineData(Level1, 2, "Map")]
 	[InlineData(Level1, 1, "Menu")]
@@ -91,6 +81,7 @@ public class LevelTestsCourse : LevelTestBase
 		Ship.vunerable = false;
 	}
 
+	// L12
 	[Fact]
 	public void TalkWindowShowsPopupTextAndAWeaponTipRunsInSlowMotion()
 	{
@@ -108,6 +99,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(1f, Time.timeScale);
 	}
 
+	// L13
 	[Fact]
 	public void BossPrepShowsTheBossBarWhichTracksTheBossHitpoints()
 	{
@@ -125,6 +117,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.InRange(health.leftAnchor.absolute, -575, -571);
 	}
 
+	// L14
 	[Fact]
 	public void TeleporterPadMovesTheShipToTheOtherPad()
 	{
@@ -136,6 +129,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.InRange((Ship.transform.position - pads.teleportB.transform.position).magnitude, 0f, 0.5f);
 	}
 
+	// L15
 	[Fact]
 	public void TutorialExitFadesAndLoadsTutorial2()
 	{
@@ -146,6 +140,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal("Tutorial2", Application.loadedLevelName);
 	}
 
+	// L16
 	[Fact]
 	public void RocksDamageTheShipAndTheGroundKillsItWhenLeftBehind()
 	{
@@ -158,6 +153,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.True(Ship.hitpoints <= 0f);
 	}
 
+	// L17
 	[Fact]
 	public void GhostFollowsTheFetchedRunUntilTheFinish()
 	{
@@ -177,11 +173,13 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.False(ghost.GetComponent<GhostShip>().playIt);
 	}
 
+	// L18: each pickup pays out once: coin (money), boost, health, shield (blue ship), the weapon upgrades (blaster,
+	// then missiles), and the bomb blasts the level's Snake standing by it.
 	[Fact]
 	public void PickupsPayOutOnce()
 	{
 		PlayerSetup.popedUpBlaster = PlayerSetup.popedUpMissile = true;
-		Play("Tutorial");
+		Play(Level1, true);
 		Player ship = Ship;
 		Coin coin = Find<Coin>();
 		Touch(coin);
@@ -200,12 +198,17 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(1, ship.GunBulletFront);
 		Touch(Find<WeaponPowerup>());
 		Assert.True(ship.GunMissileFront == 1 && ship.missileFront == 1);
-		Bomb bomb = Find<Bomb>();
-		Hittable near = Target(bomb.transform.position + new Vector3(0f, 2f, 0f));
+		Snake snake = Find<Level>().GetComponentsInChildren<Snake>(true).First();
+		Bomb bomb = snake.transform.parent.GetComponentsInChildren<Bomb>(true).Single();
+		FlyTo(bomb.transform.position.x - 10f);
+		Run("frames 60");
+		snake.transform.position = bomb.transform.position + new Vector3(0f, 2f, 0f);
+		float hitpoints = snake.hitpoints;
 		Touch(bomb);
-		Assert.True(near.damage > 0f);
+		Assert.True(snake.hitpoints < hitpoints);
 	}
 
+	// L19
 	[Fact]
 	public void EyeDropsAssistantDronesTetheredToTheShip()
 	{
@@ -226,6 +229,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.False(drone.lr1.enabled);
 	}
 
+	// L20
 	[Fact]
 	public void ShipIsBuiltFromTheFittedUpgrades()
 	{
@@ -246,6 +250,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.True(PoolManager.Pools["Bullet5"].Count >= 2);
 	}
 
+	// L21
 	[Fact]
 	public void Tutorial2FinishReturnsToTheStartScreen()
 	{

@@ -1,10 +1,11 @@
 // Rules the level jobs rest on: score by difficulty, multiplier bounds, gun heat, damage by shielding, star rating,
-// best score and time, ghost recording, and the contacts of issue 5 (enemy bullet, finish line once).
+// best score and time, ghost recording, the finish line firing once.
 using System.Linq;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
+	// L7: points times the multiplier, by difficulty (Tutorial2 counts as the hardest); each call adds boost.
 public class LevelTestsRules : LevelTestBase
 {
 	[Theory]
@@ -24,6 +25,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.Equal(51f, Player.boost);
 	}
 
+	// L7
 	[Fact]
 	public void MultiplierSettlesNearTwoDropsToOneWhileFiringSlowAndClimbsToSixWhileFast()
 	{
@@ -42,6 +44,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.InRange(highest, 5.9f, 6f);
 	}
 
+	// L4
 	[Fact]
 	public void GunHeatRisesWhileFiringLocksAtThreeStepsDownAndCoolsWhenReleased()
 	{
@@ -58,12 +61,13 @@ public class LevelTestsRules : LevelTestBase
 		Assert.Equal(0f, ship.gunHeat);
 	}
 
+	// L8: on difficulty 2, damage is scaled down by the Shock Phase Inverter and a shield pickup, up while firing.
 	[Theory]
 	[InlineData(0, false, false, 82f)]
 	[InlineData(0, true, false, 78.4f)]
 	[InlineData(0, false, true, 85.6f)]
 	[InlineData(3, false, false, 85.78f)]
-	public void DamageIsScaledByShieldingFiringAndDifficulty(int inverter, bool firing, bool shieldPickup, float left)
+	public void DamageIsScaledByInverterFiringAndShieldPickup(int inverter, bool firing, bool shieldPickup, float left)
 	{
 		PlayerSetup.difficulty = 2;
 		PlayerSetup.ShockPhaseInverter = inverter;
@@ -75,6 +79,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.Equal(left, Ship.hitpoints, 3);
 	}
 
+	// L10
 	[Theory]
 	[InlineData(99, 1, "Good Job!")]
 	[InlineData(100, 2, "Great Job!")]
@@ -92,6 +97,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.Equal(message, Label("EndMessage"));
 	}
 
+	// L10
 	[Fact]
 	public void BestScoreAndTimeAreKeptUntilBeaten()
 	{
@@ -114,6 +120,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.True(FinishLine.LevelTime < 1f);
 	}
 
+	// L10
 	[Theory]
 	[InlineData(null, true)]
 	[InlineData(1, false)]
@@ -133,30 +140,7 @@ public class LevelTestsRules : LevelTestBase
 		Assert.Equal(replaced ? StatKeeper.ghostrecording : stored, PlayerSetup.GhostRun[0, 1]);
 	}
 
-	[Fact]
-	public void EnemyBulletReachingTheShipLowersItsHitpoints()
-	{
-		PlayerSetup.difficulty = 2;
-		Load("Tutorial");
-		Run("frames 5");
-		GameObject bullet = Engine.NewPrefab("Test Bullet"), blast = Engine.NewPrefab("Test Blast");
-		bullet.layer = LevelLayers.EnemyProjectile;
-		bullet.AddComponent<Rigidbody>().useGravity = false;
-		bullet.AddComponent<SphereCollider>().isTrigger = true;
-		var shot = bullet.AddComponent<EnemyProjectile>();
-		shot.damage = 20;
-		shot.lifeSpan = 5f;
-		shot.poolName = "Test Bullet";
-		shot.explosionName = "Test Blast";
-		shot.Explosion = blast;
-		PoolManager.Pools.Create("Test Blast");
-		Transform fired = PoolManager.Pools.Create("Test Bullet").Spawn(bullet.transform, Ship.transform.position + new Vector3(3f, 0f, 0f), Quaternion.identity);
-		fired.GetComponent<Rigidbody>().velocity = new Vector3(-20f, 0f, 0f);
-		Run("frames 20");
-		Assert.Equal(100f - 20f * 0.9f, Ship.hitpoints, 3);
-		Assert.Equal(0, PoolManager.Pools["Test Bullet"].Count);
-	}
-
+	// L10
 	[Fact]
 	public void FinishLineFiresOnceAndStopsTheScore()
 	{

@@ -11,14 +11,6 @@ using Xunit;
 
 public class MapTests : GameTest
 {
-	GameServer.Server server;
-
-	public override void Dispose()
-	{
-		if (server != null) server.Stop();
-		base.Dispose();
-	}
-
 	// Opens the map and waits out its fade-in (2 s), after which levels can be chosen.
 	static Map Open()
 	{
@@ -50,13 +42,10 @@ public class MapTests : GameTest
 		return Confirm();
 	}
 
-	// A ghost-run service that keeps the runs of the stats records posted to it.
-	void Serve(params string[] runs)
+	// The services, holding the runs of the stats records posted to them.
+	void ServeRuns(params string[] runs)
 	{
-		int port = FreePort();
-		server = new GameServer.Server(port, new Dictionary<string, string>());
-		server.Start();
-		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		Serve();
 		using (var client = new HttpClient())
 			foreach (string run in runs)
 			{
@@ -64,20 +53,12 @@ public class MapTests : GameTest
 				string digits = Regex.Replace(content, "[^0-9]", "");
 				int v = int.Parse(digits.Length > 6 ? digits.Substring(digits.Length - 6) : digits);
 				var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "contentstring", content }, { "hash", (v + 5784891).ToString() } });
-				string reply = client.PostAsync("http://127.0.0.1:" + port + "/api/receive_006.php", form).Result.Content.ReadAsStringAsync().Result;
+				string reply = client.PostAsync("http://127.0.0.1:" + server.Port + "/api/receive_006.php", form).Result.Content.ReadAsStringAsync().Result;
 				Assert.Equal("OK", reply);
 			}
 	}
 
-	[Fact]
-	public void SceneRunsIdleAndFiring()
-	{
-		Load("Map");
-		Run("frames 600", "hold Fire1", "frames 600", "release Fire1");
-		Assert.Empty(Engine.Exceptions);
-		Assert.Contains("label Map/worldName: Terradomus", Run("show"));
-	}
-
+	// P1: opening saves and shows money, stars, thresholds and badges; the map then runs idle and firing without faults.
 	[Fact]
 	public void OpeningSavesAndShowsProgress()
 	{
@@ -93,8 +74,11 @@ public class MapTests : GameTest
 		Map map = Find<Map>();
 		Assert.True(map.MapNewSprite[0].enabled);
 		Assert.False(map.MapNewSprite[1].enabled);
+		Run("frames 600", "hold Fire1", "frames 600", "release Fire1");
+		Assert.Empty(Engine.Exceptions);
 	}
 
+	// P2
 	[Fact]
 	public void BrowsingFollowsTheLines()
 	{
@@ -107,6 +91,7 @@ public class MapTests : GameTest
 		Assert.Contains("worldName: Katora", Run("show"));
 	}
 
+	// P3, F8 (the map's music turns intense on zoom)
 	[Fact]
 	public void SelectZoomsInAndBackZoomsOut()
 	{
@@ -125,6 +110,7 @@ public class MapTests : GameTest
 		Assert.Contains("SelectALabel: Select a world.", Run("show"));
 	}
 
+	// P4: two stars (score 1500) unlock level 2 exactly, level 3 stays locked and cannot be chosen.
 	[Fact]
 	public void ZoomedWorldShowsBestRunsAndLocks()
 	{
@@ -136,7 +122,10 @@ public class MapTests : GameTest
 		Assert.Contains("BestScore1: 1500", screen);
 		Assert.Contains("BestTime1: 1:15.5", screen);
 		Assert.Contains("Level1TotalStar1: 2000", screen);
+		Assert.Contains("level2Message: [00ffff]Unlocked!", screen);
 		Assert.Contains("level3Message: You need [ffc600]4 Stars[ffffff] to unlock.", screen);
+		Assert.True(map.newLevel[1].enabled);
+		Assert.False(map.newLevel[2].enabled);
 		Assert.Equal(new[] { "Star Gold", "Star Gold", "Star Grey" }, map.level1Star.Select(s => s.spriteName));
 		Assert.Equal("Lock", map.level3Star[2].spriteName);
 		Move("Vertical", -1);
@@ -147,6 +136,7 @@ public class MapTests : GameTest
 		Assert.DoesNotContain("forward Map/popUpWindow", Run("show"));
 	}
 
+	// P5, P6 (option 4: no ghost)
 	[Fact]
 	public void ChosenLevelAsksDifficultyAndLoads()
 	{
@@ -164,10 +154,11 @@ public class MapTests : GameTest
 		Assert.Equal(2, PlayerSetup.difficulty);
 	}
 
+	// P6
 	[Fact]
 	public void NamedPlayersRunIsFetchedForTheLevel()
 	{
-		Serve("ace;0.0.6;0;1;42.5;900^10,20;30,40;^");
+		ServeRuns("ace;0.0.6;0;1;42.5;900^10,20;30,40;^");
 		PlayerSetup.GhostOptionSelected = 3;
 		PlayerSetup.GhostUsername = "ace";
 		Launch();
@@ -178,6 +169,7 @@ public class MapTests : GameTest
 		Assert.False(GhostShip.noConnection || GhostShip.noRun);
 	}
 
+	// P7
 	[Fact]
 	public void BackOnTheOverviewLoadsMenu()
 	{
@@ -186,6 +178,7 @@ public class MapTests : GameTest
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
+	// P8
 	[Fact]
 	public void BeatLevelPromptAutoSelectsWorldOne()
 	{
@@ -199,6 +192,7 @@ public class MapTests : GameTest
 		Assert.Contains("worldName: Katora", Run("show"));
 	}
 
+	// P9
 	[Fact]
 	public void CameraTestKeysPlayTheZoomClips()
 	{
@@ -214,6 +208,7 @@ public class MapTests : GameTest
 
 	// ---- rules ----
 
+	// P1: a level counts a star only above each threshold.
 	[Fact]
 	public void StarsCountByStrictScoreThresholds()
 	{
@@ -226,18 +221,7 @@ public class MapTests : GameTest
 		Assert.Contains("starsLabel: 10", Run("frames 2", "show"));
 	}
 
-	[Fact]
-	public void LevelUnlocksAtExactlyItsStarCount()
-	{
-		GameStartup.WorldScoreTotalLevel1[0] = 1500;
-		Map map = Open();
-		string screen = Run("show");
-		Assert.Contains("level2Message: [00ffff]Unlocked!", screen);
-		Assert.Contains("level3Message: You need", screen);
-		Assert.True(map.newLevel[1].enabled);
-		Assert.False(map.newLevel[2].enabled);
-	}
-
+	// P6: a stored own run is used as it is; one fetched from the service is kept.
 	[Fact]
 	public void StoredRunIsUsedAndFetchedOwnRunIsKept()
 	{
@@ -246,13 +230,14 @@ public class MapTests : GameTest
 		Assert.Equal(new[] { 5, 6, 7, 8 }, new[] { GhostShip.xPos[1], GhostShip.yPos[1], GhostShip.xPos[2], GhostShip.yPos[2] });
 		Assert.False(GhostShip.noConnection);
 
-		Serve("me;0.0.6;0;1;50;0^1,2;^");
+		ServeRuns("me;0.0.6;0;1;50;0^1,2;^");
 		StatKeeper.username = "me";
 		PlayerSetup.GhostRun[0, 1] = null;
 		Launch();
 		Assert.Equal("1,2;", PlayerSetup.GhostRun[0, 1]);
 	}
 
+	// P6: no service (4 s timeout), a malformed run, "No run" and no data connection all still load the level.
 	[Fact]
 	public void GhostRepliesWithoutARunStillLoadTheLevel()
 	{
@@ -260,7 +245,7 @@ public class MapTests : GameTest
 		Assert.InRange(Launch(), 1, 240);
 		Assert.True(GhostShip.noConnection);
 
-		Serve("bad;0.0.6;0;1;9;0^x,1;^");
+		ServeRuns("bad;0.0.6;0;1;9;0^x,1;^");
 		Launch();
 		Assert.True(GhostShip.noConnection);
 
@@ -277,6 +262,7 @@ public class MapTests : GameTest
 		Assert.Equal("Terradomus - Level 1", Application.loadedLevelName);
 	}
 
+	// P2: from every world, the four moves reach exactly the worlds its lit lines join.
 	[Fact]
 	public void MovesGoExactlyAlongTheDrawnLines()
 	{

@@ -1,30 +1,11 @@
 // Hangar jobs (M1-M18) through the host's "Menu" scene, then the rules they rest on.
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : GameTest
 {
-	GameServer.Server server;
-
-	public override void Dispose()
-	{
-		if (server != null) server.Stop();
-		base.Dispose();
-	}
-
-	void StartServer()
-	{
-		int port = FreePort();
-		server = new GameServer.Server(port, new Dictionary<string, string> { { "bob", "hunter" } });
-		server.Start();
-		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
-	}
-
 	/// <summary>Loads the hangar and waits until its cursor takes input (frame 31).</summary>
 	static void Open() { Load("Menu"); Run("frames 40"); }
 	static void Move(string axis, int value) { Run("axis " + axis + " " + value, "frames 1", "axis " + axis + " 0", "frames 1"); }
@@ -39,16 +20,7 @@ public class MenuTests : GameTest
 
 	// ---- jobs ----
 
-	[Fact]
-	public void HangarRunsIdleAndWithFireHeld()
-	{
-		Load("Menu");
-		string screen = Run("frames 600", "hold Fire1", "frames 600", "show");
-		Assert.Empty(Engine.Exceptions);
-		Assert.Contains("scene: Menu", screen);
-		Assert.Contains("label LoadBridge/rank: [8899ff]Ship Power Rank: [ffffff]1%", screen);
-	}
-
+	// M1, M2 (rank on open): opening twice discounts the prices once; the hangar then runs idle and with Fire1 held without faults.
 	[Fact]
 	public void OpenShowsLoginMoneyRankAndDiscountsPricesOnce()
 	{
@@ -63,8 +35,11 @@ public class MenuTests : GameTest
 		Assert.StartsWith("Anonymous Mode", Text("Main/RootMenu/loggedIn"));
 		Assert.Equal("$35", Text("LoadBridge/money"));
 		Assert.Equal("[8899ff]Ship Power Rank: [ffffff]1%", Text("LoadBridge/rank"));
+		Run("frames 600", "hold Fire1", "frames 600");
+		Assert.Empty(Engine.Exceptions);
 	}
 
+	// M3
 	[Fact]
 	public void CursorMovesOverTheFourEntriesAndWraps()
 	{
@@ -77,11 +52,11 @@ public class MenuTests : GameTest
 		Assert.Equal(1, Direction("Main/RootMenu/GhostHighlight"));
 	}
 
+	// M4
 	[Fact]
 	public void MapEntryShowsTheStartingMoneyPopupOnceThenLoadsMap()
 	{
 		Open();
-		Engine.RegisterScene("Map", () => { });
 		Run("press Select", "frames 60");
 		Assert.Equal(1, Direction("Main/RootMenu/popUp"));
 		Assert.Equal("Menu", Application.loadedLevelName);
@@ -90,6 +65,7 @@ public class MenuTests : GameTest
 		Assert.Equal("Map", Application.loadedLevelName);
 	}
 
+	// M5
 	[Fact]
 	public void EquipmentEntryShowsTheUpgradeShop()
 	{
@@ -99,6 +75,7 @@ public class MenuTests : GameTest
 		Assert.Equal("Equipment", Text("Equipment/EquipmentMenu/title"));
 	}
 
+	// M6
 	[Fact]
 	public void ProjectilesEntryStartsTheProjectileShop()
 	{
@@ -109,6 +86,7 @@ public class MenuTests : GameTest
 		Assert.Equal("Spark Blast", Text("Projectiles/ProjectileShop/weaponName"));
 	}
 
+	// M7
 	[Fact]
 	public void BackSavesAndLoadsStart()
 	{
@@ -121,6 +99,7 @@ public class MenuTests : GameTest
 		Assert.Equal(77, GameStartup.PlayerOneMoney);
 	}
 
+	// M8
 	[Fact]
 	public void GhostOptionsFollowTheCursorAndWrap()
 	{
@@ -138,21 +117,36 @@ public class MenuTests : GameTest
 		Assert.Equal(2, PlayerSetup.GhostOptionSelected);
 	}
 
-	[Fact]
-	public void AnotherPlayersNameIsCheckedAtTheService()
+	// M9: Success (a player with runs) closes the message at once, Warning (an account without runs) shows it, both
+	// take the name; Error (no such user) and no answer leave it unverified.
+	[Theory]
+	[InlineData(true, "ace", null, "ace")]
+	[InlineData(true, "bob", "bob has no runs yet", "bob")]
+	[InlineData(true, "zed", "[FF2222]No user named zed", "")]
+	[InlineData(false, "zed", "Connectivity Error", "")]
+	public void AnotherPlayersNameIsCheckedAtTheService(bool serverUp, string name, string message, string kept)
 	{
-		StartServer();
+		if (serverUp)
+		{
+			Serve();
+			StatKeeper.username = "ace";
+			StatKeeper.level = "0;1";
+			StatKeeper.sendStats(); // the hangar's Relay posts ace's run
+		}
 		Open();
 		Move("Vertical", 1);
 		Run("press Select");
 		Down(2);
-		Run("press Select", "type bob", "press Select");
-		Assert.Equal("bob has no runs yet", Text("Main/RootMenu/usernameVerify"));
+		Run("press Select", "type " + name, "press Select");
+		if (message == null) Assert.Equal(-1, Direction("Main/RootMenu/usernameVerifyPopup"));
+		else Assert.Equal(message, Text("Main/RootMenu/usernameVerify"));
 		Run("frames 240");
-		Assert.Equal("bob", PlayerSetup.GhostUsername);
-		Assert.Equal("bob's ship", Text("Main/RootMenu/GhostSubLabel"));
+		Assert.Equal(kept != "", RootMenu.usernameVerified);
+		Assert.Equal(kept, PlayerSetup.GhostUsername);
+		if (kept != "") Assert.Equal(kept + "'s ship", Text("Main/RootMenu/GhostSubLabel"));
 	}
 
+	// M10
 	[Fact]
 	public void UpgradeShopListsRowsPricesAndStatBars()
 	{
@@ -166,18 +160,23 @@ public class MenuTests : GameTest
 		Assert.Equal("-->", Text("Equipment/EquipmentMenu/OffenseBarPreivewLabel"));
 	}
 
-	[Fact]
-	public void BuyingBlastFuserLevelOneDeductsItsPrice()
+	// M11: Yes on a levelled upgrade deducts its price and raises its level; short of money, the notice changes nothing.
+	[Theory]
+	[InlineData(20, "Would you like to purchase the Level 1 Blast Fuser?\nThis item costs $20", 0, 1, "(Level 1) Upgrade for [ffd800]$60")]
+	[InlineData(10, "Sorry, you do not have enough money to purchase this item.", 10, 0, "Purchase for [ffd800]$20")]
+	public void BuyingBlastFuserDeductsItsPriceOrGivesTheNotice(int money, string popup, int moneyAfter, int level, string row)
 	{
+		GameStartup.PlayerOneMoney = money;
 		Category(3, 3);
 		Run("press Select");
-		Assert.Equal("Would you like to purchase the Level 1 Blast Fuser?\nThis item costs $20", Popup());
+		Assert.Equal(popup, Popup());
 		Run("press Select");
-		Assert.Equal(0, GameStartup.PlayerOneMoney);
-		Assert.Equal(1, PlayerSetup.BlastFuser);
-		Assert.Equal("(Level 1) Upgrade for [ffd800]$60", Text("Equipment/EquipmentMenu/BlastFuserSubLabel"));
+		Assert.Equal(moneyAfter, GameStartup.PlayerOneMoney);
+		Assert.Equal(level, PlayerSetup.BlastFuser);
+		Assert.Equal(row, Text("Equipment/EquipmentMenu/BlastFuserSubLabel"));
 	}
 
+	// M12
 	[Fact]
 	public void OwnedShieldingSwitchesOffAndOnForFree()
 	{
@@ -194,6 +193,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0, GameStartup.PlayerOneMoney);
 	}
 
+	// M13
 	[Fact]
 	public void GravityDriveBuysUpgradesAndDowngrades()
 	{
@@ -217,6 +217,7 @@ public class MenuTests : GameTest
 		Assert.Equal(250, GameStartup.PlayerOneMoney);
 	}
 
+	// M14, M2 (rank on return)
 	[Fact]
 	public void BackFromTheShopRecomputesRankSavesAndRefreshesMoney()
 	{
@@ -232,15 +233,16 @@ public class MenuTests : GameTest
 		Assert.Equal(3, PlayerSetup.ShockPhaseInverter);
 	}
 
+	// M15
 	[Fact]
 	public void KeyMInTheUpgradeShopLoadsMap()
 	{
 		Enter(2);
-		Engine.RegisterScene("Map", () => { });
 		Run("key m");
 		Assert.Equal("Map", Application.loadedLevelName);
 	}
 
+	// M16
 	[Fact]
 	public void ProjectileShopPreviewsBuysFitsAndGoesBack()
 	{
@@ -261,6 +263,7 @@ public class MenuTests : GameTest
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// M17
 	[Fact]
 	public void DisplayShipShowsTheInstalledParts()
 	{
@@ -274,21 +277,32 @@ public class MenuTests : GameTest
 		Assert.False(ship.BlastFuser3.activeSelf || ship.MissileForward1.activeSelf || ship.SecondaryWingShielding.activeSelf);
 	}
 
-	[Fact]
-	public void RelayPostsAQueuedStatsRecordOnce()
+	// M18: a player not logged in queues no record; a queued one is posted once, under the name or, offline, as
+	// "anonymous" and the player id (the service takes it only with the hash of its last six digits).
+	[Theory]
+	[InlineData(false, "bob")]
+	[InlineData(true, "anonymous1218")]
+	public void RelayPostsAQueuedStatsRecordOnce(bool offline, string user)
 	{
-		StartServer();
+		Serve();
+		StatKeeper.sendStats();
+		Assert.Null(StatKeeper.sendQueue);
+		StatKeeper.offlineMode = offline;
 		StatKeeper.username = "bob";
+		PlayerSetup.playerId = 1218;
 		StatKeeper.level = "3;2";
 		StatKeeper.sendStats();
 		Load("Menu");
 		Run("frames 30");
-		Assert.Single(server.StatsRecords);
-		Assert.Equal(3, server.StatsRecords[0].World);
+		GameServer.StatsRecord record = server.StatsRecords.Single();
+		Assert.Equal(user, record.User);
+		Assert.Equal(3, record.World);
+		Assert.StartsWith(user + ";0.0.6;3;2;", record.Text);
 	}
 
 	// ---- rules ----
 
+	// M2: each weapon slot and upgrade adds its share (front bullets only with blasters fitted).
 	[Theory]
 	[InlineData(1, 0, 0, 0, 0, 0, 0, 1)]
 	[InlineData(0, 2, 15, 0, 0, 0, 0, 15)]
@@ -309,18 +323,7 @@ public class MenuTests : GameTest
 		Assert.Equal(percent, PlayerSetup.shipRank);
 	}
 
-	[Fact]
-	public void TooLittleMoneyGivesTheNoticeAndChangesNothing()
-	{
-		GameStartup.PlayerOneMoney = 10;
-		Category(3, 3);
-		Run("press Select");
-		Assert.Equal("Sorry, you do not have enough money to purchase this item.", Popup());
-		Run("press Select");
-		Assert.Equal(10, GameStartup.PlayerOneMoney);
-		Assert.Equal(0, PlayerSetup.BlastFuser);
-	}
-
+	// M10: switched-on shieldings move the stat bars.
 	[Fact]
 	public void ActiveShieldingsTradeSpeedAndOffenseForDefense()
 	{
@@ -330,6 +333,7 @@ public class MenuTests : GameTest
 		Assert.Equal(new[] { 42, 82, 42 }, new[] { shop.OffenseBarSprite.width, shop.DefenseBarSprite.width, shop.SpeedBarSprite.width });
 	}
 
+	// M8: no option chosen, or option 3 without a stored name, falls back to the own ship.
 	[Theory]
 	[InlineData(3, "")]
 	[InlineData(0, "bob")]
@@ -340,22 +344,5 @@ public class MenuTests : GameTest
 		Load("Menu");
 		Run("frames 1");
 		Assert.Equal("Showing your own ship", Text("Main/RootMenu/GhostSubLabel"));
-	}
-
-	[Theory]
-	[InlineData(true, "[FF2222]No user named zed")]
-	[InlineData(false, "Connectivity Error")]
-	public void UnknownNameOrNoServiceLeavesTheNameUnverified(bool serverUp, string message)
-	{
-		if (serverUp) StartServer();
-		Open();
-		Move("Vertical", 1);
-		Run("press Select");
-		Down(2);
-		Run("press Select", "type zed", "press Select");
-		Assert.Equal(message, Text("Main/RootMenu/usernameVerify"));
-		Run("frames 240");
-		Assert.False(RootMenu.usernameVerified);
-		Assert.Equal("", PlayerSetup.GhostUsername);
 	}
 }

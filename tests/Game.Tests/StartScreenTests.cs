@@ -1,4 +1,4 @@
-// Start screen jobs (S1-S12) through the host's "Start" scene, and the rules they rest on (login, stats, save file).
+// Start screen jobs (S1-S12) through the host's "Start" scene, and the rules they rest on (login reply, save file).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -17,17 +17,7 @@ public class StartScreenTests : GameTest
 {
 	static readonly string[] Down = { "axis Vertical -1", "frames 1", "axis Vertical 0", "frames 1" };
 	static readonly string[] Up = { "axis Vertical 1", "frames 1", "axis Vertical 0", "frames 1" };
-	GameServer.Server server;
 	HttpListener listener;
-
-	/// <summary>Runs the game's web services in-process for bob/hunter and points GAME_SERVER at them.</summary>
-	void Serve()
-	{
-		int port = FreePort();
-		server = new GameServer.Server(port, new Dictionary<string, string> { { "bob", "hunter" } });
-		server.Start();
-		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
-	}
 
 	/// <summary>Starts the "Start" scene with the services up and bob's login saved, as a returning player would.</summary>
 	void StartLoggedIn()
@@ -40,36 +30,27 @@ public class StartScreenTests : GameTest
 
 	public override void Dispose()
 	{
-		if (server != null) server.Stop();
 		if (listener != null) listener.Close();
 		base.Dispose();
 	}
 
 	static StartScreen Title { get { return Find<StartScreen>(); } }
 
+	// S1
 	[Fact]
-	public void NewPlayerSeesStart()
+	public void OpenShowsStartForANewPlayerAndLowQualityDropsEffects()
 	{
+		QualitySettings.lodBias = 0.4f;
 		Load("Start");
 		string screen = Run("frames 5", "show");
 		Assert.Contains("startContinue: Start", screen);
 		Assert.Contains("login: not logged in", screen);
-	}
-
-	[Fact]
-	public void SavedGameReadsContinueAndLowQualityDropsEffects()
-	{
-		GameStartup.Level1Visted[0] = true;
-		DataManagement.Save();
-		ResetStatics();
-		QualitySettings.lodBias = 0.4f;
-		Load("Start");
-		Assert.Contains("startContinue: Continue", Run("frames 2", "show"));
 		Assert.NotEqual(0, PlayerSetup.playerId);
 		Assert.False(Title.fastBloom.enabled || Title.depthField.enabled || Title.vignett.enabled);
 		Assert.True(Title.AmpColEFfect.enabled);
 	}
 
+	// S2
 	[Fact]
 	public void VerticalMovesTheHighlightRoundTheFourEntries()
 	{
@@ -83,6 +64,7 @@ public class StartScreenTests : GameTest
 		Assert.True(Title.ExitTween.IsForward);
 	}
 
+	// S3
 	[Fact]
 	public void StartLoggedOutWarnsThenOfflineLoadsMenuAsAnonymous()
 	{
@@ -97,6 +79,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal("anonymous" + PlayerSetup.playerId, StatKeeper.username);
 	}
 
+	// S4
 	[Theory]
 	[InlineData("hunter", true, "login: logged in as bob")]
 	[InlineData("wrong", true, "verificationText: Incorrect username or password.")]
@@ -115,6 +98,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal(password, PlayerPrefs.GetString("password"));
 	}
 
+	// S5
 	[Fact]
 	public void SavedLoginSignsInByItselfAndStartLoadsMenu()
 	{
@@ -126,6 +110,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal("bob", StatKeeper.username);
 	}
 
+	// S6
 	[Fact]
 	public void SettingsLogOutThenLogInOpensTheSignInWindow()
 	{
@@ -141,6 +126,7 @@ public class StartScreenTests : GameTest
 		Assert.False(Title.settingsWindow.IsForward);
 	}
 
+	// S7
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
@@ -162,6 +148,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal(!yes, GameStartup.Level1Visted[0]);
 	}
 
+	// S8
 	[Fact]
 	public void TutorialLoadsWithLocation99()
 	{
@@ -174,6 +161,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal(1, Map.LevelSelected);
 	}
 
+	// S9
 	[Theory]
 	[InlineData("great game", true, true)]
 	[InlineData("", true, false)]
@@ -190,6 +178,8 @@ public class StartScreenTests : GameTest
 		if (serverUp) Assert.Equal(sent, server.Feedback.Any(f => f.Username == "not logged in" && f.Text == feedback));
 	}
 
+	// S10: every kind of saved field (flags, scores, times, levels, the ghost grid) comes back in the next run; a save
+	// without a ghost grid loads an empty 11 by 6 one.
 	[Fact]
 	public void ProgressSavedInOneRunIsLoadedInTheNext()
 	{
@@ -197,7 +187,14 @@ public class StartScreenTests : GameTest
 		Run("frames 2");
 		int id = PlayerSetup.playerId;
 		GameStartup.Level1Visted[0] = true;
+		GameStartup.Level5Visted[10] = true;
 		GameStartup.PlayerOneMoney = 345;
+		GameStartup.WorldScoreTotalLevel3[4] = 1234;
+		GameStartup.WorldTimeTotalLevel2[1] = 61.5f;
+		PlayerSetup.PrimaryWingShieldingOwned = true;
+		PlayerSetup.HomingShockMissilePrime = 2;
+		PlayerSetup.GhostRun[3, 2] = "run";
+		RootMenu.usernameVerified = true;
 		DataManagement.Save();
 		Assert.Single(Directory.GetFiles(DataFolder, "*.dat"));
 
@@ -206,8 +203,19 @@ public class StartScreenTests : GameTest
 		Assert.Contains("startContinue: Continue", Run("frames 2", "show"));
 		Assert.Equal(id, PlayerSetup.playerId);
 		Assert.Equal(345, GameStartup.PlayerOneMoney);
+		Assert.Equal(1234, GameStartup.WorldScoreTotalLevel3[4]);
+		Assert.Equal(61.5f, GameStartup.WorldTimeTotalLevel2[1]);
+		Assert.True(GameStartup.Level5Visted[10] && PlayerSetup.PrimaryWingShieldingOwned && RootMenu.usernameVerified);
+		Assert.Equal(2, PlayerSetup.HomingShockMissilePrime);
+		Assert.Equal("run", PlayerSetup.GhostRun[3, 2]);
+
+		PlayerSetup.GhostRun = null;
+		DataManagement.Save();
+		DataManagement.Load();
+		Assert.Equal(new[] { 11, 6 }, new[] { PlayerSetup.GhostRun.GetLength(0), PlayerSetup.GhostRun.GetLength(1) });
 	}
 
+	// S11
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
@@ -220,6 +228,7 @@ public class StartScreenTests : GameTest
 		Assert.Equal(!serverUp, Auth.noDataConnection);
 	}
 
+	// S12
 	[Fact]
 	public void DemoKeysLoadTheSixDemoScenes()
 	{
@@ -263,12 +272,12 @@ public class StartScreenTests : GameTest
 		return got;
 	}
 
-	[Theory]
-	[InlineData("OK 5792721", true)]
-	[InlineData("OK 5792722", false)]
-	public void AuthPostsBase64AndHashAndChecksTheReplyDigits(string reply, bool loggedIn)
+	// S4: the login posts Base64("name;password;") with the hash of its first digits, and a reply whose digits do not
+	// answer that hash is refused.
+	[Fact]
+	public void AuthPostsBase64AndHashAndRefusesAReplyWithOtherDigits()
 	{
-		var got = Listen(reply);
+		var got = Listen("OK 5792722");
 		Load("Start");
 		Auth auth = Find<Auth>();
 		Run("frames 1");
@@ -279,68 +288,14 @@ public class StartScreenTests : GameTest
 		NameValueCollection form = got.Single(r => r.Key.EndsWith("passwdv2.php")).Value;
 		Assert.Equal("Ym9iO2h1bnRlcjs=", form["contentstring"]);
 		Assert.Equal("5785812", form["hash"]);
-		Assert.Equal(loggedIn, Auth.logged_in);
-		Assert.Equal(!loggedIn, auth.failed);
-	}
-
-	[Fact]
-	public void StatsRecordIsBase64WithTheHashOfItsLastSixDigits()
-	{
-		var got = Listen("OK");
-		StatKeeper.sendStats();
-		Assert.Null(StatKeeper.sendQueue);
-		StatKeeper.offlineMode = true;
-		StatKeeper.username = "bob";
-		PlayerSetup.playerId = 1218;
-		StatKeeper.sendStats();
-		new WWW(UIController.sendStatsURL, StatKeeper.sendQueue);
-		NameValueCollection form = got.Single().Value;
-		string record = Encoding.UTF8.GetString(Convert.FromBase64String(form["contentstring"]));
-		Assert.StartsWith("anonymous1218;0.0.6;", record);
-		string digits = new string(form["contentstring"].Where(char.IsDigit).ToArray());
-		Assert.Equal((int.Parse(digits.Substring(digits.Length - 6)) + 5784891).ToString(), form["hash"]);
-	}
-
-	[Fact]
-	public void SaveFileBringsBackTheProgressAndAnEmptyGhostGridForNone()
-	{
-		GameStartup.WorldScoreTotalLevel3[4] = 1234;
-		GameStartup.WorldTimeTotalLevel2[1] = 61.5f;
-		GameStartup.Level5Visted[10] = true;
-		GameStartup.PlayerOneMoney = 77;
-		PlayerSetup.PrimaryWingShieldingOwned = true;
-		PlayerSetup.HomingShockMissilePrime = 2;
-		PlayerSetup.GhostRun[3, 2] = "run";
-		PlayerSetup.playerId = 1218;
-		RootMenu.usernameVerified = true;
-		DataManagement.Save();
-		GameStartup.WorldScoreTotalLevel3[4] = 0;
-		GameStartup.WorldTimeTotalLevel2[1] = 0f;
-		GameStartup.Level5Visted[10] = false;
-		GameStartup.PlayerOneMoney = 0;
-		PlayerSetup.PrimaryWingShieldingOwned = false;
-		PlayerSetup.HomingShockMissilePrime = 0;
-		PlayerSetup.GhostRun = null;
-		PlayerSetup.playerId = 0;
-		RootMenu.usernameVerified = false;
-		DataManagement.Load();
-		Assert.Equal(1234, GameStartup.WorldScoreTotalLevel3[4]);
-		Assert.Equal(61.5f, GameStartup.WorldTimeTotalLevel2[1]);
-		Assert.True(GameStartup.Level5Visted[10] && PlayerSetup.PrimaryWingShieldingOwned && RootMenu.usernameVerified);
-		Assert.Equal(77, GameStartup.PlayerOneMoney);
-		Assert.Equal(2, PlayerSetup.HomingShockMissilePrime);
-		Assert.Equal("run", PlayerSetup.GhostRun[3, 2]);
-		Assert.Equal(1218, PlayerSetup.playerId);
-
-		PlayerSetup.GhostRun = null;
-		DataManagement.Save();
-		DataManagement.Load();
-		Assert.Equal(new[] { 11, 6 }, new[] { PlayerSetup.GhostRun.GetLength(0), PlayerSetup.GhostRun.GetLength(1) });
+		Assert.False(Auth.logged_in);
+		Assert.True(auth.failed);
 	}
 
 	[Serializable]
 	public class Intruder { public int Money = 99; }
 
+	// S10: the save file's binder refuses any other type, and nothing is changed.
 	[Fact]
 	public void SaveFileHoldingAnotherTypeIsRefusedAndChangesNothing()
 	{
