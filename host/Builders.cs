@@ -19,6 +19,26 @@ public static class Builders
 		return go;
 	}
 
+	/// <summary>A scene object moved by a rigidbody without gravity.</summary>
+	public static GameObject Body(string name, float drag = 0f)
+	{
+		var go = new GameObject(name);
+		Rigidbody body = go.AddComponent<Rigidbody>();
+		body.useGravity = false;
+		body.drag = drag;
+		return go;
+	}
+
+	/// <summary>A trigger box on the level's Trigger layer, which only the ship sets off.</summary>
+	public static GameObject Trigger(GameObject go, Vector3 size)
+	{
+		go.layer = LevelLayers.Trigger;
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = size;
+		return go;
+	}
+
 	/// <summary>An NGUI input with its label as a child.</summary>
 	public static UIInput Input(GameObject parent, string name)
 	{

@@ -6,15 +6,8 @@ public static class EnemyBosses
 {
 	static GameObject Body(GameObject parent, string name, Vector3 at, float mass, float drag)
 	{
-		GameObject go = Builders.Child(parent, name, at);
-		go.transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
-		go.tag = "Target";
+		GameObject go = EnemyKinds.Body(parent, name, at, 0f, mass, drag, 5f);
 		go.layer = LevelLayers.Boss;
-		Rigidbody body = go.AddComponent<Rigidbody>();
-		body.useGravity = false;
-		body.mass = mass;
-		body.drag = drag;
-		body.angularDrag = 5f;
 		return go;
 	}
 

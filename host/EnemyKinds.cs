@@ -12,7 +12,7 @@ public static class EnemyKinds
 	};
 
 	/// <summary>A flying or walking enemy facing the ship (-x), on the Enemy layer, tagged for homing missiles.</summary>
-	static GameObject Body(GameObject parent, string name, Vector3 at, float radius, float mass = 1f, float drag = 2f, float angularDrag = 45f)
+	public static GameObject Body(GameObject parent, string name, Vector3 at, float radius, float mass = 1f, float drag = 2f, float angularDrag = 45f)
 	{
 		GameObject go = Builders.Child(parent, name, at);
 		go.transform.localRotation = Quaternion.Euler(0f, 270f, 0f);
@@ -214,12 +214,7 @@ public static class EnemyKinds
 	/// <summary>A trigger box that only the ship sets off.</summary>
 	static GameObject Zone(GameObject bot, string name, Vector3 at)
 	{
-		GameObject go = Builders.Child(bot, name, at);
-		go.layer = LevelLayers.Trigger;
-		var box = go.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = new Vector3(1f, 2.5f, 1.5f);
-		return go;
+		return Builders.Trigger(Builders.Child(bot, name, at), new Vector3(1f, 2.5f, 1.5f));
 	}
 
 	/// <summary>Two zappers facing each other across a stretch of the lane (their beam hurts what crosses it, the

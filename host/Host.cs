@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 
-public static partial class Host
+public static class Host
 {
 	/// <summary>Clears the engine, registers every scene's builder and loads the first scene.</summary>
 	public static void Boot(string firstScene)
@@ -17,7 +17,7 @@ public static partial class Host
 		Engine.LoadScene(firstScene);
 	}
 
-	public static void RegisterScenes()
+	static void RegisterScenes()
 	{
 		Engine.RegisterScene("Start", StartScene.Build);
 		LevelScene.Register();

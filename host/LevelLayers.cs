@@ -1,4 +1,5 @@
 // Layer numbers and names of the level scenes, and which layers meet (the project's physics settings).
+using System.Linq;
 using UnityEngine;
 
 public static class LevelLayers
@@ -10,21 +11,17 @@ public static class LevelLayers
 	static readonly int[] enemies = { Enemy, Boss, EnemyPart, Mine };
 	static readonly int[] ground = { Structure, Obstacle };
 
+	static readonly (int layer, string name)[] named =
+	{
+		(PlayerProjectile, "Player Projectile"), (Enemy, "Enemy"), (Player, "Player"), (EnemyProjectile, "Enemy Projectile"), (Pickup, "Pickup"),
+		(PlayerCore, "Player Core"), (Structure, "Structure"), (Obstacle, "Obstacle"), (Boss, "Boss"), (EnemyPart, "Enemy Part"), (Mine, "Mine"),
+		(Trigger, "Trigger"),
+	};
+
 	public static void Apply()
 	{
-		LayerMask.SetLayerName(PlayerProjectile, "Player Projectile");
-		LayerMask.SetLayerName(Enemy, "Enemy");
-		LayerMask.SetLayerName(Player, "Player");
-		LayerMask.SetLayerName(EnemyProjectile, "Enemy Projectile");
-		LayerMask.SetLayerName(Pickup, "Pickup");
-		LayerMask.SetLayerName(PlayerCore, "Player Core");
-		LayerMask.SetLayerName(Structure, "Structure");
-		LayerMask.SetLayerName(Obstacle, "Obstacle");
-		LayerMask.SetLayerName(Boss, "Boss");
-		LayerMask.SetLayerName(EnemyPart, "Enemy Part");
-		LayerMask.SetLayerName(Mine, "Mine");
-		LayerMask.SetLayerName(Trigger, "Trigger");
-		int[] all = { Default, PlayerProjectile, Enemy, Player, EnemyProjectile, Pickup, PlayerCore, Structure, Obstacle, Boss, EnemyPart, Mine, Trigger };
+		foreach (var n in named) LayerMask.SetLayerName(n.layer, n.name);
+		int[] all = named.Select(n => n.layer).Append(Default).ToArray();
 		foreach (int a in all)
 			foreach (int b in all)
 				Physics.IgnoreLayerCollision(a, b, !Meet(a, b) && !Meet(b, a));

@@ -34,24 +34,25 @@ public static class LevelScene
 		bool tutorial = sceneName.StartsWith("Tutorial"), boss = sceneName.EndsWith(" - Boss");
 		int world = Math.Max(0, Array.FindIndex(Worlds, w => sceneName.StartsWith(w + " - ")));
 
-		// Starts run in creation order (REFERENCE section 9): the startup first, the HUD after the finish line, the ghost after the HUD.
+		// Starts run in creation order: the startup first (the others' Starts fill its pools), the HUD after the finish line (whose
+		// Start sets the star scores the HUD prints), the ghost after the HUD (which finds the ghost only while it is active).
 		var startup = new GameObject("!StartUp");
 		startup.tag = "Startup";
 		startup.AddComponent<GameStartup>();
 		startup.AddComponent<GUITexture>();
 		var fader = startup.AddComponent<ScreenFader>();
 
-		// Drag 0.814 turns the anchor's force (speed 1.2) into the velocity 1.474 that Player and CameraHolder take as normal.
-		GameObject anchor = Body("Main Position", 0.814f);
+		// Drag 0.814 = 1.2 / 1.474, the velocity that Player and CameraHolder take as normal; as drag applies per physics step,
+		// the anchor pushed by its force (speed 1.2) settles a little below it, at 1.45.
+		GameObject anchor = Builders.Body("Main Position", 0.814f);
 		anchor.tag = "Screen Follow";
 		var main = anchor.AddComponent<MainPosition>();
 
-		GameObject holder = Body("Camera Holder", 1.9445f);
+		GameObject holder = Builders.Body("Camera Holder", 1.9445f);
 		holder.tag = "Game Camera Holder";
 		holder.AddComponent<CameraHolder>();
-		GameObject camera = Builders.Child(holder, "Game Camera");
+		GameObject camera = Builders.Child(holder, "Game Camera", new Vector3(0f, 0f, -20f));
 		camera.tag = "Game Camera";
-		camera.transform.localPosition = new Vector3(0f, 0f, -20f);
 		camera.AddComponent<Camera>();
 		camera.AddComponent<FastBloom>();
 		camera.AddComponent<AntialiasingAsPostEffect>();
@@ -68,7 +69,7 @@ public static class LevelScene
 		new GameObject("Finish Level").AddComponent<FinishLevel>().tag = "Finish Level";
 		var finish = new GameObject("_FinishLine").AddComponent<FinishLine>();
 		finish.transform.position = new Vector3(FinishX, 0f, 0f);
-		Trigger(finish.gameObject, new Vector3(2f, 30f, 10f));
+		Builders.Trigger(finish.gameObject, new Vector3(2f, 30f, 10f));
 		finish.WorldNumber = world;
 		finish.LevelNumber = tutorial ? 0 : boss ? 5 : sceneName[sceneName.Length - 1] - '0';
 
@@ -76,8 +77,7 @@ public static class LevelScene
 		var checkPoints = new GameObject("CheckPoints").AddComponent<CheckPointParent>();
 		for (int i = 0; i < Segments; i++)
 		{
-			var point = Builders.Child(checkPoints.gameObject, "CheckPoint" + i).AddComponent<CheckPoint>();
-			point.transform.position = new Vector3(SegmentStart + i * SegmentLength, 0f, 0f);
+			var point = Builders.Child(checkPoints.gameObject, "CheckPoint" + i, new Vector3(SegmentStart + i * SegmentLength, 0f, 0f)).AddComponent<CheckPoint>();
 			point.id = i;
 			point.player = player;
 		}
@@ -106,7 +106,7 @@ public static class LevelScene
 		}
 		else bar.SetActive(false);
 		Hud(bar);
-		Body("!Ghost", 10f).AddComponent<GhostShip>();
+		Builders.Body("!Ghost", 10f).AddComponent<GhostShip>();
 		LevelEffects.Add();
 	}
 
@@ -118,8 +118,7 @@ public static class LevelScene
 		structure.AddComponent<LevelSegments>();
 		for (int i = 0; i * SegmentLength < FinishX + 20f; i++)
 		{
-			GameObject segment = Builders.Child(structure, "Ground" + i);
-			segment.transform.position = new Vector3(i * SegmentLength, 0f, 0f);
+			GameObject segment = Builders.Child(structure, "Ground" + i, new Vector3(i * SegmentLength, 0f, 0f));
 			var stream = segment.AddComponent<EnableSegment>();
 			stream.StartActive = i == 0;
 			stream.Size = SegmentLength + 5f;
@@ -132,7 +131,7 @@ public static class LevelScene
 
 	static Player Ship(GameObject pools)
 	{
-		GameObject ship = Body("!PlayerShip", 0.814f);
+		GameObject ship = Builders.Body("!PlayerShip", 0.814f);
 		ship.tag = "Player";
 		ship.layer = LevelLayers.Player;
 		ship.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
@@ -294,7 +293,7 @@ public static class LevelScene
 		pads.teleportB = Pad(teleporter, "TeleportB", new Vector3(58f, 4f, 0f));
 		var exit = new GameObject("Tutorial Exit").AddComponent<FadeAndLoadOnTrigger>();
 		exit.transform.position = new Vector3(FinishX - 10f, 0f, 0f);
-		Trigger(exit.gameObject, new Vector3(2f, 30f, 10f));
+		Builders.Trigger(exit.gameObject, new Vector3(2f, 30f, 10f));
 		exit.myLevel = "Tutorial2";
 		exit.delayFadeStart = 0.5f;
 	}
@@ -303,7 +302,7 @@ public static class LevelScene
 	{
 		GameObject pad = Builders.Child(teleporter, name);
 		pad.transform.position = position;
-		Trigger(pad, new Vector3(1.5f, 1f, 4f));
+		Builders.Trigger(pad, new Vector3(1.5f, 1f, 4f));
 		pad.AddComponent<MeshRenderer>();
 		pad.AddComponent<ParticleSystem>();
 		pad.AddComponent<ParticleSystemRenderer>();
@@ -320,7 +319,7 @@ public static class LevelScene
 		return go.AddComponent<T>();
 	}
 
-	static UIController Hud(GameObject bossBar)
+	static void Hud(GameObject bossBar)
 	{
 		var hud = new GameObject("HUD");
 		var ui = hud.AddComponent<UIController>();
@@ -338,23 +337,5 @@ public static class LevelScene
 		ui.TalkWindow.SetActive(false);
 		ui.BossBar = bossBar;
 		bossBar.transform.SetParent(hud.transform, false);
-		return ui;
-	}
-
-	static GameObject Body(string name, float drag)
-	{
-		var go = new GameObject(name);
-		Rigidbody body = go.AddComponent<Rigidbody>();
-		body.useGravity = false;
-		body.drag = drag;
-		return go;
-	}
-
-	static void Trigger(GameObject go, Vector3 size)
-	{
-		go.layer = LevelLayers.Trigger;
-		var box = go.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = size;
 	}
 }

@@ -10,7 +10,7 @@ public static class MenuScene
 		Builders.Music("Menu Music");
 
 		// The display ship: one object per installable part, shown by PlayerShipMenuScreen, tinted by EquipmentMenu.
-		var ship = Body("PlayerShipMenuScreen").gameObject.AddComponent<PlayerShipMenuScreen>();
+		var ship = Builders.Body("PlayerShipMenuScreen").AddComponent<PlayerShipMenuScreen>();
 		foreach (FieldInfo f in typeof(PlayerShipMenuScreen).GetFields())
 		{
 			if (f.FieldType != typeof(GameObject)) continue;
@@ -30,7 +30,7 @@ public static class MenuScene
 		bridge.Projectiles = new GameObject("Projectiles");
 		bridge.ProjectilesCamera = View("ProjectilesCamera");
 
-		var root = Body("RootMenu").gameObject.AddComponent<RootMenu>();
+		var root = Builders.Body("RootMenu").AddComponent<RootMenu>();
 		root.transform.SetParent(bridge.Main.transform, false);
 		root.transform.position = new Vector3(0f, 0.8f, 0f);
 		root.myRigidbody = root.rigidbody;
@@ -70,13 +70,6 @@ public static class MenuScene
 
 		bridge.Equipment.SetActive(false);
 		bridge.Projectiles.SetActive(false);
-	}
-
-	static Rigidbody Body(string name)
-	{
-		var body = new GameObject(name).AddComponent<Rigidbody>();
-		body.useGravity = false;
-		return body;
 	}
 
 	static GameObject View(string name)
