@@ -48,7 +48,18 @@ public static class Builders
 	}
 
 	/// <summary>A scene pool (registered under its object's name) as a child of the pools' object.</summary>
-	public static void Pool(GameObject pools, string name) { Child(pools, name).AddComponent<SpawnPool>(); }
+	/// <summary>A scene pool; one under a level's "Spawn Pool" is preloaded, as the game's are, with an inactive copy of
+	/// its prefab (Cache pre-spawns from it).</summary>
+	public static void Pool(GameObject pools, string name, GameObject prefab = null)
+	{
+		GameObject pool = Child(pools, name);
+		pool.AddComponent<SpawnPool>();
+		if (prefab == null) return;
+		var copy = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		copy.name = prefab.name;
+		copy.SetActive(false);
+		copy.transform.SetParent(pool.transform, false);
+	}
 
 	public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 

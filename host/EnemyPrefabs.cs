@@ -12,7 +12,7 @@ public static class EnemyPrefabs
 	{
 		GameObject spawnPool = GameObject.FindGameObjectWithTag("Spawn Pool");
 		foreach (string name in new[] { "Blue Spark Burst", "Enemy Bullet Explosion", "Fireball Blast" })
-			Builders.Pool(spawnPool, name);
+			Builders.Pool(spawnPool, name, Effect(name, 0.5f));
 	}
 
 	/// <summary>A prefab made once per scene (prefabs go with the scene that made them).</summary>

@@ -33,6 +33,8 @@ public static class LevelScene
 		LevelLayers.Apply();
 		bool tutorial = sceneName.StartsWith("Tutorial"), boss = sceneName.EndsWith(" - Boss");
 		int world = Math.Max(0, Array.FindIndex(Worlds, w => sceneName.StartsWith(w + " - ")));
+		// The pre-spawn cache updates before the startup, so its instances have their colliders back before the pools are cleared.
+		new GameObject("Cache").AddComponent<Cache>();
 
 		// Starts run in creation order: the startup first (the others' Starts fill its pools), the HUD after the finish line (whose
 		// Start sets the star scores the HUD prints), the ghost after the HUD (which finds the ghost only while it is active).
@@ -176,7 +178,7 @@ public static class LevelScene
 	/// <summary>Prefabs of projectile ids 1..count (index 0 unused), each with its pre-existing pool of the same name.</summary>
 	static GameObject[] Projectiles(string kind, int count, GameObject explosion, GameObject pools)
 	{
-		Builders.Pool(pools, explosion.name);
+		Builders.Pool(pools, explosion.name, explosion);
 		var prefabs = new GameObject[count + 1];
 		for (int id = 1; id <= count; id++)
 		{
@@ -199,7 +201,7 @@ public static class LevelScene
 				shot.shootCooldown = 0.5f;
 				shot.isHoming = id >= 10;
 			}
-			Builders.Pool(pools, p.name);
+			Builders.Pool(pools, p.name, p);
 		}
 		return prefabs;
 	}

@@ -238,27 +238,24 @@ public class EffectTests : LevelTestBase
 		Assert.True(vent.isPlaying);
 	}
 
-	// F7: the debug overlay counts slow frames and shows the render time; the cache pre-spawns one of each pool's instances.
+	// F7: the cache pre-spawns one instance into each preloaded scene pool, colliders off for a frame; the debug overlay
+	// counts slow frames and shows the render time.
 	[Fact]
 	public void DebugOverlayCountsSlowFramesAndCachePreSpawns()
 	{
-		Flying();
-		Run("hold Fire1", "frames 10", "release Fire1");
-		// The game's scene pools come preloaded; those still empty here step out of the folder the cache walks.
-		foreach (Transform pool in GameObject.FindGameObjectWithTag("Spawn Pool").transform.Cast<Transform>().ToArray())
-			if (pool.childCount == 0) pool.SetParent(null);
-		SpawnPool bullets = PoolManager.Pools["Bullet1"];
-		int spawned = bullets.Count;
-		new GameObject("Cache").AddComponent<Cache>();
-		Time.timeScale = 1.2f;
+		Load("Tutorial");
 		Run("frames 1");
-		Transform copy = bullets.transform.Cast<Transform>().Last();
-		Assert.Equal(spawned + 1, bullets.Count);
+		SpawnPool bullets = PoolManager.Pools["Bullet1"];
+		Transform copy = bullets.transform.GetChild(1);
+		Assert.Equal(1, bullets.Count);
 		Assert.Equal(-10f, copy.position.z, 1);
 		Assert.False(copy.collider.enabled);
-		Run("frames 4");
+		Run("frames 1");
 		Assert.True(copy.collider.enabled);
 		Assert.True(Gone("Cache"));
+		Run("frames 598", "hold Fire1", "frames 10", "release Fire1");
+		Time.timeScale = 1.2f;
+		Run("frames 5");
 		Assert.Equal(new[] { "!: 4", "R0" }, GUI.Drawn);
 	}
 
