@@ -2,7 +2,9 @@
  * Plays a scene's looping music from the AudioSource on the same object. While the static fade is
  * true the volume falls to silence over fadeTime seconds; while it is false the music plays at the
  * full volume its AudioSource started with. Menus set fade just before a scene load and the pause
- * window sets it while paused, clearing it again on resume. Each new scene starts unfaded.
+ * window sets it while paused, clearing it again on resume. Each new scene starts unfaded, with the
+ * listener's volume back up: the scene that loaded it may have muted it (Map, FadeAndLoadOnTrigger
+ * and UIController set it to 0 before a level loads).
  */
 using UnityEngine;
 
@@ -26,6 +28,7 @@ public class MusicGeneralFadeLoop : MonoBehaviour {
 	}
 	
 	void Start () {
+		AudioListener.volume = 1f;
 		if(!myAudio.isPlaying){
 			myAudio.Play();
 		}

@@ -275,7 +275,8 @@ public class EffectTests : LevelTestBase
 		Assert.True(music.isPlaying);
 	}
 
-	// F8: the hangar's Back fades its loop before "Start" loads; the map's launch fades both of its layers before the level loads.
+	// F8: the hangar's Back fades its loop before "Start" loads; the map's launch fades both of its layers before the level loads;
+	// the next scene's music starts at full volume with the listener turned back up.
 	[Theory]
 	[InlineData("Menu", "frames 120", "press Back")]
 	[InlineData("Map", "frames 130", "press Select", "frames 70", "press Select", "press Select")]
@@ -292,7 +293,8 @@ public class EffectTests : LevelTestBase
 		}
 		Assert.NotEqual(scene, Application.loadedLevelName);
 		Assert.Equal(0f, loudest);
-		Run("frames 1");
+		Run("frames 120");
 		Assert.Equal(1f, Get("Music").audio.volume);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 }

@@ -28,6 +28,7 @@ public class LevelTestsCourse : LevelTestBase
 		Run("frames 100", "axis Horizontal 1", "frames 2", "axis Horizontal 0", "press Select", "frames 60");
 		Assert.True(hud == null && Find<UIController>() != null);
 		Assert.Equal(Level1, Application.loadedLevelName);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	// L10
@@ -138,6 +139,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.False(Ship.vunerable);
 		Run("frames 90");
 		Assert.Equal("Tutorial2", Application.loadedLevelName);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	// L16
