@@ -11,7 +11,8 @@ public static class EnemyKinds
 		Brute, Crawler, Snake, Duck, Fly, Gnat, Pacer, Scorpion, Seeker, ShieldBot, Zappers, Zipper, EmitterOrb, Mine, Eye, SplatBall, BounceSpike,
 	};
 
-	/// <summary>A flying or walking enemy facing the ship (-x), on the Enemy layer, tagged for homing missiles.</summary>
+	/// <summary>A flying or walking enemy facing the ship (-x), on the Enemy layer, tagged for homing missiles, held in
+	/// the play plane (z 0).</summary>
 	public static GameObject Body(GameObject parent, string name, Vector3 at, float radius, float mass = 1f, float drag = 2f, float angularDrag = 45f)
 	{
 		GameObject go = Builders.Child(parent, name, at);
@@ -25,9 +26,28 @@ public static class EnemyKinds
 			body.mass = mass;
 			body.drag = drag;
 			body.angularDrag = angularDrag;
+			body.constraints = RigidbodyConstraints.FreezePositionZ;
 		}
 		if (radius > 0f) go.AddComponent<SphereCollider>().radius = radius;
 		return go;
+	}
+
+	/// <summary>A walker that turns only about the vertical, standing on a stretch of ground (Structure, the layer
+	/// its rays look for) whose ends are ledges.</summary>
+	static GameObject Walker(GameObject parent, string name, Vector3 at, float radius, float halfHeight, float mass = 1f, float drag = 2f, float angularDrag = 45f)
+	{
+		GameObject go = Body(parent, name, at, radius, mass, drag, angularDrag);
+		go.rigidbody.constraints |= RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
+		Slab(parent, "Ledge", at + new Vector3(0f, -halfHeight - 0.5f, 0f), 8f);
+		return go;
+	}
+
+	/// <summary>A solid piece of ground one unit thick.</summary>
+	static void Slab(GameObject parent, string name, Vector3 at, float width)
+	{
+		GameObject slab = Builders.Child(parent, name, at);
+		slab.layer = LevelLayers.Structure;
+		slab.AddComponent<BoxCollider>().size = new Vector3(width, 1f, 4f);
 	}
 
 	static GameObject TargetDamage { get { return P.Effect("Target Damage", 0.3f); } }
@@ -84,6 +104,7 @@ public static class EnemyKinds
 	static GameObject Crawler(GameObject parent, Vector3 at)
 	{
 		GameObject go = Body(parent, "Crawler", at, 0.5f);
+		go.rigidbody.constraints |= RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
 		var crawler = go.AddComponent<Crawler>();
 		P.Clips(Builders.Child(go, "Legs"), true, "crawl", 1f, "curl", 0.3f, "uncurl", 0.3f);
 		crawler.explosion = NormalExplosion;
@@ -161,7 +182,7 @@ public static class EnemyKinds
 
 	static GameObject Scorpion(GameObject parent, Vector3 at)
 	{
-		GameObject go = Body(parent, "Scorpion", at, 0.5f, 1f, 3f, 5f);
+		GameObject go = Walker(parent, "Scorpion", at, 0.5f, 0.5f, 1f, 3f, 5f);
 		var scorpion = go.AddComponent<Scorpion>();
 		scorpion.mesh = Builders.Child(go, "Model");
 		P.Clips(scorpion.mesh, true, "Walk", 1f);
@@ -191,7 +212,7 @@ public static class EnemyKinds
 
 	static GameObject ShieldBot(GameObject parent, Vector3 at)
 	{
-		GameObject go = Body(parent, "ShieldBot", at, 0f, 200f, 5f);
+		GameObject go = Walker(parent, "ShieldBot", at, 0f, 1f);
 		go.AddComponent<BoxCollider>().size = new Vector3(1f, 2f, 1f);
 		go.AddComponent<AudioSource>().clip = Builders.Clip("Swing", 0.5f);
 		var bot = go.AddComponent<ShieldBot>();
@@ -265,6 +286,7 @@ public static class EnemyKinds
 		Builders.Child(go, "Core");
 		Builders.Child(go, "Orb").AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Orb" }, new Material { name = "Orb Lightning" } };
 		orb.Bullet = P.Bullet(orb.bulletName, 5, 4f);
+		orb.Bullet.rigidbody.mass = 0.05f; // light enough that the orb's push sends it off
 		orb.SparkBurst = P.Effect(orb.sparkBurstName, 0.5f);
 		orb.explosion = P.Effect(orb.explosionName);
 		orb.targetDamage = TargetDamage;
@@ -318,7 +340,7 @@ public static class EnemyKinds
 
 	static GameObject SplatBall(GameObject parent, Vector3 at)
 	{
-		GameObject go = Body(parent, "SplatBall", at, 0.8f);
+		GameObject go = Body(parent, "SplatBall", at, 0.8f, 0.5f, 0f);
 		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material { name = "Splat Ball" } };
 		var ball = go.AddComponent<SplatBall>();
 		ball.explosion = P.Effect("SplatBallPop");
@@ -336,8 +358,11 @@ public static class EnemyKinds
 	static GameObject BounceSpike(GameObject parent, Vector3 at)
 	{
 		GameObject go = Body(parent, "BounceSpike", at, 0.5f);
+		go.collider.material = new PhysicMaterial { bounciness = 1f };
+		// The ground and the ceiling that it bounces between, up and down in place.
+		Slab(parent, "Floor", at + new Vector3(0f, -6f, 0f), 4f);
+		Slab(parent, "Ceiling", at + new Vector3(0f, 6f, 0f), 4f);
 		var spike = go.AddComponent<BounceSpike>();
-		spike.xspeed = 1.5f;
 		spike.yspeed = 4f;
 		spike.explosion = NormalExplosion;
 		spike.chunks = P.Effect("Chunks4");

@@ -4,14 +4,14 @@ using UnityEngine;
 public static class LevelContent
 {
 	/// <summary>Where each kind of EnemyKinds.All sits in its segment (local x, y): clear of the segment's pickups and
-	/// rock, and those that kill on contact (the Brute's wings and lasers, the zappers' beam) off the line y = 0 that
-	/// a ship left alone flies.</summary>
+	/// rock, the Crawler on the floor, and those that kill on contact (the Brute's wings and lasers, the zappers' beam),
+	/// the walkers' ledges and the rolling SplatBall off the line y = 0 that a ship left alone flies.</summary>
 	static readonly Vector3[] places =
 	{
-		new Vector3(5f, -4f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f),
-		new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f),
+		new Vector3(5f, -4f, 0f), new Vector3(5f, -6.3f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f), new Vector3(5f, -1.5f, 0f),
+		new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 2f, 0f), new Vector3(11f, 3f, 0f),
 		new Vector3(18.5f, 6.2f, 0f), new Vector3(17f, 1f, 0f), new Vector3(17f, 2.5f, 0f), new Vector3(17f, 3f, 0f), new Vector3(17f, 1f, 0f),
-		new Vector3(23f, 0f, 0f), new Vector3(23f, 0f, 0f),
+		new Vector3(23f, -3f, 0f), new Vector3(23f, 0f, 0f),
 	};
 
 	/// <summary>Places the enemies of one level segment as its children: kind k goes to segment k modulo the number of

@@ -137,6 +137,7 @@ public static class LevelScene
 		ship.tag = "Player";
 		ship.layer = LevelLayers.Player;
 		ship.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+		ship.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
 		ship.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.4f, 1.4f);
 		var build = ship.AddComponent<PlayerShipBuild>();
 		var player = build.myPlayer = ship.AddComponent<Player>();
@@ -259,6 +260,7 @@ public static class LevelScene
 			GameObject rock = Builders.Child(segment, "Rock", new Vector3(20f, -5.5f, 0f));
 			rock.layer = LevelLayers.Obstacle;
 			rock.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 4f);
+			if (i == Segments - 1) rock.tag = "Crush"; // the last one crushes a ship pressed into it
 			if (!tutorial) LevelContent.Populate(segment, i);
 		}
 		if (boss)

@@ -1,5 +1,6 @@
-// Stand-in for Unity's physics: rigidbodies integrated each fixed step, sphere/box colliders, trigger and
-// collision callbacks, raycasts, sphere casts and overlap queries with layer masks.
+// Stand-in for Unity's physics: rigidbodies integrated each fixed step with their constraints, sphere/box colliders
+// that hold moving bodies out of solid ones, trigger and collision callbacks, raycasts, sphere casts and overlap
+// queries with layer masks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,14 +9,27 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
+	/// <summary>Frozen world axes of a rigidbody's motion.</summary>
+	[Flags]
+	public enum RigidbodyConstraints { None = 0, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64 }
+
+	/// <summary>A collider's surface; two colliders that meet bounce by the average of their bounciness.</summary>
+	public class PhysicMaterial : Object
+	{
+		public float bounciness;
+	}
+
 	public sealed class Rigidbody : Component
 	{
 		public float mass = 1f;
 		public float drag;
 		public float angularDrag = 0.05f;
 		public bool useGravity = true;
-		public bool isKinematic;
+		bool kinematic;
+		/// <summary>A kinematic body is not moved by physics: it keeps no velocity.</summary>
+		public bool isKinematic { get { return kinematic; } set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; } }
 		public float maxAngularVelocity = 7f;
+		public RigidbodyConstraints constraints;
 		public Vector3 velocity;
 		/// <summary>World angular velocity in radians per second.</summary>
 		public Vector3 angularVelocity;
@@ -64,10 +78,19 @@ namespace UnityEngine
 			angularVelocity += deltaW + angAccel * dt;
 			angularVelocity *= Math.Max(0f, 1f - angularDrag * dt);
 			if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
+			velocity = Free(velocity, 2);
+			angularVelocity = Free(angularVelocity, 16);
 			accel = deltaV = angAccel = deltaW = Vector3.zero;
 			transform.position += velocity * dt;
 			float w = angularVelocity.magnitude;
 			if (w > 1e-7f) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity / w) * transform.rotation;
+		}
+
+		/// <summary>v without its components along the axes frozen by the constraint flags from flagX (x, then y, z).</summary>
+		internal Vector3 Free(Vector3 v, int flagX)
+		{
+			int c = (int)constraints;
+			return new Vector3((c & flagX) != 0 ? 0f : v.x, (c & flagX * 2) != 0 ? 0f : v.y, (c & flagX * 4) != 0 ? 0f : v.z);
 		}
 	}
 
@@ -83,6 +106,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 center;
+		public PhysicMaterial material;
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 
 		// World shape: a sphere (radius > 0) or an oriented box (half extents).
@@ -263,7 +287,77 @@ namespace UnityEngine
 				}
 				rb.Integrate(dt);
 			}
+			Separate();
 			Contacts();
+		}
+
+		// How deep a resting body stays in what holds it, so that the contact lasts.
+		const float Skin = 0.005f;
+
+		/// <summary>Moves each moving body out of the solid colliders without a moving body that it overlaps, the
+		/// shortest way, and takes away its velocity into them (reflected by their combined bounciness).</summary>
+		static void Separate()
+		{
+			var solid = ActiveColliders().Where(c => !c.isTrigger).Select(c => new KeyValuePair<Collider, Bounds>(c, c.WorldBounds)).ToList();
+			var held = solid.Where(p => p.Key.attachedRigidbody == null || p.Key.attachedRigidbody.isKinematic).ToList();
+			foreach (var pa in solid)
+			{
+				Collider a = pa.Key;
+				Rigidbody rb = a.attachedRigidbody;
+				if (rb == null || rb.isKinematic) continue;
+				foreach (var pb in held)
+				{
+					Collider b = pb.Key;
+					if (Apart(pa.Value, pb.Value) || ignored[a.gameObject.layer, b.gameObject.layer]) continue;
+					Vector3 n;
+					float depth = Depth(a, b, out n);
+					if (depth <= Skin) continue;
+					rb.transform.position += rb.Free(n * (depth - Skin), 2);
+					float into = Vector3.Dot(rb.velocity, n);
+					float bounce = ((a.material != null ? a.material.bounciness : 0f) + (b.material != null ? b.material.bounciness : 0f)) / 2f;
+					if (into < 0f) rb.velocity = rb.Free(rb.velocity - n * into * (1f + bounce), 2);
+				}
+			}
+		}
+
+		static bool Apart(Bounds a, Bounds b)
+		{
+			return b.min.x > a.max.x || b.max.x < a.min.x || b.min.y > a.max.y || b.max.y < a.min.y || b.min.z > a.max.z || b.max.z < a.min.z;
+		}
+
+		/// <summary>How far a overlaps b (at most 0 when apart), and the direction (n) that takes a out of b the shortest way.</summary>
+		static float Depth(Collider a, Collider b, out Vector3 n)
+		{
+			Vector3 ca = a.WorldCenter, cb = b.WorldCenter;
+			n = Vector3.up;
+			if (a.IsSphere && b.IsSphere)
+			{
+				float dist = (ca - cb).magnitude;
+				if (dist > 1e-6f) n = (ca - cb) / dist;
+				return a.WorldRadius + b.WorldRadius - dist;
+			}
+			if (!a.IsSphere && b.IsSphere)
+			{
+				float d = Depth(b, a, out n);
+				n = -n;
+				return d;
+			}
+			if (a.IsSphere)
+			{
+				Vector3 p = b.ClosestPoint(ca);
+				float dist = (ca - p).magnitude;
+				if (dist > 1e-6f) { n = (ca - p) / dist; return a.WorldRadius - dist; }
+			}
+			// A box against a box, or a sphere whose centre is inside a box: the axis of least overlap.
+			Vector3[] axes = a.IsSphere ? new[] { b.transform.right, b.transform.up, b.transform.forward }
+				: new[] { a.transform.right, a.transform.up, a.transform.forward, b.transform.right, b.transform.up, b.transform.forward };
+			float least = float.PositiveInfinity;
+			foreach (Vector3 ax in axes)
+			{
+				float along = Vector3.Dot(ca - cb, ax), overlap = (a.IsSphere ? a.WorldRadius : Project(a, ax)) + Project(b, ax) - Math.Abs(along);
+				if (overlap < least) { least = overlap; n = along < 0f ? -ax : ax; }
+			}
+			return least;
 		}
 
 		static void Contacts()
@@ -279,7 +373,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < boxes.Count && boxes[j].Value.min.x <= ba.max.x; j++)
 				{
 					Collider b = boxes[j].Key; Bounds bb = boxes[j].Value;
-					if (bb.min.y > ba.max.y || bb.max.y < ba.min.y || bb.min.z > ba.max.z || bb.max.z < ba.min.z) continue;
+					if (Apart(ba, bb)) continue;
 					Rigidbody rbB = b.attachedRigidbody;
 					if (ra == null && rbB == null) continue;
 					if (ra != null && ra == rbB) continue;

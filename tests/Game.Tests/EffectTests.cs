@@ -89,18 +89,21 @@ public class EffectTests : LevelTestBase
 		Assert.Equal(1f, sun.intensity);
 	}
 
-	// F2: chunks resting on the ground are held (DisableComponentOnCollisionStay); a shot wreck passes the hit on to its plates (TransferMotion).
+	// F2: chunks come to rest on the ground, held there (DisableComponentOnCollisionStay); a shot wreck passes the hit on to its plates (TransferMotion).
 	[Fact]
-	public void ChunksAreHeldWhileOnTheGroundAndShotWrecksRock()
+	public void ChunksRestOnTheGroundAndShotWrecksRock()
 	{
 		Load(Level1);
 		Run("frames 10");
 		var floor = Get("Level Structure/Ground0/Floor").GetComponent<BoxCollider>();
-		float top = floor.transform.position.y + floor.size.y / 2f, bottom = top - floor.size.y;
+		float top = floor.transform.position.y + floor.size.y / 2f;
 		Transform chunks = Spawn("Chunks10", new Vector3(5f, top + 0.2f, 0f));
 		Run("frames 40");
-		Assert.Contains(chunks.Cast<Transform>(), c => c.rigidbody.isKinematic);
-		Assert.All(chunks.Cast<Transform>(), c => Assert.Equal(c.position.y - 0.15f <= top && c.position.y + 0.15f >= bottom, c.rigidbody.isKinematic));
+		var held = chunks.Cast<Transform>().Where(c => c.rigidbody.isKinematic).ToDictionary(c => c, c => c.position);
+		Run("frames 10");
+		Assert.NotEmpty(held);
+		Assert.All(held, c => Assert.True((c.Key.position - c.Value).magnitude < 0.01f));
+		Assert.All(chunks.Cast<Transform>(), c => Assert.True(c.position.y > top));
 		GameObject wreck = Get("Wreck");
 		wreck.SendMessage("TakeDamage", 10f);
 		Run("frames 10");

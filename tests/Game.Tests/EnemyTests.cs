@@ -72,6 +72,122 @@ public class EnemyTests : LevelTestBase
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// E5-E8, E12: flyers and the Scorpion keep to the play plane, where the ship's shots meet them and score.
+	[Theory]
+	[InlineData("Fly")]
+	[InlineData("Gnat")]
+	[InlineData("Pacer")]
+	[InlineData("Scorpion")]
+	[InlineData("Zipper")]
+	public void EnemiesStayInThePlaneAndTheShipShootsThemDead(string kind)
+	{
+		GameObject enemy = Reach("Terradomus - Level 1", kind, 8f);
+		Ship.vunerable = false;
+		int score = GameStartup.score;
+		Run("hold Fire1");
+		for (int f = 0; f < 600 && enemy.activeSelf; f++)
+		{
+			Assert.Equal(0f, enemy.transform.position.z);
+			Ship.transform.position = enemy.transform.position + new Vector3(-6f, 0f, 0f); // lined up behind it
+			Run("frames 1");
+		}
+		Assert.False(enemy.activeSelf);
+		Assert.True(GameStartup.score > score);
+	}
+
+	// E2: the Crawler walks the floor, jumps at the ship above it and lands again.
+	[Fact]
+	public void CrawlerWalksTheFloorAndJumpsAtTheShipAbove()
+	{
+		GameObject crawler = Reach("Terradomus - Level 1", "Crawler");
+		Vector3 start = crawler.transform.position;
+		Run("frames 60");
+		Assert.True(crawler.transform.position.x < start.x - 0.2f);
+		Assert.Equal(start.y, crawler.transform.position.y, 2);
+		Ship.transform.position = crawler.transform.position + new Vector3(0f, 3f, 0f);
+		float top = start.y;
+		for (int f = 0; f < 90; f++, top = Mathf.Max(top, crawler.transform.position.y)) Run("frames 1");
+		Assert.True(top > start.y + 0.3f);
+		Ship.transform.position += new Vector3(0f, 6f, 0f);
+		Run("frames 180");
+		Assert.Equal(start.y, crawler.transform.position.y, 2);
+	}
+
+	// E8: the Scorpion walks its ledge both ways, turning where the ground ends.
+	[Fact]
+	public void ScorpionTurnsAtTheLedge()
+	{
+		GameObject scorpion = Reach("Terradomus - Level 1", "Scorpion");
+		float middle = scorpion.transform.parent.Find("Ledge").position.x, slowest = 0f, fastest = 0f;
+		for (int f = 0; f < 600; f++)
+		{
+			Run("frames 1");
+			slowest = Mathf.Min(slowest, scorpion.rigidbody.velocity.x);
+			fastest = Mathf.Max(fastest, scorpion.rigidbody.velocity.x);
+			Assert.InRange(scorpion.transform.position.x, middle - 4f, middle + 4f);
+		}
+		Assert.True(slowest < -1f && fastest > 1f);
+	}
+
+	// E10: the ShieldBot runs along its ground toward the ship and stops at the edge.
+	[Fact]
+	public void ShieldBotWalksItsGroundAndStopsAtItsEdge()
+	{
+		GameObject bot = Reach("Terradomus - Level 1", "ShieldBot", 12f);
+		Transform ledge = bot.transform.parent.Find("Ledge");
+		Run("frames 240");
+		float x = bot.transform.position.x;
+		Run("frames 60");
+		Assert.Equal(x, bot.transform.position.x, 2);
+		Assert.InRange(x, ledge.position.x - 3.5f, ledge.position.x - 1f);
+		Assert.Equal(ledge.position.y + 1.5f, bot.transform.position.y, 1);
+	}
+
+	// E13: the EmitterOrb's balls fly out and hit the ship.
+	[Fact]
+	public void EmitterOrbBallsFlyOutAndHitTheShip()
+	{
+		GameObject orb = Reach("Terradomus - Level 1", "EmitterOrb", 4f, 2.5f);
+		Transform balls = PoolManager.Pools["Emitter Ball Red"].transform;
+		bool hit = false;
+		for (int f = 0; f < 600 && !hit; f++)
+		{
+			Ship.transform.position = orb.transform.position + new Vector3(-4f, 0f, 0f);
+			bool close = balls.Cast<Transform>().Any(b => b.gameObject.activeSelf && (b.position - Ship.transform.position).magnitude < 1.5f);
+			float hp = Ship.hitpoints;
+			Run("frames 1");
+			hit = close && Ship.hitpoints < hp;
+		}
+		Assert.True(hit);
+	}
+
+	// E19: the SplatBall's one push sends it rolling on.
+	[Fact]
+	public void SplatBallRollsOnAfterItsPush()
+	{
+		GameObject ball = Reach("Terradomus - Level 1", "SplatBall");
+		float x = ball.transform.position.x;
+		Run("frames 60");
+		Assert.True(ball.transform.position.x < x - 1.5f);
+	}
+
+	// E20: the BounceSpike bounces between the floor and the ceiling of its stretch.
+	[Fact]
+	public void BounceSpikeBouncesBetweenFloorAndCeiling()
+	{
+		GameObject spike = Reach("Terradomus - Level 1", "BounceSpike", 14f);
+		float floor = spike.transform.parent.Find("Floor").position.y + 0.5f, ceiling = spike.transform.parent.Find("Ceiling").position.y - 0.5f;
+		int bounces = 0;
+		for (int f = 0; f < 300; f++)
+		{
+			float vy = spike.rigidbody.velocity.y;
+			Run("frames 1");
+			if (spike.rigidbody.velocity.y * vy < 0f) bounces++;
+			Assert.InRange(spike.transform.position.y, floor + 0.45f, ceiling - 0.45f);
+		}
+		Assert.True(bounces >= 2);
+	}
+
 	// E1: the Brute lasers the ship; its plates (BruteColliders) pass hits on; its wreck (DamagedBrute) blows up and drops its head.
 	[Fact]
 	public void BruteLasersTheShipAndItsWreckBlowsUp()
@@ -259,6 +375,7 @@ public class EnemyTests : LevelTestBase
 		SpawnPool shots = PoolManager.Pools["Pacer Bullet"];
 		for (int f = 0; f < 300 && shots.Count == 0; f++) Run("frames 1");
 		Transform shot = shots.transform.Cast<Transform>().First(t => t.gameObject.activeSelf);
+		Ship.transform.position += new Vector3(0f, -2f, 0f); // the ship dodges the shot, which turns after it
 		float hp = Ship.hitpoints, turned = 0f;
 		Vector3 heading = shot.forward;
 		for (int f = 0; f < 240 && shot.gameObject.activeSelf; f++)

@@ -146,6 +146,7 @@ public class LevelTests : LevelTestBase
 		PlayerSetup.missileFront = 14;
 		Play(Level1, true);
 		Brute brute = Find<Level>().GetComponentsInChildren<Brute>(true).First();
+		Find<Level>().GetComponentsInChildren<Gnat>(true).First().gameObject.SetActive(false); // it flies across the line of fire
 		float hitpoints = brute.hitpoints;
 		FlyTo(brute.transform.position.x - 8f);
 		Ship.transform.position = brute.transform.position + new Vector3(-8f, 4f, 0f);

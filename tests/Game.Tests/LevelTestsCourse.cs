@@ -153,6 +153,24 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.True(Ship.hitpoints <= 0f);
 	}
 
+	// L16: a rock stops the ship flown into it; the crushing rock kills a ship pressed onto it.
+	[Fact]
+	public void RocksStopTheShipAndTheCrushingRockKillsItPinned()
+	{
+		Play(Level1);
+		Transform rock = Find<Level>().transform.GetChild(0).Find("Rock"), crush = Find<Level>().transform.GetChild(LevelScene.Segments - 1).Find("Rock");
+		FlyTo(rock.position.x - 4f);
+		Ship.transform.position = rock.position + new Vector3(-3f, 0f, 0f);
+		Run("axis Horizontal 1", "frames 60", "axis Horizontal 0");
+		Assert.InRange(Ship.transform.position.x, rock.position.x - 2f, rock.position.x - 1.4f);
+		FlyTo(crush.position.x - 2f);
+		Run("frames 60");
+		Ship.transform.position = crush.position + new Vector3(0f, 1.2f, 0f);
+		Run("axis Vertical -1", "frames 30", "axis Vertical 0");
+		Assert.Equal("Crush", crush.tag);
+		Assert.True(Ship.hitpoints <= 0f);
+	}
+
 	// L17
 	[Fact]
 	public void GhostFollowsTheFetchedRunUntilTheFinish()
