@@ -136,7 +136,7 @@ namespace GameServer
 			return "denied";
 		}
 
-		// ---- stats: hash = last six digits of contentstring + 5784891; record "user;version;loc;lvl;total_time;...^ghost^..." ----
+		// ---- stats: hash = last six digits of contentstring + 5784891; record "user;version;loc;lvl;total_time;...;died^ghost^..." ----
 		string Stats(NameValueCollection f)
 		{
 			string content = f["contentstring"] ?? "";
@@ -153,8 +153,11 @@ namespace GameServer
 				return "Error: malformed record";
 
 			stats.Add(new StatsRecord(head[0], world, level, head[4], parts[1], text));
+			// A run is kept only from a finish (the head's last field, died, is 0) faster than the player's kept one.
+			if (head[head.Length - 1] != "0") return "OK";
 			Run run = runs.FirstOrDefault(r => r.user == head[0] && r.world == world && r.level == level);
 			if (run == null) runs.Add(run = new Run { user = head[0], world = world, level = level });
+			else if (Seconds(head[4]) >= Seconds(run.time)) return "OK";
 			run.time = head[4];
 			run.coords = parts[1];
 			return "OK";

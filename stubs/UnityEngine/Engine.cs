@@ -608,7 +608,6 @@ namespace UnityEngine
 			coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Exceptions.Clear();
 			pendingLevel = null; QuitRequested = false;
 			Time.ResetClock();
-			Random.seed = 12345;
 			Input.ResetAll();
 		}
 	}

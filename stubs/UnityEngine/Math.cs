@@ -254,8 +254,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		// Fixed seed: runs repeat exactly.
-		static System.Random rng = new System.Random(12345);
+		// Seeded differently at each start, as Unity's is; setting seed repeats a sequence.
+		static System.Random rng = new System.Random();
 		public static int seed { set { rng = new System.Random(value); } }
 		// The int form excludes max; the float form includes both ends.
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW and WWWForm: a real HTTP request (form POST, or GET without a form) through HttpClient, done at construction.
+// Stand-in for Unity's WWW and WWWForm: a real HTTP request (form POST, or GET without a form) through HttpClient, whose time passes in the game.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,21 +16,25 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The request is sent and finished in the constructor (blocking, about 10 s at most), so runs repeat exactly;
-	/// `yield return www` then resumes on the next coroutine pass. When the environment variable GAME_SERVER is set,
-	/// the request goes to that base address with the URL's own path and query.
+	/// The request is sent and finished in the constructor (blocking, about 10 s at most); the time it took then passes
+	/// in the game: `isDone` turns true once `Time.realtimeSinceStartup` has moved on by that much (a quick local reply
+	/// on the next frame). When the environment variable GAME_SERVER is set, the request goes to that base address with
+	/// the URL's own path and query.
 	/// </summary>
 	public class WWW : IAsyncYield
 	{
 		static readonly HttpClient client = new HttpClient(new SocketsHttpHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(10) };
 
-		public bool isDone { get; private set; }
+		readonly float doneAt;
+
+		public bool isDone { get { return Time.realtimeSinceStartup >= doneAt; } }
 		public string error { get; private set; }
 		public string text { get; private set; }
 
 		public WWW(string url, WWWForm form)
 		{
 			text = "";
+			var watch = System.Diagnostics.Stopwatch.StartNew();
 			try
 			{
 				HttpRequestMessage request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, Target(url));
@@ -48,7 +52,7 @@ namespace UnityEngine
 			}
 			catch (TaskCanceledException) { error = "Request timeout"; }
 			catch (Exception e) { error = e.Message; }
-			isDone = true;
+			doneAt = Time.realtimeSinceStartup + (float)watch.Elapsed.TotalSeconds;
 		}
 
 		static Uri Target(string url)

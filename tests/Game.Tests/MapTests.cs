@@ -3,9 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -158,7 +161,7 @@ public class MapTests : GameTest
 	[Fact]
 	public void NamedPlayersRunIsFetchedForTheLevel()
 	{
-		ServeRuns("ace;0.0.6;0;1;42.5;900^10,20;30,40;^");
+		ServeRuns("ace;0.0.6;0;1;42.5;900;0;4;0;20;0^10,20;30,40;^");
 		PlayerSetup.GhostOptionSelected = 3;
 		PlayerSetup.GhostUsername = "ace";
 		Launch();
@@ -167,6 +170,22 @@ public class MapTests : GameTest
 		Assert.Equal("42.5", GhostShip.ghostTime);
 		Assert.Equal(new[] { 10, 20, 30, 40 }, new[] { GhostShip.xPos[1], GhostShip.yPos[1], GhostShip.xPos[2], GhostShip.yPos[2] });
 		Assert.False(GhostShip.noConnection || GhostShip.noRun);
+	}
+
+	// P6: the service keeps a player's run only from a finish (died 0) faster than the run it keeps; the world record
+	// (option 2) is the fastest kept run. Bob finishes, dies, then finishes more slowly.
+	[Fact]
+	public void WorldRecordAndNamedRunAreThePlayersFastestFinish()
+	{
+		ServeRuns("bob;0.0.6;0;1;30;900;0;4;0;20;0^1,1;^", "bob;0.0.6;0;1;5;100;0;4;0;20;1^2,2;^", "bob;0.0.6;0;1;40;900;0;4;0;20;0^3,3;^");
+		PlayerSetup.GhostUsername = "bob";
+		foreach (int option in new[] { 2, 3 })
+		{
+			PlayerSetup.GhostOptionSelected = option;
+			Launch();
+			Assert.Equal("30", GhostShip.ghostTime);
+			Assert.Equal(1, GhostShip.xPos[1]);
+		}
 	}
 
 	// P7
@@ -237,13 +256,32 @@ public class MapTests : GameTest
 		Assert.Equal("1,2;", PlayerSetup.GhostRun[0, 1]);
 	}
 
-	// P6: no service (4 s timeout), a malformed run, "No run" and no data connection all still load the level.
+	// P6: no service, a reply slower than the 4 s timeout (its time passes in the game), a malformed run, "No run" and
+	// no data connection all still load the level.
 	[Fact]
 	public void GhostRepliesWithoutARunStillLoadTheLevel()
 	{
 		PlayerSetup.GhostOptionSelected = 2;
 		Assert.InRange(Launch(), 1, 240);
 		Assert.True(GhostShip.noConnection);
+
+		var slow = new TcpListener(IPAddress.Loopback, 0);
+		slow.Start();
+		new Thread(() =>
+		{
+			using (Socket s = slow.AcceptSocket())
+			{
+				Thread.Sleep(4500);
+				s.Receive(new byte[8192]);
+				s.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 10\r\n\r\nace^1^1,2;"));
+			}
+		}) { IsBackground = true }.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + ((IPEndPoint)slow.LocalEndpoint).Port);
+		GhostShip.noConnection = false;
+		Assert.InRange(Launch(), 241, 300);
+		Assert.True(GhostShip.noConnection);
+		Assert.Contains("[FF0000]No Connection", Run("frames 60", "show"));
+		slow.Stop();
 
 		ServeRuns("bad;0.0.6;0;1;9;0^x,1;^");
 		Launch();

@@ -137,7 +137,7 @@ public class MenuTests : GameTest
 		Move("Vertical", 1);
 		Run("press Select");
 		Down(2);
-		Run("press Select", "type " + name, "press Select");
+		Run("press Select", "type " + name, "press Select", "frames 60");
 		if (message == null) Assert.Equal(-1, Direction("Main/RootMenu/usernameVerifyPopup"));
 		else Assert.Equal(message, Text("Main/RootMenu/usernameVerify"));
 		Run("frames 240");

@@ -36,7 +36,7 @@ public class StartScreenTests : GameTest
 
 	static StartScreen Title { get { return Find<StartScreen>(); } }
 
-	// S1
+	// S1: a new player on another data folder gets another id.
 	[Fact]
 	public void OpenShowsStartForANewPlayerAndLowQualityDropsEffects()
 	{
@@ -48,6 +48,12 @@ public class StartScreenTests : GameTest
 		Assert.NotEqual(0, PlayerSetup.playerId);
 		Assert.False(Title.fastBloom.enabled || Title.depthField.enabled || Title.vignett.enabled);
 		Assert.True(Title.AmpColEFfect.enabled);
+		int id = PlayerSetup.playerId;
+		Environment.SetEnvironmentVariable("GAME_DATA", Path.Combine(DataFolder, "other"));
+		ResetStatics();
+		Load("Start");
+		Run("frames 5");
+		Assert.NotEqual(id, PlayerSetup.playerId);
 	}
 
 	// S2
@@ -92,7 +98,7 @@ public class StartScreenTests : GameTest
 		Run(Down);
 		Run("type " + password);
 		Run(Down);
-		string screen = Run("press Select", "frames 2", "show");
+		string screen = Run("press Select", "frames 60", "show");
 		Assert.Contains(expected, screen);
 		Assert.Equal("bob", PlayerPrefs.GetString("username"));
 		Assert.Equal(password, PlayerPrefs.GetString("password"));
@@ -103,7 +109,7 @@ public class StartScreenTests : GameTest
 	public void SavedLoginSignsInByItselfAndStartLoadsMenu()
 	{
 		StartLoggedIn();
-		Assert.Contains("login: logged in as bob", Run("frames 2", "show"));
+		Assert.Contains("login: logged in as bob", Run("frames 60", "show"));
 		Run("press Select", "frames 70");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.False(StatKeeper.offlineMode);
@@ -224,7 +230,7 @@ public class StartScreenTests : GameTest
 		if (serverUp) Serve();
 		Auth.noDataConnection = serverUp;
 		Load("Start");
-		Run("frames 2");
+		Run("frames 60");
 		Assert.Equal(!serverUp, Auth.noDataConnection);
 	}
 
@@ -284,7 +290,7 @@ public class StartScreenTests : GameTest
 		auth.username = "bob";
 		auth.password = "hunter";
 		auth.sendToApi();
-		Run("frames 1");
+		Run("frames 60");
 		NameValueCollection form = got.Single(r => r.Key.EndsWith("passwdv2.php")).Value;
 		Assert.Equal("Ym9iO2h1bnRlcjs=", form["contentstring"]);
 		Assert.Equal("5785812", form["hash"]);
