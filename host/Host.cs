@@ -49,7 +49,7 @@ public static class Host
 		}
 	}
 
-	/// <summary>The screen's stand-in: scene, active labels, highlights played forward, objects near the camera.</summary>
+	/// <summary>The screen's stand-in: scene, active labels, highlights played forward, what OnGUI drew last frame, objects near the camera.</summary>
 	public static string Show()
 	{
 		var sb = new StringBuilder();
@@ -58,6 +58,8 @@ public static class Host
 			sb.AppendLine("label " + Path(label.transform) + ": " + label.text);
 		foreach (UITweener tween in UnityEngine.Object.FindObjectsOfType(typeof(UITweener)).Cast<UITweener>())
 			if (tween.IsForward) sb.AppendLine("forward " + Path(tween.transform));
+		if (GUI.frame == Time.frameCount)
+			foreach (string box in GUI.Drawn) sb.AppendLine("gui " + box);
 		GameObject cam = GameObject.FindGameObjectWithTag("Game Camera");
 		if (cam != null)
 		{

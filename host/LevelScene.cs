@@ -93,8 +93,6 @@ public static class LevelScene
 		Builders.Music("Level Music");
 
 		fader.Level = LevelPrefab(tutorial, boss, world);
-		// A copy in the scene: its content starts on the first frame and fills its pools; the fader replaces it on frame 3.
-		UnityEngine.Object.Instantiate(fader.Level);
 
 		var bar = new GameObject("BossBar");
 		if (boss)
@@ -110,6 +108,9 @@ public static class LevelScene
 		Hud(bar);
 		Builders.Body("!Ghost", 10f).AddComponent<GhostShip>();
 		LevelEffects.Add();
+		// A copy in the scene, started after the scene's own objects (the HUD reads the finish line before a boss moves it):
+		// its content starts on the first frame and fills its pools; the fader replaces it on frame 3.
+		UnityEngine.Object.Instantiate(fader.Level);
 	}
 
 	/// <summary>The ground: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
@@ -265,10 +266,11 @@ public static class LevelScene
 		}
 		if (boss)
 		{
-			// The boss arena stays active from the start, so the boss starts with the level and fills its pools.
+			// The boss arena streams in as the others do: the boss starts with the level and fills its pools, then waits
+			// switched off until the main position reaches BossPrep (CheckActive: main x + Size + 4 past the arena).
 			GameObject arena = Builders.Child(level, "BossSegment", new Vector3(BossX, 0f, 0f));
 			var stream = arena.AddComponent<EnableSegment>();
-			stream.StartActive = true;
+			stream.Size = -4f;
 			stream.DontDie = true;
 			LevelContent.Boss(arena, world);
 		}
@@ -336,9 +338,16 @@ public static class LevelScene
 		ui.PointsNeeded3 = Builders.Child(hud, "PointsNeeded3").AddComponent<UILabel>();
 		ui.PointsNeeded3.gameObject.AddComponent<UITweener>();
 		ui.PauseWindow = Builders.Child(hud, "PauseWindow").AddComponent<UITweener>();
+		ui.PauseMessage = Builders.Child(ui.PauseWindow.gameObject, "PauseMessage").AddComponent<UILabel>();
+		ui.yesLabel = Builders.Child(ui.PauseWindow.gameObject, "yesLabel").AddComponent<UILabel>();
+		ui.noLabel = Builders.Child(ui.PauseWindow.gameObject, "noLabel").AddComponent<UILabel>();
 		ui.PauseWindow.gameObject.SetActive(false);
 		ui.TalkWindow = Builders.Child(hud, "TalkWindow");
+		ui.WindowText = Builders.Child(ui.TalkWindow, "WindowText").AddComponent<UILabel>();
 		ui.TalkWindow.SetActive(false);
+		ui.BonusCoins = Builders.Child(hud, "BonusCoins");
+		ui.BonusCoinTotal = Builders.Child(ui.BonusCoins, "BonusCoinTotal").AddComponent<UILabel>();
+		ui.BonusCoins.SetActive(false);
 		ui.BossBar = bossBar;
 		bossBar.transform.SetParent(hud.transform, false);
 	}

@@ -54,25 +54,26 @@ public static class MapScene
 		map.MapNewTween = Many<UITweener>(map.gameObject, "MapNewTween", 11);
 		foreach (UITweener tween in map.MapNewTween) tween.enabled = false;
 
-		// Stars to unlock: 7 more per world, 2 more per level. Score for 2 stars: 1000 per world and 200 per level; 3 stars: twice that.
+		// Stars to unlock: 7 more per world, 2 more per level. Every level holds the same generic layout, so one pair of
+		// scores serves all. On "Low scoring potential" a run that fires all the way through scores about 110 (2 stars);
+		// one that boosts through the coins at the top multiplier about 200, one that also downs the Brute about 290 (3 stars).
+		const int Star2 = 80, Star3 = 160;
 		map.StarsNeededLevel1 = Worlds(w => 7 * w);
 		map.StarsNeededLevel2 = Worlds(w => 7 * w + 2);
 		map.StarsNeededLevel3 = Worlds(w => 7 * w + 4);
 		map.StarsNeededLevel4 = Worlds(w => 7 * w + 6);
 		map.StarsNeededLevel5 = Worlds(w => 7 * w + 8);
-		map.ScoreNeededLevel1Star2World = Worlds(w => Star2(w, 1));
-		map.ScoreNeededLevel1Star3World = Worlds(w => 2 * Star2(w, 1));
-		map.ScoreNeededLevel2Star2World = Worlds(w => Star2(w, 2));
-		map.ScoreNeededLevel2Star3World = Worlds(w => 2 * Star2(w, 2));
-		map.ScoreNeededLevel3Star2World = Worlds(w => Star2(w, 3));
-		map.ScoreNeededLevel3Star3World = Worlds(w => 2 * Star2(w, 3));
-		map.ScoreNeededLevel4Star2World = Worlds(w => Star2(w, 4));
-		map.ScoreNeededLevel4Star3World = Worlds(w => 2 * Star2(w, 4));
-		map.ScoreNeededLevel5Star2World = Worlds(w => Star2(w, 5));
-		map.ScoreNeededLevel5Star3World = Worlds(w => 2 * Star2(w, 5));
+		map.ScoreNeededLevel1Star2World = Worlds(w => Star2);
+		map.ScoreNeededLevel1Star3World = Worlds(w => Star3);
+		map.ScoreNeededLevel2Star2World = Worlds(w => Star2);
+		map.ScoreNeededLevel2Star3World = Worlds(w => Star3);
+		map.ScoreNeededLevel3Star2World = Worlds(w => Star2);
+		map.ScoreNeededLevel3Star3World = Worlds(w => Star3);
+		map.ScoreNeededLevel4Star2World = Worlds(w => Star2);
+		map.ScoreNeededLevel4Star3World = Worlds(w => Star3);
+		map.ScoreNeededLevel5Star2World = Worlds(w => Star2);
+		map.ScoreNeededLevel5Star3World = Worlds(w => Star3);
 	}
-
-	static int Star2(int world, int level) { return 1000 * (world + 1) + 200 * (level - 1); }
 
 	static int[] Worlds(Func<int, int> value) { return Enumerable.Range(0, 11).Select(value).ToArray(); }
 

@@ -166,7 +166,8 @@ namespace UnityEngine
 	{
 		/// <summary>The boxes drawn by OnGUI this frame, as "text" (nothing is rendered).</summary>
 		public static readonly List<string> Drawn = new List<string>();
-		internal static int frame = -1;
+		/// <summary>The frame they were drawn in.</summary>
+		public static int frame = -1;
 		public static void Box(Rect position, string text)
 		{
 			if (frame != Time.frameCount) { Drawn.Clear(); frame = Time.frameCount; }

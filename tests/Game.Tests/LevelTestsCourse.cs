@@ -23,12 +23,26 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(score, GameStartup.WorldScoreTotalLevel1[0]);
 		Assert.Equal(FinishLine.LevelTime, GameStartup.WorldTimeTotalLevel1[0]);
 		Assert.Equal(70, GameStartup.PlayerOneMoney);
-		Assert.Equal("$ +25", Label("BonusCoinTotal"));
 		UIController hud = Hud;
-		Run("frames 100", "axis Horizontal 1", "frames 2", "axis Horizontal 0", "press Select", "frames 60");
+		Run("frames 70");
+		Assert.Equal("$ +25", Label("BonusCoins/BonusCoinTotal"));
+		Run("frames 30", "axis Horizontal 1", "frames 2", "axis Horizontal 0", "press Select", "frames 60");
 		Assert.True(hud == null && Find<UIController>() != null);
 		Assert.Equal(Level1, Application.loadedLevelName);
 		Assert.Equal(1f, AudioListener.volume);
+	}
+
+	// L10, P5: the map's score thresholds fit the level: a run that fires all the way through earns two stars.
+	[Fact]
+	public void RunFiringThroughTheLevelEarnsTwoStarsOnTheMapsThresholds()
+	{
+		Load("Map");
+		Run("frames 2");
+		PlayerSetup.difficulty = 2;
+		Play(Level1, true);
+		Run("hold Fire1");
+		for (int i = 0; i < 120 && FinishLine.starRating == 0; i++) Run("frames 60");
+		Assert.Equal(2, FinishLine.starRating);
 	}
 
 	// L10
@@ -89,7 +103,7 @@ public class LevelTestsCourse : LevelTestBase
 		Load("Tutorial");
 		Run("frames 470");
 		Assert.True(Hud.TalkWindow.activeSelf);
-		Assert.Equal("Steer with the stick. Hold Boost to speed up.", Label("WindowText"));
+		Assert.Equal("Steer with the stick. Hold Boost to speed up.", Label("TalkWindow/WindowText"));
 		Run("frames 220");
 		Assert.False(Hud.TalkWindow.activeSelf);
 		Touch(Find<WeaponPowerup>());
@@ -100,17 +114,18 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// L13
+	// L13: the progress bar runs until the boss arena, which acts once the ship reaches it.
 	[Fact]
 	public void BossPrepShowsTheBossBarWhichTracksTheBossHitpoints()
 	{
 		Play("Katora - Boss", true);
 		GameObject bar = Hud.BossBar;
 		Assert.False(bar.activeSelf);
+		Assert.True(Hud.ProgressBarParent.activeSelf && Find<Worm>() == null);
 		FlyTo(LevelScene.BossX + 1f);
 		Assert.True(bar.activeSelf && !Ship.canBoost);
 		Run("frames 200");
-		Assert.True(Ship.canBoost);
+		Assert.True(Ship.canBoost && Find<Worm>() != null);
 		UISprite health = bar.GetComponent<BossHealthBar>().bossBarHealth;
 		Assert.Equal(-937, health.leftAnchor.absolute);
 		GameStartup.bossHitpoints /= 2f;

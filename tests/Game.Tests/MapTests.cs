@@ -73,7 +73,7 @@ public class MapTests : GameTest
 		Assert.Contains("starsLabel: 3", screen);
 		Assert.Contains("worldName: Terradomus", screen);
 		Assert.Single(Directory.GetFiles(DataFolder, "*.dat"));
-		Assert.Equal(1000, GameStartup.ScoreNeededLevel1Star2World[0]);
+		Assert.Equal(80, GameStartup.ScoreNeededLevel1Star2World[0]);
 		Map map = Find<Map>();
 		Assert.True(map.MapNewSprite[0].enabled);
 		Assert.False(map.MapNewSprite[1].enabled);
@@ -113,18 +113,18 @@ public class MapTests : GameTest
 		Assert.Contains("SelectALabel: Select a world.", Run("show"));
 	}
 
-	// P4: two stars (score 1500) unlock level 2 exactly, level 3 stays locked and cannot be chosen.
+	// P4: two stars (score 100) unlock level 2 exactly, level 3 stays locked and cannot be chosen.
 	[Fact]
 	public void ZoomedWorldShowsBestRunsAndLocks()
 	{
-		GameStartup.WorldScoreTotalLevel1[0] = 1500;
+		GameStartup.WorldScoreTotalLevel1[0] = 100;
 		GameStartup.WorldTimeTotalLevel1[0] = 75.5f;
 		Map map = Open();
 		ZoomIn();
 		string screen = Run("show");
-		Assert.Contains("BestScore1: 1500", screen);
+		Assert.Contains("BestScore1: 100", screen);
 		Assert.Contains("BestTime1: 1:15.5", screen);
-		Assert.Contains("Level1TotalStar1: 2000", screen);
+		Assert.Contains("Level1TotalStar1: 160", screen);
 		Assert.Contains("level2Message: [00ffff]Unlocked!", screen);
 		Assert.Contains("level3Message: You need [ffc600]4 Stars[ffffff] to unlock.", screen);
 		Assert.True(map.newLevel[1].enabled);
@@ -232,10 +232,10 @@ public class MapTests : GameTest
 	public void StarsCountByStrictScoreThresholds()
 	{
 		GameStartup.WorldScoreTotalLevel1[0] = 1;     // > 0: one star
-		GameStartup.WorldScoreTotalLevel2[0] = 1201;  // > 1200: two
-		GameStartup.WorldScoreTotalLevel3[0] = 2800;  // = 2800, not above: still two
-		GameStartup.WorldScoreTotalLevel4[0] = 3201;  // > 3200: three
-		GameStartup.WorldScoreTotalLevel1[5] = 6001;  // world 5: > 6000, two
+		GameStartup.WorldScoreTotalLevel2[0] = 81;    // > 80: two
+		GameStartup.WorldScoreTotalLevel3[0] = 160;   // = 160, not above: still two
+		GameStartup.WorldScoreTotalLevel4[0] = 161;   // > 160: three
+		GameStartup.WorldScoreTotalLevel1[5] = 81;    // world 5: > 80, two
 		Load("Map");
 		Assert.Contains("starsLabel: 10", Run("frames 2", "show"));
 	}
