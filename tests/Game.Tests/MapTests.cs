@@ -139,6 +139,21 @@ public class MapTests : GameTest
 		Assert.DoesNotContain("forward Map/popUpWindow", Run("show"));
 	}
 
+	// P4, P5, L10: a good run on the map's thresholds earns three stars, which unlock the next level.
+	[Fact]
+	public void AGoodRunEarnsThreeStarsThatUnlockTheNextLevel()
+	{
+		PlayerSetup.difficulty = 1;
+		Launch();
+		Run("frames 450", "hold Boost", "frames 1100", "release Boost", "frames 1800");
+		Assert.Equal(3, FinishLine.starRating);
+		Load("Map");
+		string screen = Run("frames 5", "show");
+		Assert.Contains("starsLabel: 3", screen);
+		Assert.Contains("level2Message: [00ffff]Unlocked!", screen);
+		Assert.Contains("level3Message: You need [ffc600]4 Stars[ffffff] to unlock.", screen);
+	}
+
 	// P5, P6 (option 4: no ghost)
 	[Fact]
 	public void ChosenLevelAsksDifficultyAndLoads()
