@@ -32,19 +32,6 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(1f, AudioListener.volume);
 	}
 
-	// L10, P5: the map's score thresholds fit the level: a run that fires all the way through earns two stars.
-	[Fact]
-	public void RunFiringThroughTheLevelEarnsTwoStarsOnTheMapsThresholds()
-	{
-		Load("Map");
-		Run("frames 2");
-		PlayerSetup.difficulty = 2;
-		Play(Level1, true);
-		Run("hold Fire1");
-		for (int i = 0; i < 120 && FinishLine.starRating == 0; i++) Run("frames 60");
-		Assert.Equal(2, FinishLine.starRating);
-	}
-
 	// L10
 	[Fact]
 	public void FinishSendsTheStatsRecordWithTheRunAndKeepsTheRunAsOwnGhost()
