@@ -113,11 +113,15 @@ public class EnemyTests : LevelTestBase
 		Assert.Equal(start.y, crawler.transform.position.y, 2);
 	}
 
-	// E8: the Scorpion walks its ledge both ways, turning where the ground ends.
+	// E8: the Scorpion walks its ledge both ways, turning where the ground ends (without the EmitterOrb of its segment,
+	// whose balls fly at random and turn him wherever they meet him).
 	[Fact]
 	public void ScorpionTurnsAtTheLedge()
 	{
-		GameObject scorpion = Reach("Terradomus - Level 1", "Scorpion");
+		Load("Terradomus - Level 1");
+		Run("frames 10");
+		Object.Destroy(Live("EmitterOrb"));
+		GameObject scorpion = Approach(Live("Scorpion"), 10f, 0f);
 		float middle = scorpion.transform.parent.Find("Ledge").position.x, slowest = 0f, fastest = 0f;
 		for (int f = 0; f < 600; f++)
 		{
