@@ -61,6 +61,8 @@ public abstract class GameTest : IDisposable
 		server = new GameServer.Server(port, new Dictionary<string, string> { { "bob", "hunter" } });
 		server.Start();
 		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+		// One reply first, so that the first request's set-up in this process (WWW counts its real time) is not the game's.
+		new WWW("http://127.0.0.1:" + port + "/", null);
 	}
 
 	protected static void Load(string scene) { Host.Boot(scene); }
