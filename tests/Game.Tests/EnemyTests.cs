@@ -399,15 +399,17 @@ public class EnemyTests : LevelTestBase
 	{
 		GameObject brute = Reach("Terradomus - Level 1", "Brute");
 		var strike = GameObject.Find("Lightning").GetComponent<Lightning>();
-		float brightest = 0f;
+		float brightest = 0f, x = strike.transform.position.x;
 		for (int f = 0; f < 400; f++)
 		{
 			Run("frames 1");
 			brightest = Mathf.Max(brightest, strike.pointLight.intensity);
+			if (strike.transform.position.x == x) continue;
+			x = strike.transform.position.x; // a new strike, placed from where the scrolling anchor is now
+			Assert.InRange(x, MainPosition.myTransform.position.x - 61f, MainPosition.myTransform.position.x + 61f);
 		}
 		Assert.True(brightest > 1f);
 		Assert.Equal(64f, strike.transform.position.z);
-		Assert.InRange(strike.transform.position.x, MainPosition.myTransform.position.x - 61f, MainPosition.myTransform.position.x + 61f);
 		Assert.True(brute.transform.Find("Targeting Laser") == null);
 	}
 
