@@ -147,7 +147,8 @@ public class EnemyTests : LevelTestBase
 		Assert.Equal(ledge.position.y + 1.5f, bot.transform.position.y, 1);
 	}
 
-	// E13: the EmitterOrb's balls fly out and hit the ship.
+	// E13: the EmitterOrb's balls fly out and hit the ship (held, with the screen, close in front of the orb, where one of
+	// its randomly aimed bursts soon meets it).
 	[Fact]
 	public void EmitterOrbBallsFlyOutAndHitTheShip()
 	{
@@ -156,7 +157,8 @@ public class EnemyTests : LevelTestBase
 		bool hit = false;
 		for (int f = 0; f < 600 && !hit; f++)
 		{
-			Ship.transform.position = orb.transform.position + new Vector3(-4f, 0f, 0f);
+			Ship.transform.position = orb.transform.position + new Vector3(-2f, 0f, 0f);
+			MainPosition.myTransform.position = new Vector3(Ship.transform.position.x, 0f, -22f);
 			bool close = balls.Cast<Transform>().Any(b => b.gameObject.activeSelf && (b.position - Ship.transform.position).magnitude < 1.5f);
 			float hp = Ship.hitpoints;
 			Run("frames 1");
