@@ -31,4 +31,7 @@ public static class LevelContent
 		else if (world % 3 == 1) EnemyBosses.Worm(level, at);
 		else EnemyBosses.RobotGuardian(level, at);
 	}
+
+	/// <summary>Whether the world's boss (above) is the RobotGuardian.</summary>
+	public static bool RobotGuardianWorld(int world) { return world % 3 == 2; }
 }

@@ -13,6 +13,9 @@ public static class LevelScene
 	public const int Segments = 5;
 	public const float SegmentStart = 10f, SegmentLength = 25f;
 	public const float BossX = SegmentStart + Segments * SegmentLength, FinishX = BossX + 15f;
+	/// <summary>The RobotGuardian moves no finish line: its levels' line lies far enough past the arena for a ship that keeps
+	/// firing at its head to shoot it off first (about 90 to 130 past the arena, as the robot dodges).</summary>
+	public const float RobotFinishX = BossX + 160f;
 
 	/// <summary>Registers a builder for every level scene the code loads.</summary>
 	public static void Register()
@@ -70,12 +73,12 @@ public static class LevelScene
 
 		new GameObject("Finish Level").AddComponent<FinishLevel>().tag = "Finish Level";
 		var finish = new GameObject("_FinishLine").AddComponent<FinishLine>();
-		finish.transform.position = new Vector3(FinishX, 0f, 0f);
+		finish.transform.position = new Vector3(boss && LevelContent.RobotGuardianWorld(world) ? RobotFinishX : FinishX, 0f, 0f);
 		Builders.Trigger(finish.gameObject, new Vector3(2f, 30f, 10f));
 		finish.WorldNumber = world;
 		finish.LevelNumber = tutorial ? 0 : boss ? 5 : sceneName[sceneName.Length - 1] - '0';
 
-		Ground();
+		Ground(finish.transform.position.x);
 		var checkPoints = new GameObject("CheckPoints").AddComponent<CheckPointParent>();
 		for (int i = 0; i < Segments; i++)
 		{
@@ -114,12 +117,12 @@ public static class LevelScene
 	}
 
 	/// <summary>The ground: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
-	static void Ground()
+	static void Ground(float finishX)
 	{
 		var structure = new GameObject("Level Structure");
 		structure.tag = "Level Segments";
 		structure.AddComponent<LevelSegments>();
-		for (int i = 0; i * SegmentLength < FinishX + 20f; i++)
+		for (int i = 0; i * SegmentLength < finishX + 20f; i++)
 		{
 			GameObject segment = Builders.Child(structure, "Ground" + i, new Vector3(i * SegmentLength, 0f, 0f));
 			var stream = segment.AddComponent<EnableSegment>();
@@ -139,7 +142,8 @@ public static class LevelScene
 		ship.layer = LevelLayers.Player;
 		ship.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
 		ship.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
-		ship.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.4f, 1.4f);
+		var hull = ship.AddComponent<BoxCollider>();
+		hull.size = new Vector3(0.6f, 0.4f, 1.4f);
 		var build = ship.AddComponent<PlayerShipBuild>();
 		var player = build.myPlayer = ship.AddComponent<Player>();
 		player.myTransform = ship.transform;
@@ -162,8 +166,10 @@ public static class LevelScene
 		player.shipMesh.AddComponent<MeshRenderer>().sharedMaterials = player.NormalShip;
 		player.shipsCore = Builders.Child(ship, "Core");
 		player.shipsCore.layer = LevelLayers.PlayerCore;
-		player.shipsCore.AddComponent<SphereCollider>().isTrigger = true;
-		player.shipsCore.GetComponent<SphereCollider>().radius = 0.3f;
+		// The hull's shape, so it meets the ground and the rocks that stop the hull (held at the physics' skin depth in them),
+		// from any side; a ray that reaches both at once takes the hull, which comes first.
+		player.shipsCore.AddComponent<BoxCollider>().isTrigger = true;
+		player.shipsCore.GetComponent<BoxCollider>().size = hull.size;
 		player.shipsCore.AddComponent<KillThisPlayerOnTrigger>();
 
 		player.bullet = Projectiles("Bullet", 39, P.Effect("Bullet Explosion", 0.5f), pools);
@@ -226,7 +232,9 @@ public static class LevelScene
 		for (int i = 0; i < Segments; i++)
 		{
 			GameObject segment = Builders.Child(level, "Segment" + i, new Vector3(SegmentStart + i * SegmentLength, 0f, 0f));
-			segment.AddComponent<EnableSegment>();
+			// Off once its far end is 25 behind the main position, past the screen's left edge (about 20.5 at the camera's
+			// 20 units, 23.6 when boosting pulls it back to 23); on when its near end is Size + 4 ahead, well before the right edge.
+			segment.AddComponent<EnableSegment>().Size = SegmentLength + 25f;
 			for (int c = 0; c < 3; c++)
 			{
 				var coin = Pickup<Coin>(segment, 2f + c, 0f);

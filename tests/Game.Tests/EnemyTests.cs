@@ -30,6 +30,20 @@ public class EnemyTests : LevelTestBase
 		return enemy;
 	}
 
+	/// <summary>Flies on with the screen as a player does: steers to the target's height and fires in bursts that let the
+	/// guns cool, until the target is dead or the frames run out.</summary>
+	static void FireAt(System.Func<Transform> target, System.Func<bool> dead, int frames)
+	{
+		for (int f = 0; f < frames && !dead(); f++)
+		{
+			if (Ship.gunHeat > 2.3f) Run("release Fire1");
+			else if (Ship.gunHeat < 1f) Run("hold Fire1");
+			float dy = target().position.y - Ship.transform.position.y;
+			Run("axis Vertical " + (Mathf.Abs(dy) < 0.8f ? 0 : Mathf.Sign(dy)), "frames 1");
+		}
+		Run("release Fire1", "axis Vertical 0");
+	}
+
 	/// <summary>Whether the pool holds a live instance within a couple of units of the point.</summary>
 	static bool SpawnedNear(string pool, Vector3 at)
 	{
@@ -295,6 +309,36 @@ public class EnemyTests : LevelTestBase
 			Run("frames 1");
 		}
 		Assert.InRange(hp - Ship.hitpoints, 15f * DifficultyManagement.PlayerDamageMultiplier - 0.2f, 15f * DifficultyManagement.PlayerDamageMultiplier + 0.2f);
+	}
+
+	// E11, E20, L9: both zappers and the BounceSpike, near the far ends of their segments, stay on until the ship flying on
+	// with the screen has shot them dead.
+	[Theory]
+	[InlineData("Zapper", "Ball/Glow Ball")]
+	[InlineData("BounceSpike", "")]
+	public void EnemiesAtASegmentsFarEndStayOnUntilShotDead(string kind, string part)
+	{
+		Play("Terradomus - Level 1", true);
+		foreach (GameObject enemy in Engine.AllObjects().Where(g => g.name == kind && g.transform.root.name == "Level(Clone)").ToArray())
+		{
+			GameObject alive = part == "" ? enemy : enemy.transform.Find(part).gameObject;
+			int score = GameStartup.score;
+			FireAt(() => enemy.transform, () => !alive.activeSelf, 3000);
+			Assert.True(!alive.activeSelf && enemy.transform.parent.gameObject.activeSelf && GameStartup.score > score);
+		}
+	}
+
+	// E16: a ship that keeps firing at the RobotGuardian's head shoots it off before the finish line; the level then finishes.
+	[Fact]
+	public void RobotGuardiansHeadIsShotOffBeforeTheFinishLine()
+	{
+		Play("Debris Field - Boss", true);
+		FlyTo(LevelScene.BossX - 1f);
+		var robot = Live("RobotGuardian").GetComponent<RobotGuardian>();
+		FireAt(() => robot.head.transform, () => robot.head == null, 9000);
+		Assert.True(robot.head == null && FinishLine.starRating == 0);
+		for (int f = 0; f < 6000 && FinishLine.starRating == 0; f++) Run("frames 1");
+		Assert.True(FinishLine.starRating > 0);
 	}
 
 	// E16, E22 (SplashDamage of the fireball blast)

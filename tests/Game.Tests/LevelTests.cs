@@ -214,12 +214,15 @@ public class LevelTests : LevelTestBase
 		Play("Tutorial");
 		Transform segment2 = Find<Level>().transform.GetChild(2);
 		Assert.False(segment2.GetChild(0).gameObject.activeSelf);
+		Transform segment0 = Find<Level>().transform.GetChild(0);
 		FlyTo(segment2.position.x - 20f);
 		Run("frames 60");
-		Assert.True(segment2.Cast<Transform>().All(t => t.gameObject.activeSelf));
-		Assert.False(Find<Level>().transform.GetChild(0).gameObject.activeSelf);
+		Assert.True(segment2.Cast<Transform>().All(t => t.gameObject.activeSelf) && segment0.gameObject.activeSelf);
 		float[] flags = Find<CheckPointParent>().checkPointFlags;
 		Assert.True(flags[0] > 0f && flags[1] > 0f && flags[2] == 0f);
+		FlyTo(segment0.position.x + LevelScene.SegmentLength + 26f); // its far end past the screen's left edge
+		Run("frames 30");
+		Assert.False(segment0.gameObject.activeSelf);
 		FlyTo(60f);
 		Run("frames 130");
 		Assert.Equal(80f, GameObject.Find("Backdrop").transform.position.x);

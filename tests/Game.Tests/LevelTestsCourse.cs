@@ -157,7 +157,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.True(Ship.hitpoints <= 0f);
 	}
 
-	// L16: a rock stops the ship flown into it; the crushing rock kills a ship pressed onto it.
+	// L16: a rock stops the ship flown into it and hurts it; the crushing rock kills a ship pressed onto it.
 	[Fact]
 	public void RocksStopTheShipAndTheCrushingRockKillsItPinned()
 	{
@@ -167,6 +167,7 @@ public class LevelTestsCourse : LevelTestBase
 		Ship.transform.position = rock.position + new Vector3(-3f, 0f, 0f);
 		Run("axis Horizontal 1", "frames 60", "axis Horizontal 0");
 		Assert.InRange(Ship.transform.position.x, rock.position.x - 2f, rock.position.x - 1.4f);
+		Assert.True(Ship.hitpoints < 100f);
 		FlyTo(crush.position.x - 2f);
 		Run("frames 60");
 		Ship.transform.position = crush.position + new Vector3(0f, 1.2f, 0f);
