@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics: rigidbodies integrated each fixed step with their constraints, sphere/box colliders
-// that hold moving bodies out of solid ones, trigger and collision callbacks, raycasts, sphere casts and overlap
-// queries with layer masks.
+// that hold moving bodies out of solid ones and push two moving bodies apart by their masses, trigger and collision
+// callbacks, raycasts, sphere casts and overlap queries with layer masks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -294,28 +294,34 @@ namespace UnityEngine
 		// How deep a resting body stays in what holds it, so that the contact lasts.
 		const float Skin = 0.005f;
 
-		/// <summary>Moves each moving body out of the solid colliders without a moving body that it overlaps, the
-		/// shortest way, and takes away its velocity into them (reflected by their combined bounciness).</summary>
+		/// <summary>Moves each moving body out of the solid colliders that it overlaps, the shortest way: all the way out
+		/// of those without a moving body, and out of another moving body by shares of their inverse masses (the lighter
+		/// moves more); takes away their velocity into each other (momentum kept, reflected by their combined bounciness).</summary>
 		static void Separate()
 		{
 			var solid = ActiveColliders().Where(c => !c.isTrigger).Select(c => new KeyValuePair<Collider, Bounds>(c, c.WorldBounds)).ToList();
-			var held = solid.Where(p => p.Key.attachedRigidbody == null || p.Key.attachedRigidbody.isKinematic).ToList();
-			foreach (var pa in solid)
+			for (int i = 0; i < solid.Count; i++)
 			{
-				Collider a = pa.Key;
+				Collider a = solid[i].Key;
 				Rigidbody rb = a.attachedRigidbody;
 				if (rb == null || rb.isKinematic) continue;
-				foreach (var pb in held)
+				for (int j = 0; j < solid.Count; j++)
 				{
-					Collider b = pb.Key;
-					if (Apart(pa.Value, pb.Value) || ignored[a.gameObject.layer, b.gameObject.layer]) continue;
+					Collider b = solid[j].Key;
+					Rigidbody ob = b.attachedRigidbody;
+					bool moving = ob != null && !ob.isKinematic;
+					if (ob == rb || (moving && j < i) || Apart(solid[i].Value, solid[j].Value) || ignored[a.gameObject.layer, b.gameObject.layer]) continue;
 					Vector3 n;
 					float depth = Depth(a, b, out n);
 					if (depth <= Skin) continue;
-					rb.transform.position += rb.Free(n * (depth - Skin), 2);
-					float into = Vector3.Dot(rb.velocity, n);
+					float wa = 1f / Math.Max(rb.mass, 1e-7f), wb = moving ? 1f / Math.Max(ob.mass, 1e-7f) : 0f, share = wa / (wa + wb);
+					rb.transform.position += rb.Free(n * (depth - Skin) * share, 2);
+					if (moving) ob.transform.position -= ob.Free(n * (depth - Skin) * (1f - share), 2);
+					float into = Vector3.Dot(rb.velocity - (moving ? ob.velocity : Vector3.zero), n);
 					float bounce = ((a.material != null ? a.material.bounciness : 0f) + (b.material != null ? b.material.bounciness : 0f)) / 2f;
-					if (into < 0f) rb.velocity = rb.Free(rb.velocity - n * into * (1f + bounce), 2);
+					if (into >= 0f) continue;
+					rb.velocity = rb.Free(rb.velocity - n * into * (1f + bounce) * share, 2);
+					if (moving) ob.velocity = ob.Free(ob.velocity + n * into * (1f + bounce) * (1f - share), 2);
 				}
 			}
 		}

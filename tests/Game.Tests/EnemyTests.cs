@@ -95,6 +95,33 @@ public class EnemyTests : LevelTestBase
 		Assert.True(GameStartup.score > score);
 	}
 
+	// E12: the Zipper that rams a ship held at its height (0.3 above its line) is pushed apart from it, not through it:
+	// it hurts the ship only in the steps they touch, and the ship lives through the pass (without the Pacer and the
+	// EmitterOrb, whose shots would hurt it too).
+	[Fact]
+	public void ZipperRamsTheShipWithoutPassingThroughIt()
+	{
+		Load("Terradomus - Level 1");
+		Run("frames 10");
+		Object.Destroy(Live("Pacer"));
+		Object.Destroy(Live("EmitterOrb"));
+		GameObject zipper = Live("Zipper");
+		Approach(zipper, 6f, zipper.transform.position.y + 0.3f);
+		float hp = Ship.hitpoints, lowest = hp;
+		bool met = false;
+		for (int f = 0; f < 240; f++)
+		{
+			Run("frames 1");
+			Vector3 d = zipper.transform.position - Ship.transform.position;
+			bool touching = Physics.OverlapSphere(zipper.transform.position, 0.41f, 1 << LevelLayers.Player).Length > 0;
+			Assert.False(Mathf.Abs(d.y) < 0.5f && d.x < 0f); // never behind the ship while in its way
+			Assert.True(Ship.hitpoints >= hp || touching);
+			met |= touching;
+			lowest = Mathf.Min(lowest, hp = Ship.hitpoints);
+		}
+		Assert.True(met && lowest > 0f);
+	}
+
 	// E2: the Crawler walks the floor, jumps at the ship above it and lands again.
 	[Fact]
 	public void CrawlerWalksTheFloorAndJumpsAtTheShipAbove()
