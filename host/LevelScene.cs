@@ -14,8 +14,8 @@ public static class LevelScene
 	public const float SegmentStart = 10f, SegmentLength = 25f;
 	public const float BossX = SegmentStart + Segments * SegmentLength, FinishX = BossX + 15f;
 	/// <summary>The RobotGuardian moves no finish line: its levels' line lies far enough past the arena for a ship that keeps
-	/// firing at its head to shoot it off first (about 90 to 130 past the arena, as the robot dodges).</summary>
-	public const float RobotFinishX = BossX + 160f;
+	/// firing at its head to shoot it off first (50 to 165 past the arena in tries, as the robot dodges).</summary>
+	public const float RobotFinishX = BossX + 200f;
 
 	/// <summary>Registers a builder for every level scene the code loads.</summary>
 	public static void Register()
@@ -73,12 +73,14 @@ public static class LevelScene
 
 		new GameObject("Finish Level").AddComponent<FinishLevel>().tag = "Finish Level";
 		var finish = new GameObject("_FinishLine").AddComponent<FinishLine>();
-		finish.transform.position = new Vector3(boss && LevelContent.RobotGuardianWorld(world) ? RobotFinishX : FinishX, 0f, 0f);
+		bool robot = boss && LevelContent.RobotGuardianWorld(world);
+		finish.transform.position = new Vector3(robot ? RobotFinishX : FinishX, 0f, 0f);
 		Builders.Trigger(finish.gameObject, new Vector3(2f, 30f, 10f));
 		finish.WorldNumber = world;
 		finish.LevelNumber = tutorial ? 0 : boss ? 5 : sceneName[sceneName.Length - 1] - '0';
 
-		Ground(finish.transform.position.x);
+		// The RobotGuardian warps below the screen to come back up into it: no floor under its arena.
+		Ground(robot ? BossX - SegmentLength : finish.transform.position.x + 20f);
 		var checkPoints = new GameObject("CheckPoints").AddComponent<CheckPointParent>();
 		for (int i = 0; i < Segments; i++)
 		{
@@ -117,12 +119,12 @@ public static class LevelScene
 	}
 
 	/// <summary>The ground: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
-	static void Ground(float finishX)
+	static void Ground(float end)
 	{
 		var structure = new GameObject("Level Structure");
 		structure.tag = "Level Segments";
 		structure.AddComponent<LevelSegments>();
-		for (int i = 0; i * SegmentLength < finishX + 20f; i++)
+		for (int i = 0; i * SegmentLength < end; i++)
 		{
 			GameObject segment = Builders.Child(structure, "Ground" + i, new Vector3(i * SegmentLength, 0f, 0f));
 			var stream = segment.AddComponent<EnableSegment>();

@@ -364,6 +364,7 @@ public class EnemyTests : LevelTestBase
 		var robot = Live("RobotGuardian").GetComponent<RobotGuardian>();
 		FireAt(() => robot.head.transform, () => robot.head == null, 9000);
 		Assert.True(robot.head == null && FinishLine.starRating == 0);
+		Run("hold Boost");
 		for (int f = 0; f < 6000 && FinishLine.starRating == 0; f++) Run("frames 1");
 		Assert.True(FinishLine.starRating > 0);
 	}
