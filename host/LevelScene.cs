@@ -118,7 +118,7 @@ public static class LevelScene
 		UnityEngine.Object.Instantiate(fader.Level);
 	}
 
-	/// <summary>The ground: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
+	/// <summary>The ground from x 0 to end: LevelSegments re-arms its segments on every respawn; the floor strip only kills a ship left behind.</summary>
 	static void Ground(float end)
 	{
 		var structure = new GameObject("Level Structure");
