@@ -55,7 +55,7 @@ public static class MapScene
 		foreach (UITweener tween in map.MapNewTween) tween.enabled = false;
 
 		// Stars to unlock: 7 more per world, 2 more per level. Every level holds the same generic layout, so one pair of
-		// scores serves all. On "Low scoring potential" a run that fires all the way through scores about 130 (2 stars);
+		// scores serves all. On "Low scoring potential" a run that only holds fire at y 0 scores about 75 (1 star);
 		// one that boosts through the coins at the top multiplier about 200, one that also downs the Brute about 290 (3 stars).
 		const int Star2 = 80, Star3 = 160;
 		map.StarsNeededLevel1 = Worlds(w => 7 * w);
