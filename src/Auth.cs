@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 public class Auth : MonoBehaviour {
 	
-	public static string authenticationURL = "http://forum.gamesite.example/passwdv2.php";
+	public static string authenticationURL = "https://forum.gamesite.example/passwdv2.php";
 	
 	public string username;
 	public string password;
@@ -25,6 +25,7 @@ public class Auth : MonoBehaviour {
 	}
 	public void sendToApi(){
 		noconnection = false;
+		failed = false;
 		
 		string sendString = string.Empty;
 		
@@ -55,7 +56,7 @@ public class Auth : MonoBehaviour {
 			val = int.Parse(stripped.Substring (0, 6));	
 		}
 		else{
-			val = int.Parse(stripped);
+			int.TryParse(stripped, out val);
 		}
 		val += 5784891;
 		return val.ToString ();
@@ -67,7 +68,7 @@ public class Auth : MonoBehaviour {
 			val = int.Parse(stripped.Substring (0, 6));	
 		}
 		else{
-			val = int.Parse(stripped);
+			int.TryParse(stripped, out val);
 		}
 		val += 5791800;
 		returnHash = val.ToString ();

@@ -157,12 +157,12 @@ sealed class PlayerDataBinder : SerializationBinder {
 public class DataManagement : MonoBehaviour
 {
     /// <summary>
-    /// The file sits one folder above Application.dataPath and is overwritten whole on each call; a
-    /// throw before Close leaves the stream open and the file possibly empty.
+    /// The file sits one folder above Application.dataPath and is replaced whole on each call; it is
+    /// written beside it first, so a throw while writing leaves the last save as it was.
     /// </summary>
     public static void Save() {
         BinaryFormatter bf = new BinaryFormatter();
-		FileStream file = File.Create (Application.dataPath + "/../PythetronSaveGame.dat"); 
+		FileStream file = File.Create (Application.dataPath + "/../PythetronSaveGame.dat.tmp"); 
 		
 		PlayerData data = new PlayerData();
 		// Arrays are stored by reference, so the PlayerData instance shares them with GameStartup
@@ -290,8 +290,8 @@ public class DataManagement : MonoBehaviour
 		
 		// Serialize runs only after every field is copied, so the file always holds one full
 		// snapshot of the current static state.
-		bf.Serialize(file, data);
-		file.Close();
+		try { bf.Serialize(file, data); } finally { file.Close(); }
+		File.Move(Application.dataPath + "/../PythetronSaveGame.dat.tmp", Application.dataPath + "/../PythetronSaveGame.dat", true);
     }
 	
 	/// <summary>
@@ -304,11 +304,11 @@ public class DataManagement : MonoBehaviour
 			// The binder must be set before Deserialize; without it the file could name and build
 			// any type.
 			bf.Binder = new PlayerDataBinder();
-			// A corrupt, truncated or rejected file throws from Deserialize, and then the stream
-			// is not closed and no value is changed.
+			// A corrupt, truncated or rejected file throws from Deserialize; the stream is closed
+			// and no value is changed.
 			FileStream file = File.Open(Application.dataPath + "/../PythetronSaveGame.dat", FileMode.Open);
-			PlayerData data = (PlayerData)bf.Deserialize(file);
-			file.Close();
+			PlayerData data;
+			try { data = (PlayerData)bf.Deserialize(file); } finally { file.Close(); }
 			
 			// Loaded arrays replace the static ones whole, so their lengths come from the file and
 			// not from the 11 set on the PlayerData fields.

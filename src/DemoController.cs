@@ -3,22 +3,22 @@ using UnityEngine;
 public class DemoController : MonoBehaviour {
 	
 	void Update () {
-		if(Input.GetKey("1")){
+		if(Input.GetKeyDown("1")){
 			Application.LoadLevel("demo-eremos");
 		}
-		if(Input.GetKey("2")){
+		if(Input.GetKeyDown("2")){
 			Application.LoadLevel("demo-map");
 		}
-		if(Input.GetKey("3")){
+		if(Input.GetKeyDown("3")){
 			Application.LoadLevel("demo-menu");
 		}
-		if(Input.GetKey("4")){
+		if(Input.GetKeyDown("4")){
 			Application.LoadLevel("demo-nimbulos");
 		}
-		if(Input.GetKey("5")){
+		if(Input.GetKeyDown("5")){
 			Application.LoadLevel("demo-nimbulos2");
 		}
-		if(Input.GetKey("6")){
+		if(Input.GetKeyDown("6")){
 			Application.LoadLevel("demo-start");
 		}
 	}

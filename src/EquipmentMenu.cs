@@ -41,7 +41,7 @@ public class EquipmentMenu : MonoBehaviour
 		this.PopupBackdrop.gameObject.SetActive (true);
 		this.Popup.PlayReverse ();
 		this.PopupBackdrop.PlayReverse ();
-		// Until this coroutine sets AllowCursorMovement, Update runs only its popup branch, so
+		// Until this coroutine sets AllowCursorMovement, Update reads no list input, so
 		// list navigation is off for about 1.2 seconds (1.1 s plus two 0.05 s steps).
 		base.StartCoroutine (this.startAfterFade ());
 		this.ActiveMenu = 1;
@@ -107,9 +107,9 @@ public class EquipmentMenu : MonoBehaviour
 	/// <summary>
 	/// Runs in three stages each frame: the ActiveMenu block rewrites texts, wraps ActiveSelection
 	/// and sets preview markers plus camera, light and ship targets for the highlighted row; then
-	/// either the list branch or the popup branch reads input, chosen by AllowCursorMovement;
-	/// finally the latches are released once their inputs are. Because input is read after the
-	/// display block, a cursor move shows on the next frame.
+	/// either the list branch or, while a popup is up, the popup branch reads input, chosen by
+	/// AllowCursorMovement; finally the latches are released once their inputs are. Because input is
+	/// read after the display block, a cursor move shows on the next frame.
 	/// </summary>
 	private void Update ()
 	{
@@ -1021,10 +1021,11 @@ public class EquipmentMenu : MonoBehaviour
 					base.StartCoroutine (this.LoadMainAfterFade ());
 				}
 			}
-		} else {
-			// Popup or transition mode. The ActiveMenu block earlier in this frame already wrote
-			// the normal back text, so this assignment wins for the frame. PopupIsUp is true only
-			// after NegativeMenu or YesOrNoMenu, because list mode clears it every frame.
+		} else if (this.PopupIsUp) {
+			// Popup mode. The ActiveMenu block earlier in this frame already wrote the normal back
+			// text, so this assignment wins for the frame. PopupIsUp is true only after NegativeMenu
+			// or YesOrNoMenu, because list mode clears it every frame; during a transition or the
+			// fade out no popup is up, so no input is read.
 			if (this.PopupIsUp) {
 				this.backLabel.text = "Cancel";
 			}
@@ -2031,15 +2032,16 @@ public class EquipmentMenu : MonoBehaviour
             }
             else if (this.ActiveSelection == 7 && PlayerSetup.GravityDrive < 3)
             {
-                // Uses the active GravityDrive level, so with level 1 in use parts 3 and 2 light
-                // up even when level 3 is already owned.
+                // Uses the active GravityDrive level, so with level 1 in use all three parts light
+                // up even when level 3 is already owned. The parts are offset as in
+                // PlayerShipBuild: level 2 fits part 1, level 3 parts 2 and 3.
                 this.ShipParts.GravityDrive3.renderer.material = this.addOnsHighlight;
                 this.ShipParts.GravityDrive3.SetActive(true);
-                if (PlayerSetup.GravityDrive < 2)
+                if (PlayerSetup.GravityDrive < 3)
                 {
                     this.ShipParts.GravityDrive2.renderer.material = this.addOnsHighlight;
                     this.ShipParts.GravityDrive2.SetActive(true);
-                    if (PlayerSetup.GravityDrive < 1)
+                    if (PlayerSetup.GravityDrive < 2)
                     {
                         this.ShipParts.GravityDrive1.renderer.material = this.addOnsHighlight;
                         this.ShipParts.GravityDrive1.SetActive(true);

@@ -54,13 +54,16 @@ public class FinishLine : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (){
-		if(GameStartup.PlayerOneMoney - playerMoney >= 3000){
+		if(counter == 0 && GameStartup.PlayerOneMoney - playerMoney >= 3000){
 			StatKeeper.tmm ++;
 		}
 		GameStartup.keepScore = false;
 			counter++;
 		if(counter == 1){
 			LevelTime = Time.timeSinceLevelLoad - LevelTime;
+			// Snapshots the ghost's tick count at the finish, so samples taken on the results
+			// screen don't lengthen the written run.
+			UIController.ghostFrameCounterForWrite = UIController.ghostFrameCounter;
 			StatKeeper.total_time = LevelTime.ToString();
 			StatKeeper.score = GameStartup.score.ToString();
 			myFinishLevel.StartSequence();

@@ -91,8 +91,8 @@ public class LoadBridge : MonoBehaviour
         DataManagement.Save();
         EquipmentCamera.SetActive(false);
         Equipment.SetActive(false);
-        // The projectile screen is turned off here, but ProjectilesCamera is not.
         Projectiles.SetActive(false);
+        ProjectilesCamera.SetActive(false);
         money.text = "$" + GameStartup.PlayerOneMoney.ToString();
         yield return new WaitForSeconds (0.01f);
         

@@ -593,9 +593,9 @@ public class Map : MonoBehaviour {
 			yield return new WaitForSeconds (0.5f);
 			AudioListener.volume = 0;
 	
-			// Single & evaluates both operands. It acts as a plain logical AND here because both
-			// sides are bools without side effects.
-			if (PlayerSetup.GhostOptionSelected != 4 & !Auth.noDataConnection) {
+			// Single & evaluates every operand. It acts as a plain logical AND here because all
+			// sides are bools without side effects. The menu needs no ghost run.
+			if (PlayerSetup.GhostOptionSelected != 4 & !Auth.noDataConnection & levelloadName != "Menu") {
 				if (PlayerSetup.GhostOptionSelected == 1) {
 					if (PlayerSetup.GhostRun [LocationSelected, LevelSelected] != null) {
 						//Use the ghost run stored on device
@@ -1596,8 +1596,9 @@ public class Map : MonoBehaviour {
 					}
 					else if(LocationSelected == 8){
 						
-						// This world's level 1 shows no rank warning, so a stale rankLow state
-						// from an earlier choice may remain visible.
+						// This world's level 1 needs no rank, so the warning of an earlier choice
+						// is hidden.
+						rankLow.SetActive(false);
 						levelloadName = "Magmir - Level 1";
 						//select options accordingly
 						LoadAfterFade();
@@ -2703,6 +2704,7 @@ public class Map : MonoBehaviour {
 					myAudio[1].volume = .22f;
 					myAudio[1].pitch = 1.1f;
 					LocationSelected = 1;
+					UpdateStars();
 					myAudio[1].Play ();
 					StartCoroutine(AutoSelecting ());
 				}

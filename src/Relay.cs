@@ -42,6 +42,7 @@ public class Relay : MonoBehaviour {
         if (www.error == null)
         {
             Debug.Log("Success Logging");
+			attempt = false;
         } else {
             
 		

@@ -603,6 +603,8 @@ public class StartScreen : MonoBehaviour {
 								PlayerSetup.GhostRun = new string[11,6];
 								
 							} else {
+								tempUsername = PlayerPrefs.GetString("username");
+								tempPassword = PlayerPrefs.GetString("password");
 								signInWindowUp = true;
 							}
 							

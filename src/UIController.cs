@@ -341,9 +341,8 @@ public class UIController : MonoBehaviour
 	
 		yield return new WaitForSeconds (0.5f);
 
-		// Snapshots the tick count before the recording is turned into text, so samples taken
-		// during the wait don't lengthen the written run.
-		ghostFrameCounterForWrite = ghostFrameCounter;
+		// The tick count was snapshot at the finish line, so samples taken on the results screen
+		// and during the wait don't lengthen the written run.
 
 		loadThisLevelPublic = thisLevel;
 		loadLevel = true;

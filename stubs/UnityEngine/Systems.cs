@@ -70,6 +70,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return keys.Contains(KeyName(key)); }
 		public static bool GetKey(string name) { return keys.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(KeyName(key)); }
+		public static bool GetKeyDown(string name) { return keysDown.Contains(name.ToLowerInvariant()); }
 		public static bool anyKey { get { return buttons.Count > 0 || keys.Count > 0; } }
 	}
 

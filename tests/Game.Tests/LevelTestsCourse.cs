@@ -32,7 +32,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal(1f, AudioListener.volume);
 	}
 
-	// L10
+	// L10: the run sent and kept ends at the finish line, not when the results screen is left.
 	[Fact]
 	public void FinishSendsTheStatsRecordWithTheRunAndKeepsTheRunAsOwnGhost()
 	{
@@ -41,6 +41,7 @@ public class LevelTestsCourse : LevelTestBase
 		Map.LevelSelected = 1;
 		Play(Level1, true);
 		FlyTo(LevelScene.FinishX - 1f);
+		int ticksAtFinish = UIController.ghostFrameCounter;
 		Run("frames 100", "press Select");
 		for (int i = 0; i < 200 && Application.loadedLevelName != "Map"; i++)
 		{
@@ -51,7 +52,7 @@ public class LevelTestsCourse : LevelTestBase
 		Assert.Equal("bob", record.User);
 		Assert.Equal(1, record.Level);
 		Assert.Equal(PlayerSetup.GhostRun[0, 1], record.GhostRecording);
-		Assert.True(record.GhostRecording.Split(';').Length > 50);
+		Assert.InRange(record.GhostRecording.Split(';').Length - 1, 50, ticksAtFinish / 2 + 1);
 		Assert.Equal("Map", Application.loadedLevelName);
 	}
 

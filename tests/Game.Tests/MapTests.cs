@@ -212,7 +212,7 @@ public class MapTests : GameTest
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
-	// P8
+	// P8: world 1's rows then show its own locks.
 	[Fact]
 	public void BeatLevelPromptAutoSelectsWorldOne()
 	{
@@ -223,7 +223,9 @@ public class MapTests : GameTest
 		Run("press Select", "frames 200");
 		Assert.Equal(1, Map.LocationSelected);
 		Assert.True(Map.MapZoomed);
-		Assert.Contains("worldName: Katora", Run("show"));
+		string screen = Run("show");
+		Assert.Contains("worldName: Katora", screen);
+		Assert.Contains("level1Message: You need [ffc600]7 Stars[ffffff] to unlock.", screen);
 	}
 
 	// P9

@@ -161,6 +161,7 @@ public class MenuTests : GameTest
 	}
 
 	// M11: Yes on a levelled upgrade deducts its price and raises its level; short of money, the notice changes nothing.
+	// Select while Back slides the list out buys nothing more.
 	[Theory]
 	[InlineData(20, "Would you like to purchase the Level 1 Blast Fuser?\nThis item costs $20", 0, 1, "(Level 1) Upgrade for [ffd800]$60")]
 	[InlineData(10, "Sorry, you do not have enough money to purchase this item.", 10, 0, "Purchase for [ffd800]$20")]
@@ -170,7 +171,7 @@ public class MenuTests : GameTest
 		Category(3, 3);
 		Run("press Select");
 		Assert.Equal(popup, Popup());
-		Run("press Select");
+		Run("press Select", "press Back", "press Select", "frames 30");
 		Assert.Equal(moneyAfter, GameStartup.PlayerOneMoney);
 		Assert.Equal(level, PlayerSetup.BlastFuser);
 		Assert.Equal(row, Text("Equipment/EquipmentMenu/BlastFuserSubLabel"));
@@ -259,6 +260,7 @@ public class MenuTests : GameTest
 		Assert.Equal(5, GameStartup.PlayerOneMoney);
 		Run("press Back", "frames 60");
 		Assert.True(GameObject.Find("Main/RootMenu"));
+		Assert.False(Find<LoadBridge>().ProjectilesCamera.activeSelf);
 		Assert.Equal(2, PlayerSetup.bulletMain);
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -278,7 +280,8 @@ public class MenuTests : GameTest
 	}
 
 	// M18: a player not logged in queues no record; a queued one is posted once, under the name or, offline, as
-	// "anonymous" and the player id (the service takes it only with the hash of its last six digits).
+	// "anonymous" and the player id (the service takes it only with the hash of its last six digits); a later queue
+	// is posted too.
 	[Theory]
 	[InlineData(false, "bob")]
 	[InlineData(true, "anonymous1218")]
@@ -298,6 +301,9 @@ public class MenuTests : GameTest
 		Assert.Equal(user, record.User);
 		Assert.Equal(3, record.World);
 		Assert.StartsWith(user + ";0.0.6;3;2;", record.Text);
+		StatKeeper.sendStats();
+		Run("frames 30");
+		Assert.Equal(2, server.StatsRecords.Count);
 	}
 
 	// ---- rules ----

@@ -85,22 +85,24 @@ public class StartScreenTests : GameTest
 		Assert.Equal("anonymous" + PlayerSetup.playerId, StatKeeper.username);
 	}
 
-	// S4
+	// S4: the login goes over TLS; a short name and password whose Base64 holds no digit are refused, not a fault.
 	[Theory]
-	[InlineData("hunter", true, "login: logged in as bob")]
-	[InlineData("wrong", true, "verificationText: Incorrect username or password.")]
-	[InlineData("hunter", false, "verificationText: Connectivity error")]
-	public void SignInWindowPostsTheLogin(string password, bool serverUp, string expected)
+	[InlineData("bob", "hunter", true, "login: logged in as bob")]
+	[InlineData("bob", "wrong", true, "verificationText: Incorrect username or password.")]
+	[InlineData("bob", "hunter", false, "verificationText: Connectivity error")]
+	[InlineData("a", "b", true, "verificationText: Incorrect username or password.")]
+	public void SignInWindowPostsTheLogin(string name, string password, bool serverUp, string expected)
 	{
+		Assert.StartsWith("https://", Auth.authenticationURL);
 		if (serverUp) Serve();
 		Load("Start");
-		Run("frames 2", "press Select", "press Select", "type bob");
+		Run("frames 2", "press Select", "press Select", "type " + name);
 		Run(Down);
 		Run("type " + password);
 		Run(Down);
 		string screen = Run("press Select", "frames 60", "show");
 		Assert.Contains(expected, screen);
-		Assert.Equal("bob", PlayerPrefs.GetString("username"));
+		Assert.Equal(name, PlayerPrefs.GetString("username"));
 		Assert.Equal(password, PlayerPrefs.GetString("password"));
 	}
 
