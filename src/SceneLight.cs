@@ -5,7 +5,7 @@ public class SceneLight : MonoBehaviour {
 	public MainPosition MainPosition;
 	public float Softness = 2.31f;
 	public float SoftnessFade = 5f;
-	public Color ambiantLightColor = new Color(51, 51, 51, 255);
+	public Color ambiantLightColor = new Color(0.2f, 0.2f, 0.2f, 1f);
 	
 	public bool useAmbiantLightColor = true;
 	public bool useMainPosition = true;
@@ -80,7 +80,7 @@ public class SceneLight : MonoBehaviour {
 			multiplier = 1;
 			if (GameCamera.RenderTime >= 0.003f)
 			{	
-				RenderTime = GameCamera.RenderTime;
+				RenderTime = Mathf.Min(GameCamera.RenderTime, 0.008f);
 				// Above 10 ms of render time, the shadows become hard and softness is zeroed.
 				if (GameCamera.RenderTime > 0.01f)
 				{

@@ -128,17 +128,23 @@ public class EffectTests : LevelTestBase
 		Assert.Equal(4, blast.particleCount);
 	}
 
-	// F3: slow renders shrink the point lights, harden the shadows, drop antialiasing and thin the blasts.
+	// F3: the scene light sets a dark grey ambient light; slow renders shrink the point lights, soften the shadows down to
+	// none at 8 ms, harden them, drop antialiasing and thin the blasts.
 	[Fact]
 	public void SlowRendersShrinkLightsHardenShadowsAndThinBlasts()
 	{
 		Flying();
+		Assert.Equal(new Color(0.2f, 0.2f, 0.2f, 1f), RenderSettings.ambientLight);
 		Light glow = Get("!PlayerShip/Gun Glow").light, sun = Get("Scene Light").light;
 		GameCamera.RenderTime = 0.006f;
 		Run("frames 1");
 		Assert.Equal(1.5f, glow.range, 3);
 		Assert.Equal(LightShadows.Soft, sun.shadows);
 		Assert.Equal(2.31f * 0.4f, sun.shadowSoftness, 3);
+		GameCamera.RenderTime = 0.009f;
+		Run("frames 1");
+		Assert.Equal(LightShadows.Soft, sun.shadows);
+		Assert.Equal(0f, sun.shadowSoftness, 3);
 		Assert.False(GameObject.FindGameObjectWithTag("Game Camera").GetComponent<AntialiasingAsPostEffect>().enabled);
 		GameCamera.RenderTime = 0.02f;
 		Run("frames 1");
