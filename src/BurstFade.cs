@@ -22,6 +22,8 @@ public class BurstFade : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
+		if (myLight == null)
+			myLight = light;
 		myLight.intensity -= fadespeed * Time.deltaTime;
 		
 		if (myLight.intensity <= 0) {

@@ -51,6 +51,19 @@ public class EffectTests : LevelTestBase
 		Assert.True(Gone("Start Gate"));
 	}
 
+	// F1: a flash that is destroyed once faded (not pooled) fades out and goes.
+	[Fact]
+	public void UnpooledBurstFadeFadesAndIsDestroyed()
+	{
+		Load("Tutorial");
+		Run("frames 1");
+		Light flash = new GameObject("Lone Flash").AddComponent<Light>();
+		flash.intensity = 4f;
+		flash.gameObject.AddComponent<BurstFade>().destroyAfterFade = true;
+		Run("frames 150"); // 0.5 s of fading in the opening's slow time
+		Assert.True(Gone("Lone Flash"));
+	}
+
 	// F1: a moving effect goes back to its pool once left behind the screen, not ahead of it.
 	[Fact]
 	public void MovingEffectsGoBackToTheirPoolOnlyWhenLeftBehind()
