@@ -69,15 +69,17 @@ public class CameraHolder : MonoBehaviour {
 			CameraZ = -3.0468516f;
 		}
 		
-		// ramp restarts from 0 the first time the camera is found behind, or in front of, the
+		// ramp restarts from 0 each time the camera crosses to behind, or in front of, the
 		// target depth.
 		if(myRigidbody.position.z < CameraZ && !rampingUp){
 			ramp = 0;
 			rampingUp = true;
+			rampingDown = false;
 		}
 		if(myRigidbody.position.z > CameraZ && !rampingDown){
 			ramp = 0;
 			rampingDown = true;
+			rampingUp = false;
 		}
 		// ramp keeps growing with time and with the distance to the target, so the correcting
 		// force strengthens the longer the camera stays off-target; a positive offset yields a

@@ -69,7 +69,7 @@ public class EnableSegment : MonoBehaviour {
 			
 			// Each pass enables the next percentEnabledPerFrame share of children: with 8 children
 			// at 25, the passes cover 0–1, 2–3, 4–5 and 6–7.
-			for(int i = Mathf.RoundToInt(childCount * (activateOrder *0.01f)); i < Mathf.RoundToInt(childCount*(activateOrder*.01f + percentEnabledPerFrame*.01f)); i++){
+			for(int i = Mathf.RoundToInt(childCount * (activateOrder *0.01f)); i < Mathf.RoundToInt(childCount*(activateOrder*.01f + percentEnabledPerFrame*.01f)) && i < childCount; i++){
 				if(myTransform.GetChild(i))
 					myTransform.GetChild(i).gameObject.SetActive(true);
 			}

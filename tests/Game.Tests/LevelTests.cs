@@ -227,4 +227,36 @@ public class LevelTests : LevelTestBase
 		Run("frames 130");
 		Assert.Equal(80f, GameObject.Find("Backdrop").transform.position.x);
 	}
+
+	// L9: a share per pass that does not divide 100 still switches the whole segment on, and it still goes off behind.
+	[Fact]
+	public void SegmentSwitchedOnInSharesNotDividingAHundredStreamsInAndOut()
+	{
+		Play("Tutorial");
+		Transform segment2 = Find<Level>().transform.GetChild(2);
+		segment2.GetComponent<EnableSegment>().percentEnabledPerFrame = 30;
+		FlyTo(segment2.position.x - 20f);
+		Run("frames 60");
+		Assert.True(segment2.Cast<Transform>().All(t => t.gameObject.activeSelf));
+		FlyTo(segment2.position.x + LevelScene.SegmentLength + 26f);
+		Run("frames 30");
+		Assert.False(segment2.gameObject.activeSelf);
+	}
+
+	// L2: each time the camera crosses its target depth its pull starts soft again, so after many boosts it settles as calmly as after the first.
+	[Fact]
+	public void CameraDepthSettlesCalmlyAfterManyBoosts()
+	{
+		Play("Tutorial", true);
+		Rigidbody holder = GameObject.FindWithTag("Game Camera Holder").rigidbody;
+		for (int i = 0; i < 8; i++) Run("hold Boost", "frames 60", "release Boost", "frames 120");
+		float fastest = 0f;
+		Run("hold Boost", "frames 60", "release Boost");
+		for (int f = 0; f < 120; f++)
+		{
+			Run("frames 1");
+			fastest = Mathf.Max(fastest, Mathf.Abs(holder.velocity.z));
+		}
+		Assert.True(fastest < 0.15f, "depth speed " + fastest);
+	}
 }
