@@ -85,9 +85,9 @@ public class SplatBall : MonoBehaviour
 				
 			}
 		}
-		// Outside y from -8 to 8 vertical velocity is inverted every frame until it comes back in
-		// range.
-		if(myTransform.position.y < -8 || myTransform.position.y > 8)
+		// Outside y from -8 to 8 vertical velocity is inverted while it still points away from the
+		// band, so the ball turns once and comes back in range.
+		if((myTransform.position.y < -8 && myRigidbody.velocity.y < 0) || (myTransform.position.y > 8 && myRigidbody.velocity.y > 0))
 		{
 			myRigidbody.velocity = new Vector3(myRigidbody.velocity.x, myRigidbody.velocity.y * -1, myRigidbody.velocity.z);
 		}

@@ -506,4 +506,15 @@ public class EnemyTests : LevelTestBase
 		Assert.Equal(0.5f, zapper.hitpoints);
 		Assert.True(zapper.transform.Find("Ball/Glow Ball").gameObject.activeSelf); // a Zapper lasts until zero
 	}
+
+	// E19: a SplatBall that drifts above y 8 turns back once and comes back into its band.
+	[Fact]
+	public void SplatBallTurnsBackIntoItsBand()
+	{
+		GameObject ball = Reach("Terradomus - Level 1", "SplatBall");
+		ball.transform.position = new Vector3(ball.transform.position.x, 8.2f, 0f);
+		ball.rigidbody.velocity = new Vector3(ball.rigidbody.velocity.x, 1f, 0f);
+		Run("frames 60");
+		Assert.True(ball.transform.position.y < 8f);
+	}
 }
