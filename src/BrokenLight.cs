@@ -22,9 +22,8 @@ public class BrokenLight : MonoBehaviour {
 	void brokenLight () {
 		if (startDelay > 0)
 		{
-			// The delay is reduced by the frame delta, not by 0.1, so its real length depends on
-			// frame rate.
-			startDelay -= Time.deltaTime;
+			// The delay is reduced by the 0.1 seconds between calls.
+			startDelay -= 0.1f;
 		}
 		else
 		{

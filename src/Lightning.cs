@@ -45,9 +45,9 @@ public class Lightning : MonoBehaviour {
 			Sequence=0;
 			Strength=0;
 			myTransform.position=new Vector3(MainPosition.myTransform.position.x+Random.Range(-60,60),0,64);
-			myLightningMaterial[0].SetColor("_TintColor",new Color(myAnimation["Take 001"].time+0.2f,myAnimation["Take 001"].time+0.2f,myAnimation["Take 001"].time+0.2f,1));
-			Strike=Random.Range(1,3);
 			SetDistance();	
+			myLightningMaterial[0].SetColor("_TintColor",new Color(myAnimation["Take 001"].time+0.2f,myAnimation["Take 001"].time+0.2f,myAnimation["Take 001"].time+0.2f,1));
+			Strike=Random.Range(1,4);
 		}
 		if(Animate){
 			Sequence+=Time.deltaTime;
@@ -61,7 +61,7 @@ public class Lightning : MonoBehaviour {
 			myBottomMaterial[0].SetColor("_TintColor",new Color(Strength*0.7f,Strength*0.7f,Strength*0.7f,1));			
 			pointLight.intensity=Strength*13.333f;
 			if(Sequence<0.13f & Sequence>0.05 & Random.Range(0,50)<=1){
-				Strike=Random.Range(1,3);
+				Strike=Random.Range(1,4);
 			}
 			if(Strike==1){
 				if(Sequence<0.0333f){
