@@ -51,6 +51,19 @@ public class EffectTests : LevelTestBase
 		Assert.True(Gone("Start Gate"));
 	}
 
+	// F1: a flash that is destroyed once faded (not pooled) fades out and goes.
+	[Fact]
+	public void UnpooledBurstFadeFadesAndIsDestroyed()
+	{
+		Load("Tutorial");
+		Run("frames 1");
+		Light flash = new GameObject("Lone Flash").AddComponent<Light>();
+		flash.intensity = 4f;
+		flash.gameObject.AddComponent<BurstFade>().destroyAfterFade = true;
+		Run("frames 150"); // 0.5 s of fading in the opening's slow time
+		Assert.True(Gone("Lone Flash"));
+	}
+
 	// F1: a moving effect goes back to its pool once left behind the screen, not ahead of it.
 	[Fact]
 	public void MovingEffectsGoBackToTheirPoolOnlyWhenLeftBehind()
@@ -128,17 +141,23 @@ public class EffectTests : LevelTestBase
 		Assert.Equal(4, blast.particleCount);
 	}
 
-	// F3: slow renders shrink the point lights, harden the shadows, drop antialiasing and thin the blasts.
+	// F3: the scene light sets a dark grey ambient light; slow renders shrink the point lights, soften the shadows down to
+	// none at 8 ms, harden them, drop antialiasing and thin the blasts.
 	[Fact]
 	public void SlowRendersShrinkLightsHardenShadowsAndThinBlasts()
 	{
 		Flying();
+		Assert.Equal(new Color(0.2f, 0.2f, 0.2f, 1f), RenderSettings.ambientLight);
 		Light glow = Get("!PlayerShip/Gun Glow").light, sun = Get("Scene Light").light;
 		GameCamera.RenderTime = 0.006f;
 		Run("frames 1");
 		Assert.Equal(1.5f, glow.range, 3);
 		Assert.Equal(LightShadows.Soft, sun.shadows);
 		Assert.Equal(2.31f * 0.4f, sun.shadowSoftness, 3);
+		GameCamera.RenderTime = 0.009f;
+		Run("frames 1");
+		Assert.Equal(LightShadows.Soft, sun.shadows);
+		Assert.Equal(0f, sun.shadowSoftness, 3);
 		Assert.False(GameObject.FindGameObjectWithTag("Game Camera").GetComponent<AntialiasingAsPostEffect>().enabled);
 		GameCamera.RenderTime = 0.02f;
 		Run("frames 1");
