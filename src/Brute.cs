@@ -205,7 +205,7 @@ public class Brute : MonoBehaviour {
 		collision.gameObject.SendMessage("TakeDamage", damage * Time.deltaTime * 60, SendMessageOptions.DontRequireReceiver);
 	}
 	
-	public virtual void TakeDamage(int damage){
+	public virtual void TakeDamage(float damage){
 		if(damage >= 1){
 			PoolManager.Pools["Target Damage"].Spawn(targetDamage.transform, myTransform.position, Quaternion.identity);
 		}

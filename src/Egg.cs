@@ -63,7 +63,7 @@ public class Egg : MonoBehaviour
 			}
 		}
 	}
-	public virtual void TakeDamage(int damage)
+	public virtual void TakeDamage(float damage)
 	{	
 		hitPoints -= damage;	
 	}

@@ -124,7 +124,7 @@ public class Mine : MonoBehaviour
         }
     }
 
-    public virtual void TakeDamage(int damage)
+    public virtual void TakeDamage(float damage)
     {
         hitpoints -= 1;
         startCountdown = true;

@@ -196,6 +196,8 @@ namespace UnityEngine
 		{
 			if (value == null) return type.IsValueType ? Activator.CreateInstance(type) : null;
 			if (type.IsInstanceOfType(value)) return value;
+			// As in Unity, a float payload does not reach an int receiver: the call fails and the receiver does not run.
+			if ((value is float || value is double) && type != typeof(float) && type != typeof(double)) return value;
 			if (value is IConvertible && (type.IsPrimitive || type.IsEnum))
 				return type.IsEnum ? Enum.ToObject(type, System.Convert.ToInt32(value)) : System.Convert.ChangeType(value, type);
 			return value;

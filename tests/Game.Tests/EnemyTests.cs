@@ -295,6 +295,18 @@ public class EnemyTests : LevelTestBase
 		Assert.InRange(hp - Ship.hitpoints, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier - 1f, 75f * (1f - distance / 6f) * DifficultyManagement.PlayerDamageMultiplier + 1f);
 	}
 
+	// E14: a mine's blast lights the fuse of another mine inside it.
+	[Fact]
+	public void MineBlastSetsOffAMineInsideIt()
+	{
+		GameObject mine = Reach("Terradomus - Level 1", "Mine");
+		GameObject next = (GameObject)Object.Instantiate(mine, mine.transform.position + new Vector3(3f, 0f, 0f), Quaternion.identity);
+		Run("frames 2");
+		mine.SendMessage("TakeDamage", 1f); // a shot
+		for (int f = 0; f < 600 && next.activeSelf; f++) Run("frames 1"); // the blast's slow motion stretches the fuse
+		Assert.False(mine.activeSelf || next.activeSelf);
+	}
+
 	// E15, E22 (DamageTrigger on the drones' balls)
 	[Fact]
 	public void EyeDropsAssistantsAsItsHitpointsFallThenEscapes()
