@@ -193,7 +193,7 @@ public class Duck : MonoBehaviour {
 		}
 		switched -= Time.deltaTime;
 		
-		if(collider.enabled)
+		if(collider.enabled && player != null)
 		{
 			// The probe length grows with half the x speed plus 2 units, so faster ships look
 			// further ahead; being within 4.5 units of the player in x also counts as blocked.

@@ -155,7 +155,7 @@ public class EnemyProjectile : MonoBehaviour
 			myTransform.position = new Vector3(0,-100,0);
 			despawnStart= true;
 		}
-        if(isHoming)
+        if(isHoming && player != null)
         {
             // Stores the rotation that carries the direction to the player onto Vector3.back as
             // the goal FixedUpdate steers toward.

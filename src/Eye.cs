@@ -124,9 +124,9 @@ public class Eye : MonoBehaviour
 			gameObject.SetActive(false);
 		}
 		
-		// player is read without a null check here. The 0.1 s after FinishLine.LevelTime holds off
+		// Without a player only death starts the escape. The 0.1 s after FinishLine.LevelTime holds off
 		// escaping right after the level time is set.
-		if((myTransform.position.x - 6 < player.position.x | hitpoints < 0) & 
+		if(((player != null && myTransform.position.x - 6 < player.position.x) | hitpoints < 0) & 
 		   Time.timeSinceLevelLoad - FinishLine.LevelTime > 0.1f)
 		{
 			escape = true;

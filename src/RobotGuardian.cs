@@ -97,7 +97,9 @@ public class RobotGuardian : MonoBehaviour {
 			playerShipTransform = go.transform;
 		}
 		
-		myPlayer = playerShipTransform.GetComponent<Player>();
+		if (playerShipTransform != null) {
+			myPlayer = playerShipTransform.GetComponent<Player>();
+		}
 		
 		
 		rightHandLight.enabled = false;
@@ -184,7 +186,7 @@ public class RobotGuardian : MonoBehaviour {
 		
 		// Setting playTimer to Infinity makes this reset run only once per death, because the
 		// countdown can never reach 0 again.
-		if (myPlayer.hitpoints <= 0 || head == null) {
+		if ((myPlayer != null && myPlayer.hitpoints <= 0) || head == null) {
 			if (playTimer <= 0) {
 				rightSpeed = 0;
 				upSpeed = 0;
@@ -442,7 +444,7 @@ public class RobotGuardian : MonoBehaviour {
 			upSpeed = 0;
 			if (myTransform.position.x > MainPosition.myTransform.position.x - 13 
 			&& myTransform.position.x < MainPosition.myTransform.position.x + 13 
-			&& myTransform.position.y > -7 && myTransform.position.y < 7 && attackCooldown <= -10 && playTimer <= 0) {
+			&& myTransform.position.y > -7 && myTransform.position.y < 7 && attackCooldown <= -10 && playTimer <= 0 && playerShipTransform != null) {
 
 				
 				playTimer = 1.333f;

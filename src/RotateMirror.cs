@@ -23,6 +23,9 @@ public class RotateMirror : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		myTransform.rotation = player.rotation;
+		if(player!=null)
+		{
+			myTransform.rotation = player.rotation;
+		}
 	}
 }
