@@ -78,7 +78,7 @@ public class DragonShip : MonoBehaviour {
 		}
 		// A finish line at z 0 is moved to z 13; the death sequence later relies on a non-zero z
 		// to tell it has not yet been placed.
-		if(finishLine.position.z == 0){
+		if(finishLine != null && finishLine.position.z == 0){
 			finishLine.position = new Vector3(0,0,13);
 		}
 		
@@ -549,9 +549,10 @@ public class DragonShip : MonoBehaviour {
 				}
 			}
 			// Finish line follows 6 units ahead of the wreck, setting z to 0.
-			finishLine.position = new Vector3(myTransform.position.x+6, 0,0);
+			if(finishLine != null)
+				finishLine.position = new Vector3(myTransform.position.x+6, 0,0);
 
-			if(finishLine.position.x<MainPosition.myTransform.position.x && finishLine.position.z != 0){
+			if(finishLine != null && finishLine.position.x<MainPosition.myTransform.position.x && finishLine.position.z != 0){
 				Debug.Log("THIS SHOULD NEVER APPEAR! RIGHT?");
 				finishLine.position = new Vector3(MainPosition.myTransform.position.x+8, 0,0);
 			}

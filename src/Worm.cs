@@ -62,7 +62,7 @@ public class Worm : MonoBehaviour
 			finishLine = GameObject.Find ("_FinishLine").transform;
 		}
 		// Fixes to an error that happened where the finish line was being loaded long after the player death
-		if (finishLine.position.z == 0)
+		if (finishLine != null && finishLine.position.z == 0)
 		{
 			finishLine.position = new Vector3 (0, 100, -100);
 		}
@@ -369,7 +369,10 @@ public class Worm : MonoBehaviour
 			{
 				delaySplash.Play ();
 				// The finish line is pulled to just ahead of the ship once the worm dies.
-				finishLine.position = new Vector3(playerShipTransform.position.x + 6, 0, 0);
+				if (finishLine != null)
+				{
+					finishLine.position = new Vector3(playerShipTransform.position.x + 6, 0, 0);
+				}
 				if (!givenScore)
 				{
 					givenScore = true;

@@ -319,6 +319,18 @@ public class EnemyTests : LevelTestBase
 		Assert.False(mine.activeSelf || next.activeSelf);
 	}
 
+	// E14: a mine's blast lights the fuse of another mine inside it.
+	[Fact]
+	public void MineBlastSetsOffAMineInsideIt()
+	{
+		GameObject mine = Reach("Terradomus - Level 1", "Mine");
+		GameObject next = (GameObject)Object.Instantiate(mine, mine.transform.position + new Vector3(3f, 0f, 0f), Quaternion.identity);
+		Run("frames 2");
+		mine.SendMessage("TakeDamage", 1f); // a shot
+		for (int f = 0; f < 600 && next.activeSelf; f++) Run("frames 1"); // the blast's slow motion stretches the fuse
+		Assert.False(mine.activeSelf || next.activeSelf);
+	}
+
 	// E15, E22 (DamageTrigger on the drones' balls)
 	[Fact]
 	public void EyeDropsAssistantsAsItsHitpointsFallThenEscapes()
@@ -508,6 +520,42 @@ public class EnemyTests : LevelTestBase
 		MainPosition.myTransform.position = new Vector3(enemy.transform.position.x - 10f, 0f, -22f);
 		Run("frames 720"); // past the slow intro and the Pacer's first burst, three seconds in
 		Assert.DoesNotContain(Engine.Exceptions, e => e.StackTrace.Contains("at " + script + "."));
+	}
+
+	// E4, E15, E16, E21: enemies that start with the level while the ship is gone (switched off before the fader builds
+	// the level on frame 3), and the homing shots first spawned then, go on without a ship to turn to.
+	[Theory]
+	[InlineData("Terradomus - Level 1", "Duck", "Duck")]
+	[InlineData("Terradomus - Level 1", "Eye", "Eye")]
+	[InlineData("Terradomus - Level 1", "Pacer", "EnemyProjectile")]
+	[InlineData("Debris Field - Boss", "RobotGuardian", "RobotGuardian")]
+	public void EnemiesStartedWithoutTheShipGoOn(string scene, string kind, string script)
+	{
+		Load(scene);
+		Run("frames 1");
+		Ship.gameObject.SetActive(false);
+		Run("frames 9");
+		GameObject enemy = Live(kind);
+		MainPosition.myTransform.position = new Vector3(enemy.transform.position.x - 10f, 0f, -22f);
+		Run("frames 720"); // past the slow intro and the Pacer's first burst, three seconds in
+		Assert.DoesNotContain(Engine.Exceptions, e => e.StackTrace.Contains("at " + script + "."));
+	}
+
+	// E17, E18: a boss that starts in a level without a finish line (switched off before the fader builds the level on
+	// frame 3) still dies.
+	[Theory]
+	[InlineData("Terradomus - Boss", "DragonShip")]
+	[InlineData("Katora - Boss", "Worm")]
+	public void BossWithoutAFinishLineStartsAndDies(string scene, string kind)
+	{
+		Load(scene);
+		Run("frames 1");
+		GameObject.Find("_FinishLine").SetActive(false);
+		Run("frames 9");
+		GameObject boss = Approach(Live(kind), 12f, 0f);
+		boss.SendMessage("TakeDamage", GameStartup.bossHitpoints);
+		Run("frames 320");
+		Assert.DoesNotContain(Engine.Exceptions, e => e.StackTrace.Contains("at " + kind + "."));
 	}
 
 	// E23
