@@ -3,8 +3,8 @@
  * GameStartup.TotalProjectiles and starts a lifetime timer; OnDespawned uncounts it. FixedUpdate
  * pushes the bullet forward and, for homing bullets, turns it toward a target rotation that Update
  * recomputes each frame from the player's position. Every ending (lifetime out, a trigger hit,
- * leaving to the left) parks the bullet at (0,-100,0) and sets despawnStart. Update then returns
- * it to the pool once the shared GameStartup.DespawnOccuring counter allows.
+ * leaving to the left or out of y -8..8) parks the bullet at (0,-100,0) and sets despawnStart.
+ * Update then returns it to the pool once the shared GameStartup.DespawnOccuring counter allows.
  */
 using UnityEngine;
 using System.Collections;
@@ -134,10 +134,11 @@ public class EnemyProjectile : MonoBehaviour
 	}
 	void Update()
 	{
-		// Outside y -8..8 the object is deactivated directly instead of going through the pool.
+		// Outside y -8..8 the bullet is parked and despawned like one leaving to the left.
 		if(despawnIfOutOfScreenVertically& (myTransform.position.y>8 | myTransform.position.y<-8))
 		{
-			gameObject.SetActive(false);
+			myTransform.position = new Vector3(0,-100,0);
+			despawnStart= true;
 		}
 		// Despawn proceeds only while the shared counter is at most 1. If it is blocked,
 		// despawnStart stays set and the attempt repeats next frame.

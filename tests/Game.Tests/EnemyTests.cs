@@ -307,30 +307,6 @@ public class EnemyTests : LevelTestBase
 		Assert.False(mine.activeSelf || next.activeSelf);
 	}
 
-	// E14: a mine's blast lights the fuse of another mine inside it.
-	[Fact]
-	public void MineBlastSetsOffAMineInsideIt()
-	{
-		GameObject mine = Reach("Terradomus - Level 1", "Mine");
-		GameObject next = (GameObject)Object.Instantiate(mine, mine.transform.position + new Vector3(3f, 0f, 0f), Quaternion.identity);
-		Run("frames 2");
-		mine.SendMessage("TakeDamage", 1f); // a shot
-		for (int f = 0; f < 600 && next.activeSelf; f++) Run("frames 1"); // the blast's slow motion stretches the fuse
-		Assert.False(mine.activeSelf || next.activeSelf);
-	}
-
-	// E14: a mine's blast lights the fuse of another mine inside it.
-	[Fact]
-	public void MineBlastSetsOffAMineInsideIt()
-	{
-		GameObject mine = Reach("Terradomus - Level 1", "Mine");
-		GameObject next = (GameObject)Object.Instantiate(mine, mine.transform.position + new Vector3(3f, 0f, 0f), Quaternion.identity);
-		Run("frames 2");
-		mine.SendMessage("TakeDamage", 1f); // a shot
-		for (int f = 0; f < 600 && next.activeSelf; f++) Run("frames 1"); // the blast's slow motion stretches the fuse
-		Assert.False(mine.activeSelf || next.activeSelf);
-	}
-
 	// E15, E22 (DamageTrigger on the drones' balls)
 	[Fact]
 	public void EyeDropsAssistantsAsItsHitpointsFallThenEscapes()
@@ -503,23 +479,18 @@ public class EnemyTests : LevelTestBase
 		Assert.Equal(shots.transform, shot.parent);
 	}
 
-	// E4, E15, E16, E21: enemies that start with the level while the ship is gone (switched off before the fader builds
-	// the level on frame 3), and the homing shots first spawned then, go on without a ship to turn to.
-	[Theory]
-	[InlineData("Terradomus - Level 1", "Duck", "Duck")]
-	[InlineData("Terradomus - Level 1", "Eye", "Eye")]
-	[InlineData("Terradomus - Level 1", "Pacer", "EnemyProjectile")]
-	[InlineData("Debris Field - Boss", "RobotGuardian", "RobotGuardian")]
-	public void EnemiesStartedWithoutTheShipGoOn(string scene, string kind, string script)
+	// E21: a shot that leaves the screen upward or downward goes back to its pool.
+	[Fact]
+	public void EnemyProjectileLeavingTheScreenVerticallyGoesBackToItsPool()
 	{
-		Load(scene);
-		Run("frames 1");
-		Ship.gameObject.SetActive(false);
-		Run("frames 9");
-		GameObject enemy = Live(kind);
-		MainPosition.myTransform.position = new Vector3(enemy.transform.position.x - 10f, 0f, -22f);
-		Run("frames 720"); // past the slow intro and the Pacer's first burst, three seconds in
-		Assert.DoesNotContain(Engine.Exceptions, e => e.StackTrace.Contains("at " + script + "."));
+		Load("Terradomus - Level 1");
+		Run("frames 10");
+		SpawnPool shots = PoolManager.Pools["Pacer Bullet"];
+		Transform shot = shots.Spawn(Live("Pacer").GetComponent<Pacer>().Bullet.transform, new Vector3(5f, 9f, 0f), Quaternion.identity);
+		shot.GetComponent<EnemyProjectile>().despawnIfOutOfScreenVertically = true;
+		Run("frames 2");
+		Assert.False(shot.gameObject.activeSelf);
+		Assert.Equal(0, shots.Count);
 	}
 
 	// E4, E15, E16, E21: enemies that start with the level while the ship is gone (switched off before the fader builds
