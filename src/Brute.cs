@@ -175,7 +175,7 @@ public class Brute : MonoBehaviour {
 				}
 				topLaserHit.transform.gameObject.SendMessage("TakeDamage", lazerDamage , SendMessageOptions.DontRequireReceiver);
 			}else{
-				topLaserHit.point = topLaserPosition.forward*30;
+				topLaserHit.point = topLaserPosition.position + topLaserPosition.forward*30;
 			}
 			
 			if(Physics.SphereCast(bottomLaserPosition.position+(bottomLaserPosition.forward*1.2f) ,0.25f, (myTransform.TransformDirection(Vector3.forward)), out bottomLaserHit , 30f, hitLayers)) {
@@ -187,7 +187,7 @@ public class Brute : MonoBehaviour {
 				}
 				bottomLaserHit.transform.gameObject.SendMessage("TakeDamage", lazerDamage , SendMessageOptions.DontRequireReceiver);
 			}else{
-				bottomLaserHit.point = bottomLaserPosition.forward*30;
+				bottomLaserHit.point = bottomLaserPosition.position + bottomLaserPosition.forward*30;
 			}
 			
 		}else{

@@ -184,8 +184,8 @@ public class Pacer : MonoBehaviour
         }
 
         // Very low speed for over half a second means the ship is stuck, so it falls back to the
-        // previous waypoint. Opposite x and y velocities also cancel here and can count as stuck.
-        if (Mathf.Abs(myRigidbody.velocity.x + myRigidbody.velocity.y) < 0.2f)
+        // previous waypoint.
+        if (Mathf.Abs(myRigidbody.velocity.x) + Mathf.Abs(myRigidbody.velocity.y) < 0.2f)
         {
             idleTimer += Time.deltaTime;
 

@@ -36,7 +36,7 @@ public class Snake : MonoBehaviour
 		if(hitpoints > 0)
 		{
 			// Box test around both positions; vertical reach is 70% of horizontal.
-			if(myTransform.position.x-radius < myPlayer.position.x+radius && myTransform.position.y-radius < myPlayer.position.y+radius && myTransform.position.x+radius > myPlayer.position.x-radius && 
+			if(myTransform.position.x-radius < myPlayer.position.x+radius && myTransform.position.y-radius*0.7f < myPlayer.position.y+radius*0.7f && myTransform.position.x+radius > myPlayer.position.x-radius && 
 				myTransform.position.y+radius*0.7f > myPlayer.position.y-radius*0.7f)
 			{
 				if(snakeOut == false)

@@ -47,8 +47,8 @@ public class SplashDamage : MonoBehaviour
 			}
 			float single = (this.myTransform.position - hit.transform.position).magnitude;
 			// Damage falls off linearly: with radius 10 and distance 4, scale is 0.6; beyond the
-			// radius it goes negative.
-			float single1 = 1f - single / this.radius;
+			// radius it stays at 0.
+			float single1 = Mathf.Max(0f, 1f - single / this.radius);
 			hit.gameObject.SendMessage("TakeDamage", this.damage * single1, SendMessageOptions.DontRequireReceiver);
 		}
 		// Runs even when nothing was hit.

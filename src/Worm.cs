@@ -191,9 +191,8 @@ public class Worm : MonoBehaviour
 				hideSplash.Play();
 			}
 	
-			// While any of these attack windows is open, contact damage rises from 20 to 70. Only
-			// the first group checks !swoosh.isPlaying, so the others restart the swoosh every
-			// frame they are open.
+			// While any of these attack windows is open, contact damage rises from 20 to 70, and the
+			// swoosh plays unless it is already playing.
 			if (
 				(!swoosh.isPlaying &&
 			    (myAnimation["Worm Reveal"].time > 7.8f && myAnimation["Worm Reveal"].time < 7.98f)) || 
@@ -205,7 +204,10 @@ public class Worm : MonoBehaviour
 				(myAnimation["Worm Shake"].time > 0) || (myAnimation["Worm Whip"].time > 0)) 
 			{
 				damage = 70f;
-				swoosh.Play();
+				if (!swoosh.isPlaying)
+				{
+					swoosh.Play();
+				}
 			}
 			
 			else
