@@ -175,7 +175,7 @@ public class Brute : MonoBehaviour {
 				}
 				topLaserHit.transform.gameObject.SendMessage("TakeDamage", lazerDamage , SendMessageOptions.DontRequireReceiver);
 			}else{
-				topLaserHit.point = topLaserPosition.forward*30;
+				topLaserHit.point = topLaserPosition.position + topLaserPosition.forward*30;
 			}
 			
 			if(Physics.SphereCast(bottomLaserPosition.position+(bottomLaserPosition.forward*1.2f) ,0.25f, (myTransform.TransformDirection(Vector3.forward)), out bottomLaserHit , 30f, hitLayers)) {
@@ -187,7 +187,7 @@ public class Brute : MonoBehaviour {
 				}
 				bottomLaserHit.transform.gameObject.SendMessage("TakeDamage", lazerDamage , SendMessageOptions.DontRequireReceiver);
 			}else{
-				bottomLaserHit.point = bottomLaserPosition.forward*30;
+				bottomLaserHit.point = bottomLaserPosition.position + bottomLaserPosition.forward*30;
 			}
 			
 		}else{
@@ -205,7 +205,7 @@ public class Brute : MonoBehaviour {
 		collision.gameObject.SendMessage("TakeDamage", damage * Time.deltaTime * 60, SendMessageOptions.DontRequireReceiver);
 	}
 	
-	public virtual void TakeDamage(int damage){
+	public virtual void TakeDamage(float damage){
 		if(damage >= 1){
 			PoolManager.Pools["Target Damage"].Spawn(targetDamage.transform, myTransform.position, Quaternion.identity);
 		}
