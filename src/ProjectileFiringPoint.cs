@@ -394,10 +394,12 @@ public class ProjectileFiringPoint : MonoBehaviour {
 					
 						// The cached target is cleared only when the shot count is even, so one
 						// scan serves two firing frames that follow each other before a new scan
-						// can run.
+						// can run; a pause in firing clears it too.
 						if (shotsFired % 2 == 0) {
 								TargetFound = false;
 						}
+				} else {
+						TargetFound = false;
 				}
 		}
 
