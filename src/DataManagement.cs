@@ -291,7 +291,8 @@ public class DataManagement : MonoBehaviour
 		// Serialize runs only after every field is copied, so the file always holds one full
 		// snapshot of the current static state.
 		try { bf.Serialize(file, data); } finally { file.Close(); }
-		File.Move(Application.dataPath + "/../PythetronSaveGame.dat.tmp", Application.dataPath + "/../PythetronSaveGame.dat", true);
+		if (File.Exists(Application.dataPath + "/../PythetronSaveGame.dat")) File.Replace(Application.dataPath + "/../PythetronSaveGame.dat.tmp", Application.dataPath + "/../PythetronSaveGame.dat", null);
+		else File.Move(Application.dataPath + "/../PythetronSaveGame.dat.tmp", Application.dataPath + "/../PythetronSaveGame.dat");
     }
 	
 	/// <summary>
