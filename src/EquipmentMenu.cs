@@ -217,7 +217,7 @@ public class EquipmentMenu : MonoBehaviour
 				// Offense 1 gives width 49 in SetStats, so left = round(49 - 30 + 120 / 18) =
 				// round(25.67) = 26 and right = 56, ending about one step beyond the bar's 49.
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.BlasterForward == 2)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -241,7 +241,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.RearMissileLauncherHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 2) {
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.BlasterRear == 2)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -261,7 +261,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.RearMissileLauncherHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 3) {
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.MissileForward == 2)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -285,7 +285,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.RearMissileLauncherHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 4) {
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.MissileRear == 2)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -323,7 +323,7 @@ public class EquipmentMenu : MonoBehaviour
 				// 1 defense and takes 1 speed per active shielding.
 				if (!PlayerSetup.PrimaryWingShielding) {
 					if (this.DefenseBarSprite.width < 161) {
-						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) + 120f / this.DefenseMax);
+						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 + 120f / this.DefenseMax);
 						this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 						this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 						this.DefenseBarPreivewLabel.text = "-->";
@@ -332,19 +332,19 @@ public class EquipmentMenu : MonoBehaviour
 					// width 68, so left = round(68 - 30 - 120 / 14) = round(29.43) = 29 and right
 					// = 59, about one step below 68. The red colour comes from the NGUI colour tag
 					// in the label text.
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) - 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 - 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "[ff0000]<--";
 				} else {
 					// While the shielding is on, Select offers to switch it off, so the preview is
 					// reversed: a red defense loss and, if the speed bar has room, a speed gain.
-					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) - 120f / this.DefenseMax);
+					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 - 120f / this.DefenseMax);
 					this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 					this.DefenseBarPreivewLabel.text = "[ff0000]<--";
 					if (this.SpeedBarSprite.width < 161) {
-						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 						this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 						this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 						this.SpeedBarPreivewLabel.text = "-->";
@@ -365,22 +365,22 @@ public class EquipmentMenu : MonoBehaviour
 			} else if (this.ActiveSelection == 2) {
 				if (!PlayerSetup.SecondaryWingShielding) {
 					if (this.DefenseBarSprite.width < 161) {
-						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) + 120f / this.DefenseMax);
+						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 + 120f / this.DefenseMax);
 						this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 						this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 						this.DefenseBarPreivewLabel.text = "-->";
 					}
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) - 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 - 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "[ff0000]<--";
 				} else {
-					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) - 120f / this.DefenseMax);
+					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 - 120f / this.DefenseMax);
 					this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 					this.DefenseBarPreivewLabel.text = "[ff0000]<--";
 					if (this.SpeedBarSprite.width < 161) {
-						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 						this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 						this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 						this.SpeedBarPreivewLabel.text = "-->";
@@ -401,35 +401,35 @@ public class EquipmentMenu : MonoBehaviour
 			} else if (this.ActiveSelection == 3) {
 				if (!PlayerSetup.FuelSystemShielding) {
 					if (this.DefenseBarSprite.width < 161) {
-						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) + 120f / this.DefenseMax);
+						this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 + 120f / this.DefenseMax);
 						this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 						this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 						this.DefenseBarPreivewLabel.text = "-->";
 					}
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) - 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 - 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "[ff0000]<--";
 					// Fuel System Shielding also costs 1 offense in SetStats, so while it is off
 					// an offense loss marker is added, and while it is on an offense gain marker
 					// below.
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) - 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 - 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "[ff0000]<--";
 				} else {
-					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) - 120f / this.DefenseMax);
+					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 - 120f / this.DefenseMax);
 					this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 					this.DefenseBarPreivewLabel.text = "[ff0000]<--";
 					if (this.SpeedBarSprite.width < 161) {
-						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+						this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 						this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 						this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 						this.SpeedBarPreivewLabel.text = "-->";
 					}
 					if (this.OffenseBarSprite.width < 161) {
-						this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+						this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 						this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 						this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 						this.OffenseBarPreivewLabel.text = "-->";
@@ -452,7 +452,7 @@ public class EquipmentMenu : MonoBehaviour
 				// The levelled armor items stop previewing at their top level 3; below that each
 				// purchase adds 1 defense in SetStats.
 				if (this.DefenseBarSprite.width < 161 & !(PlayerSetup.ShockPhaseInverter == 3)) {
-					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) + 120f / this.DefenseMax);
+					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 + 120f / this.DefenseMax);
 					this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 					this.DefenseBarPreivewLabel.text = "-->";
@@ -471,7 +471,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.EnergyTransferShellHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 5) {
 				if (this.DefenseBarSprite.width < 161 & !(PlayerSetup.EnergyTransferShell == 3)) {
-					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.DefenseBarSprite.width - 30) + 120f / this.DefenseMax);
+					this.DefenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.DefenseBarSprite.width - 30 + 120f / this.DefenseMax);
 					this.DefenseBarPreivewSprite.rightAnchor.absolute = this.DefenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.DefenseBarPreivewSprite.gameObject.SetActive (true);
 					this.DefenseBarPreivewLabel.text = "-->";
@@ -507,7 +507,7 @@ public class EquipmentMenu : MonoBehaviour
 				// Speed, so rows 1 to 3 preview the offense bar and rows 4 to 7 the speed bar,
 				// each until its level reaches 3.
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.OverheatRecovery == 3)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -529,7 +529,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.GravityDriveHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 2) {
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.CoolantPump == 3)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -550,7 +550,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.GravityDriveHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 3) {
 				if (this.OffenseBarSprite.width < 161 & !(PlayerSetup.BlastFuser == 3)) {
-					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.OffenseBarSprite.width - 30) + 120f / this.OffenseMax);
+					this.OffenseBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.OffenseBarSprite.width - 30 + 120f / this.OffenseMax);
 					this.OffenseBarPreivewSprite.rightAnchor.absolute = this.OffenseBarPreivewSprite.leftAnchor.absolute + 30;
 					this.OffenseBarPreivewSprite.gameObject.SetActive (true);
 					this.OffenseBarPreivewLabel.text = "-->";
@@ -572,7 +572,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.GravityDriveHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 4) {
 				if (this.SpeedBarSprite.width < 161 & !(PlayerSetup.HyperThruster == 3)) {
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "-->";
@@ -593,7 +593,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.GravityDriveHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 5) {
 				if (this.SpeedBarSprite.width < 161 & !(PlayerSetup.BoostRecovery == 3)) {
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "-->";
@@ -615,7 +615,7 @@ public class EquipmentMenu : MonoBehaviour
 				this.GravityDriveHighlight.PlayReverse ();
 			} else if (this.ActiveSelection == 6) {
 				if (this.SpeedBarSprite.width < 161 & !(PlayerSetup.BoostManagement == 3)) {
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "-->";
@@ -639,7 +639,7 @@ public class EquipmentMenu : MonoBehaviour
 				// GravityDriveOwnedLevel, so a drive switched below its owned level still shows a
 				// speed gain.
 				if (this.SpeedBarSprite.width < 161 & !(PlayerSetup.GravityDrive == 3)) {
-					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt ((float)(this.SpeedBarSprite.width - 30) + 120f / this.SpeedMax);
+					this.SpeedBarPreivewSprite.leftAnchor.absolute = Mathf.RoundToInt (this.SpeedBarSprite.width - 30 + 120f / this.SpeedMax);
 					this.SpeedBarPreivewSprite.rightAnchor.absolute = this.SpeedBarPreivewSprite.leftAnchor.absolute + 30;
 					this.SpeedBarPreivewSprite.gameObject.SetActive (true);
 					this.SpeedBarPreivewLabel.text = "-->";
