@@ -59,13 +59,14 @@ public class EquipmentMenu : MonoBehaviour
 	
 	/// <summary>
 	/// Leaves the scene for the main menu: fades out, waits 0.7 s, then calls myLoadBridge. While
-	/// it waits, AllowCursorMovement and allow are both false, so no list input is read and the
-	/// press latches are not cleared, which keeps the still-held Back button from acting again.
+	/// it waits, AllowCursorMovement and allowLatchRelease are both false, so no list input is read
+	/// and the press latches are not cleared, which keeps the still-held Back button from acting
+	/// again.
 	/// </summary>
 	private System.Collections.IEnumerator LoadMainAfterFade ()
 	{
 		this.AllowCursorMovement = false;
-		this.allow = false;
+		this.allowLatchRelease = false;
 		// AllowCursorMovement must be cleared before this reverse play, because Update calls
 		// fader.PlayForward every frame while it is true and would immediately undo the fade out.
 		this.fader.PlayReverse ();
@@ -73,7 +74,7 @@ public class EquipmentMenu : MonoBehaviour
 		yield return new WaitForSeconds (0.7f);
 		this.AllowCursorMovement = true;
 		this.myLoadBridge.LoadMainMenu ();
-		this.allow = true;
+		this.allowLatchRelease = true;
 	}
 	
 	/// <summary>
@@ -1279,9 +1280,9 @@ public class EquipmentMenu : MonoBehaviour
 			}
 		}
 		// Latch release: each latch clears only once its input is let go, so every press acts
-		// once. LoadMainAfterFade clears allow while it runs, so the Back press that started it
-		// stays latched.
-		if (this.allow) {
+		// once. LoadMainAfterFade clears allowLatchRelease while it runs, so the Back press that
+		// started it stays latched.
+		if (this.allowLatchRelease) {
 			if (!Input.GetButton ("Select")) {
 				this.selectHit = false;
 			}
@@ -2620,7 +2621,7 @@ public class EquipmentMenu : MonoBehaviour
 	private bool AllowCursorMovement;
 	/// <summary>
 	/// Press latches: set when an input acts, and cleared at the end of Update only after that
-	/// input is released and only while allow is true.
+	/// input is released and only while allowLatchRelease is true.
 	/// </summary>
 	private bool directionHit;
 	private bool selectHit;
@@ -2657,5 +2658,5 @@ public class EquipmentMenu : MonoBehaviour
 	/// <summary>
 	/// Gates the latch release at the end of Update; cleared only while LoadMainAfterFade waits.
 	/// </summary>
-	private bool allow = true;
+	private bool allowLatchRelease = true;
 }
