@@ -49,11 +49,11 @@ public class RootMenu : MonoBehaviour
 	public UILabel GhostSubLabel;
 
 	public UITweener usernamePopup;
-	private bool usernameIsPopedUp = false;
+	private bool usernameIsPoppedUp = false;
 	public UIInput usernameInput;
 	public UILabel usernameLabel;
 	public static bool usernameVerified = false;
-	private bool usernameV=false;
+	private bool usernameJustVerified=false;
 	
 	public UILabel usernameVerify;
 	public UITweener usernameVerifyPopup;
@@ -390,10 +390,10 @@ public class RootMenu : MonoBehaviour
 		{
 			if(cursorEnabled)
 			{
-				// usernameV marks a fresh successful check. It is cleared whenever the main cursor
-				// is active, so the close-down block below runs once per verification, not on
+				// usernameJustVerified marks a fresh successful check. It is cleared whenever the main
+				// cursor is active, so the close-down block below runs once per verification, not on
 				// every later frame.
-				usernameV = false;
+				usernameJustVerified = false;
 				
 				fader.PlayForward();
 				if(Input.GetButton("Back") && !backHit)
@@ -491,7 +491,7 @@ public class RootMenu : MonoBehaviour
 			// there first, keeps this branch from firing on the same press.
 			if(ActiveButton == 4) //ghost popup
 			{
-				if(!usernameIsPopedUp)
+				if(!usernameIsPoppedUp)
 				{
 					if(Input.GetButton("Back") && !backHit)
 					{
@@ -515,7 +515,7 @@ public class RootMenu : MonoBehaviour
 						if(PlayerSetup.GhostOptionSelected == 3)
 						{
 							usernamePopup.PlayForward();
-							usernameIsPopedUp = true;
+							usernameIsPoppedUp = true;
 							// NGUI input fields are focused by message, so the player can start
 							// typing at once.
 							usernameInput.gameObject.SendMessage("OnSelectEvent");
@@ -566,7 +566,7 @@ public class RootMenu : MonoBehaviour
 						backHit = true;
 						usernameInput.gameObject.SendMessage("OnDeselectEvent");
 						usernamePopup.PlayReverse();
-						usernameIsPopedUp = false;
+						usernameIsPoppedUp = false;
 						if(PlayerSetup.GhostOptionSelected == 3 && !usernameVerified)
 						{
 							PlayerSetup.GhostOptionSelected = 3;
@@ -603,12 +603,12 @@ public class RootMenu : MonoBehaviour
 				
 				// Runs once a check has succeeded. It stores the name shown in the label, closes
 				// both popups and gives control back to the main cursor.
-				if(usernameVerified && usernameV)
+				if(usernameVerified && usernameJustVerified)
 				{
 					PlayerSetup.GhostUsername = usernameLabel.text;
 					usernameInput.gameObject.SendMessage("OnDeselectEvent");
 					usernamePopup.PlayReverse();
-					usernameIsPopedUp = false;
+					usernameIsPoppedUp = false;
 					cursorEnabled = true;
 					GhostPopup.PlayReverse();
 					GhostPopupBg.PlayReverse();
@@ -688,7 +688,7 @@ public class RootMenu : MonoBehaviour
 				// seconds, and input stays frozen until waitToUnpop clears verifyingGhost.
 				usernameVerify.text = www.text.Replace("[!!]Warning",string.Empty);
 				usernameVerified = true;
-				usernameV = true;
+				usernameJustVerified = true;
 				StartCoroutine(waitToUnpop());
 				
 			}
@@ -698,7 +698,7 @@ public class RootMenu : MonoBehaviour
 				// second wait.
 				usernameVerifyPopup.PlayReverse();
 				usernameVerified = true;
-				usernameV = true;
+				usernameJustVerified = true;
 				verifyingGhost = false;
 				
 			}
