@@ -223,21 +223,21 @@ public class GameStartup : MonoBehaviour {
 	/// the first Update; the pool is named after the prefab and parented under the "Spawn Pool"
 	/// object.
 	/// </summary>
-	public void CacheSpawnables(GameObject gameObject, int totalAmount){
+	public void CacheSpawnables(GameObject prefab, int totalAmount){
 		if(frameCount == 1){
-			if(!PoolManager.Pools.ContainsKey(gameObject.name)){
-				SpawnPool instance = PoolManager.Pools.Create(gameObject.name);
-				instance.transform.parent = SpawnPoolGameObject;
+			if(!PoolManager.Pools.ContainsKey(prefab.name)){
+				SpawnPool pool = PoolManager.Pools.Create(prefab.name);
+				pool.transform.parent = SpawnPoolGameObject;
 			}
-			if(PoolManager.Pools[gameObject.name].Count < totalAmount){
+			if(PoolManager.Pools[prefab.name].Count < totalAmount){
 				// Instances are placed at z -10 until they are despawned on the second frame.
-				Transform instance = PoolManager.Pools[gameObject.name].Spawn(gameObject.transform, new Vector3(0,0,-10), Quaternion.identity);
+				Transform instance = PoolManager.Pools[prefab.name].Spawn(prefab.transform, new Vector3(0,0,-10), Quaternion.identity);
 				spawnedObjects.Add(instance);
 				
 				Collider[] children = instance.GetComponentsInChildren<Collider>();
 				foreach(Collider child in children){
-					// Here gameObject is the prefab parameter, not this component's object.
-					if(child.gameObject != gameObject){
+					// Here the comparison is with the prefab parameter, not this component's object.
+					if(child.gameObject != prefab){
 						child.enabled = false;
 					}
 				}
