@@ -212,9 +212,9 @@ public class ProjectileShop : MonoBehaviour
 		checkedList = true;
 		canEquip = false;
 		int i = 0;
-		string[] array = new string[22];
-		string[] array2 = new string[22];
-		string[] array3 = new string[22];
+		string[] rowNames = new string[22];
+		string[] rowRanks = new string[22];
+		string[] rowPrices = new string[22];
 		for (int j = 0; j < bulletId.Length; j++)
 		{
 			bulletId[j] = 0;
@@ -232,13 +232,13 @@ public class ProjectileShop : MonoBehaviour
 		{
 			bulletId[i] = 0;
 			missileId[i] = 0;
-			array[i] = "No weapon";
-			array2[i] = " ";
-			array3[i] = " ";
+			rowNames[i] = "No weapon";
+			rowRanks[i] = " ";
+			rowPrices[i] = " ";
 			if (ButtonActive == 1 && PlayerSetup.bulletMain == 0 || ButtonActive == 2 && PlayerSetup.bulletFront == 0 || ButtonActive == 3 && PlayerSetup.missileFront == 0 || ButtonActive == 4 && PlayerSetup.bulletBack == 0 || ButtonActive == 5 && PlayerSetup.missileBack == 0)
 			{
 				WeaponCursor.bottomAnchor.absolute = -53;
-				array[i] = "[00ffff]No weapon";
+				rowNames[i] = "[00ffff]No weapon";
 				weaponName.text = " ";
 				weaponDescription.text = " ";
 			}
@@ -258,17 +258,17 @@ public class ProjectileShop : MonoBehaviour
 				// the other blaster slots. The result is how many copies the current slot may
 				// still equip.
 				itemTotal[i] = PlayerSetup.SparkBlast;
-				string text;
+				string nameColour;
 				// Blasters sell out at 3 owned copies, one for each blaster slot. A cost of -1
 				// marks the item as sold out for the purchase flow.
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SparkBlast;
+					rowPrices[i] = "$" + ItemCosts.SparkBlast;
 					weaponCost[i] = ItemCosts.SparkBlast;
 				}
 				// A copy equipped in the slot being edited is not subtracted. For example, owning
@@ -290,23 +290,23 @@ public class ProjectileShop : MonoBehaviour
 				// a free copy. Otherwise it is greyed out.
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SparkBlast || itemTotal[i] > 0)
 				{
-					text = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text2;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text2 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text2 = " ";
+					countSuffix = " ";
 				}
-				array2[i] = "[ff0000]F";
-				array[i] = text + "Spark Blast" + text2;
+				rowRanks[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Spark Blast" + countSuffix;
 				// This is the row of the item equipped in the active slot. The cursor goes to it
 				// (row i sits at -53 - 26*i), and the description panel shows it.
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
@@ -319,12 +319,12 @@ public class ProjectileShop : MonoBehaviour
 					// the saved loadout.
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -337,15 +337,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 2;
 				itemTotal[i] = PlayerSetup.FireBallGamma;
-				string text3;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FireBallGamma;
+					rowPrices[i] = "$" + ItemCosts.FireBallGamma;
 					weaponCost[i] = ItemCosts.FireBallGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -362,23 +362,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FireBallGamma || itemTotal[i] > 0)
 				{
-					text3 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text3 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text4;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text4 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text4 = " ";
+					countSuffix = " ";
 				}
-				array2[i] = "[ff0000]F";
-				array[i] = text3 + "Fire Ball Gamma" + text4;
+				rowRanks[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Fire Ball Gamma" + countSuffix;
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -386,12 +386,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting fire ball\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text3 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text3 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -406,15 +406,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 3;
 				itemTotal[i] = PlayerSetup.FireBallBeta;
-				string text5;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FireBallBeta;
+					rowPrices[i] = "$" + ItemCosts.FireBallBeta;
 					weaponCost[i] = ItemCosts.FireBallBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -431,23 +431,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FireBallBeta || itemTotal[i] > 0)
 				{
-					text5 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text5 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text6;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text6 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text6 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text5 + "   Fire Ball Beta" + text6;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Fire Ball Beta" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -455,12 +455,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting large fire ball\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text5 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text5 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -473,15 +473,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 4;
 				itemTotal[i] = PlayerSetup.FireBallAlpha;
-				string text7;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FireBallAlpha;
+					rowPrices[i] = "$" + ItemCosts.FireBallAlpha;
 					weaponCost[i] = ItemCosts.FireBallAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -498,23 +498,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FireBallAlpha || itemTotal[i] > 0)
 				{
-					text7 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text7 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text8;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text8 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text8 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text7 + "      Fire Ball Alpha" + text8;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Fire Ball Alpha" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -522,12 +522,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting giant fire ball\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text7 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text7 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -540,15 +540,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 22;
 				itemTotal[i] = PlayerSetup.SunShotGamma;
-				string text9;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SunShotGamma;
+					rowPrices[i] = "$" + ItemCosts.SunShotGamma;
 					weaponCost[i] = ItemCosts.SunShotGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -565,23 +565,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SunShotGamma || itemTotal[i] > 0)
 				{
-					text9 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text9 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text10;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text10 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text10 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text9 + "      Sun Shot Gamma" + text10;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "      Sun Shot Gamma" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -589,12 +589,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A wavy gas ball that travels through structure\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text9 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text9 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -607,15 +607,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 23;
 				itemTotal[i] = PlayerSetup.SunShotBeta;
-				string text11;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SunShotBeta;
+					rowPrices[i] = "$" + ItemCosts.SunShotBeta;
 					weaponCost[i] = ItemCosts.SunShotBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -632,23 +632,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SunShotBeta || itemTotal[i] > 0)
 				{
-					text11 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text11 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text12;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text12 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text12 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text11 + "         Sun Shot Beta" + text12;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Sun Shot Beta" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -656,12 +656,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large wavy gas ball that travels through structure\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text11 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text11 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -674,15 +674,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 24;
 				itemTotal[i] = PlayerSetup.SunShotAlpha;
-				string text13;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SunShotAlpha;
+					rowPrices[i] = "$" + ItemCosts.SunShotAlpha;
 					weaponCost[i] = ItemCosts.SunShotAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -699,23 +699,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SunShotAlpha || itemTotal[i] > 0)
 				{
-					text13 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text13 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text14;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text14 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text14 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text13 + "            Sun Shot Alpha" + text14;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Sun Shot Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -723,12 +723,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant wavy gas ball that travels through structure\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text13 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text13 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -741,15 +741,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 30;
 				itemTotal[i] = PlayerSetup.SparkBurst;
-				string text15;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SparkBurst;
+					rowPrices[i] = "$" + ItemCosts.SparkBurst;
 					weaponCost[i] = ItemCosts.SparkBurst;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -766,23 +766,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SparkBurst || itemTotal[i] > 0)
 				{
-					text15 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text15 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text16;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text16 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text16 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text15 + "            Spark Burst" + text16;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Spark Burst" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -790,12 +790,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A super strong energy blast that diminishes over time and travels through structure\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text15 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text15 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -808,15 +808,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 36;
 				itemTotal[i] = PlayerSetup.FlameThrowerBeta;
-				string text17;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FlameThrowerBeta;
+					rowPrices[i] = "$" + ItemCosts.FlameThrowerBeta;
 					weaponCost[i] = ItemCosts.FlameThrowerBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -833,23 +833,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FlameThrowerBeta || itemTotal[i] > 0)
 				{
-					text17 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text17 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text18;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text18 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text18 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text17 + "   Flame Thrower Beta" + text18;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "   Flame Thrower Beta" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -857,12 +857,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A limited range flow of flames\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text17 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text17 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -875,15 +875,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 37;
 				itemTotal[i] = PlayerSetup.FlameThrowerAlpha;
-				string text19;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FlameThrowerAlpha;
+					rowPrices[i] = "$" + ItemCosts.FlameThrowerAlpha;
 					weaponCost[i] = ItemCosts.FlameThrowerAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -900,23 +900,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FlameThrowerAlpha || itemTotal[i] > 0)
 				{
-					text19 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text19 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text20;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text20 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text20 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text19 + "      Flame Thrower Alpha" + text20;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Flame Thrower Alpha" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -924,12 +924,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A limited range torrent of flames\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text19 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text19 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -942,15 +942,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 38;
 				itemTotal[i] = PlayerSetup.BlueFlameThrowerBeta;
-				string text21;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BlueFlameThrowerBeta;
+					rowPrices[i] = "$" + ItemCosts.BlueFlameThrowerBeta;
 					weaponCost[i] = ItemCosts.BlueFlameThrowerBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -967,23 +967,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BlueFlameThrowerBeta || itemTotal[i] > 0)
 				{
-					text21 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text21 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text22;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text22 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text22 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text21 + "      Blue Flame Thrower Beta" + text22;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "      Blue Flame Thrower Beta" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -991,12 +991,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A limited range flow of flames that travel through structure\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text21 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text21 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1009,15 +1009,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 39;
 				itemTotal[i] = PlayerSetup.BlueFlameThrowerAlpha;
-				string text23;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BlueFlameThrowerAlpha;
+					rowPrices[i] = "$" + ItemCosts.BlueFlameThrowerAlpha;
 					weaponCost[i] = ItemCosts.BlueFlameThrowerAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1034,23 +1034,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BlueFlameThrowerAlpha || itemTotal[i] > 0)
 				{
-					text23 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text23 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text24;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text24 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text24 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text23 + "         Blue Flame Thrower Alpha" + text24;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Blue Flame Thrower Alpha" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1058,12 +1058,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A limited range torrent of flames that travel through structure\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text23 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text23 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -1076,15 +1076,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 5;
 				itemTotal[i] = PlayerSetup.FusionBlastGamma;
-				string text25;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FusionBlastGamma;
+					rowPrices[i] = "$" + ItemCosts.FusionBlastGamma;
 					weaponCost[i] = ItemCosts.FusionBlastGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1101,23 +1101,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FusionBlastGamma || itemTotal[i] > 0)
 				{
-					text25 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text25 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text26;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text26 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text26 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text25 + "Fusion Blast Gamma" + text26;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Fusion Blast Gamma" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1125,12 +1125,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A rapid shooting energy ball\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text25 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text25 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -1143,15 +1143,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 6;
 				itemTotal[i] = PlayerSetup.FusionBlastBeta;
-				string text27;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FusionBlastBeta;
+					rowPrices[i] = "$" + ItemCosts.FusionBlastBeta;
 					weaponCost[i] = ItemCosts.FusionBlastBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1168,23 +1168,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FusionBlastBeta || itemTotal[i] > 0)
 				{
-					text27 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text27 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text28;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text28 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text28 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text27 + "   Fusion Blast Beta" + text28;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "   Fusion Blast Beta" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1192,12 +1192,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large rapid shooting energy ball\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text27 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text27 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -1210,15 +1210,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 7;
 				itemTotal[i] = PlayerSetup.FusionBlastAlpha;
-				string text29;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FusionBlastAlpha;
+					rowPrices[i] = "$" + ItemCosts.FusionBlastAlpha;
 					weaponCost[i] = ItemCosts.FusionBlastAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1235,23 +1235,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FusionBlastAlpha || itemTotal[i] > 0)
 				{
-					text29 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text29 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text30;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text30 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text30 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text29 + "      Fusion Blast Alpha" + text30;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Fusion Blast Alpha" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1259,12 +1259,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant rapid shooting energy ball\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text29 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text29 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1277,15 +1277,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 11;
 				itemTotal[i] = PlayerSetup.SynthesisShotGamma;
-				string text31;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SynthesisShotGamma;
+					rowPrices[i] = "$" + ItemCosts.SynthesisShotGamma;
 					weaponCost[i] = ItemCosts.SynthesisShotGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1302,23 +1302,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SynthesisShotGamma || itemTotal[i] > 0)
 				{
-					text31 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text31 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text32;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text32 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text32 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text31 + "   Synthesis Shot Gamma" + text32;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "   Synthesis Shot Gamma" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1326,12 +1326,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A hyper fast wave of energy\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text31 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text31 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -1344,15 +1344,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 12;
 				itemTotal[i] = PlayerSetup.SynthesisShotBeta;
-				string text33;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SynthesisShotBeta;
+					rowPrices[i] = "$" + ItemCosts.SynthesisShotBeta;
 					weaponCost[i] = ItemCosts.SynthesisShotBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1369,23 +1369,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SynthesisShotBeta || itemTotal[i] > 0)
 				{
-					text33 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text33 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text34;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text34 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text34 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text33 + "      Synthesis Shot Beta" + text34;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "      Synthesis Shot Beta" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1393,12 +1393,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large hyper fast wave of energy\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text33 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text33 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1411,15 +1411,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 13;
 				itemTotal[i] = PlayerSetup.SynthesisShotAlpha;
-				string text35;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.SynthesisShotAlpha;
+					rowPrices[i] = "$" + ItemCosts.SynthesisShotAlpha;
 					weaponCost[i] = ItemCosts.SynthesisShotAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1436,23 +1436,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.SynthesisShotAlpha || itemTotal[i] > 0)
 				{
-					text35 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text35 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text36;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text36 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text36 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text35 + "         Synthesis Shot Alpha" + text36;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Synthesis Shot Alpha" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1460,12 +1460,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant hyper fast wave of energy\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text35 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text35 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -1478,15 +1478,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 31;
 				itemTotal[i] = PlayerSetup.BoltStormBeta;
-				string text37;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BoltStormBeta;
+					rowPrices[i] = "$" + ItemCosts.BoltStormBeta;
 					weaponCost[i] = ItemCosts.BoltStormBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1503,23 +1503,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BoltStormBeta || itemTotal[i] > 0)
 				{
-					text37 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text37 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text38;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text38 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text38 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text37 + "      Bolt Storm Beta" + text38;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Bolt Storm Beta" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1527,12 +1527,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A ball of lightning that passes through everything zapping all nearby enemies\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text37 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text37 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1545,15 +1545,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 32;
 				itemTotal[i] = PlayerSetup.BoltStormAlpha;
-				string text39;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BoltStormAlpha;
+					rowPrices[i] = "$" + ItemCosts.BoltStormAlpha;
 					weaponCost[i] = ItemCosts.BoltStormAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1570,23 +1570,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BoltStormAlpha || itemTotal[i] > 0)
 				{
-					text39 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text39 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text40;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text40 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text40 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text39 + "         Bolt Storm Alpha" + text40;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Bolt Storm Alpha" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1594,12 +1594,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large ball of lightning that passes through everything zapping all nearby enemies\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text39 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text39 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -1612,15 +1612,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 25;
 				itemTotal[i] = PlayerSetup.CompoundShotGamma;
-				string text41;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.CompoundShotGamma;
+					rowPrices[i] = "$" + ItemCosts.CompoundShotGamma;
 					weaponCost[i] = ItemCosts.CompoundShotGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1637,23 +1637,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.CompoundShotGamma || itemTotal[i] > 0)
 				{
-					text41 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text41 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text42;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text42 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text42 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text41 + "      Compound Shot Gamma" + text42;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Compound Shot Gamma" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1661,12 +1661,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "Two energy waves shot at once that pass through structure\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text41 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text41 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1679,15 +1679,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 26;
 				itemTotal[i] = PlayerSetup.CompoundShotBeta;
-				string text43;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.CompoundShotBeta;
+					rowPrices[i] = "$" + ItemCosts.CompoundShotBeta;
 					weaponCost[i] = ItemCosts.CompoundShotBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1704,23 +1704,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.CompoundShotBeta || itemTotal[i] > 0)
 				{
-					text43 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text43 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text44;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text44 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text44 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text43 + "         Compound Shot Beta" + text44;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Compound Shot Beta" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1728,12 +1728,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "Two large energy waves shot at once that pass through structure\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text43 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text43 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -1746,15 +1746,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 27;
 				itemTotal[i] = PlayerSetup.CompoundShotAlpha;
-				string text45;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.CompoundShotAlpha;
+					rowPrices[i] = "$" + ItemCosts.CompoundShotAlpha;
 					weaponCost[i] = ItemCosts.CompoundShotAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1771,23 +1771,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.CompoundShotAlpha || itemTotal[i] > 0)
 				{
-					text45 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text45 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text46;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text46 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text46 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text45 + "            Compound Shot Alpha" + text46;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Compound Shot Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1795,12 +1795,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "Two giant energy waves shot at once that  pass through structure\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text45 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text45 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -1813,15 +1813,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 19;
 				itemTotal[i] = PlayerSetup.NeutronBeamGamma;
-				string text47;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NeutronBeamGamma;
+					rowPrices[i] = "$" + ItemCosts.NeutronBeamGamma;
 					weaponCost[i] = ItemCosts.NeutronBeamGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1838,23 +1838,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NeutronBeamGamma || itemTotal[i] > 0)
 				{
-					text47 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text47 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text48;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text48 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text48 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text47 + "   Neutron Beam Gamma" + text48;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Neutron Beam Gamma" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1862,12 +1862,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A fast moving energy blast that passes through structure\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text47 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text47 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -1880,15 +1880,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 20;
 				itemTotal[i] = PlayerSetup.NeutronBeamBeta;
-				string text49;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NeutronBeamBeta;
+					rowPrices[i] = "$" + ItemCosts.NeutronBeamBeta;
 					weaponCost[i] = ItemCosts.NeutronBeamBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1905,23 +1905,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NeutronBeamBeta || itemTotal[i] > 0)
 				{
-					text49 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text49 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text50;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text50 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text50 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text49 + "      Neutron Beam Beta" + text50;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "      Neutron Beam Beta" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1929,12 +1929,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large fast moving energy blast that passes through structure\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text49 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text49 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -1947,15 +1947,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 21;
 				itemTotal[i] = PlayerSetup.NeutronBeamAlpha;
-				string text51;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NeutronBeamAlpha;
+					rowPrices[i] = "$" + ItemCosts.NeutronBeamAlpha;
 					weaponCost[i] = ItemCosts.NeutronBeamAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -1972,23 +1972,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NeutronBeamAlpha || itemTotal[i] > 0)
 				{
-					text51 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text51 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text52;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text52 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text52 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text51 + "         Neutron Beam Alpha" + text52;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Neutron Beam Alpha" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -1996,12 +1996,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant fast moving energy blast that passes through structure\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text51 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text51 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -2014,15 +2014,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 33;
 				itemTotal[i] = PlayerSetup.IonFoamGamma;
-				string text53;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.IonFoamGamma;
+					rowPrices[i] = "$" + ItemCosts.IonFoamGamma;
 					weaponCost[i] = ItemCosts.IonFoamGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2039,23 +2039,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.IonFoamGamma || itemTotal[i] > 0)
 				{
-					text53 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text53 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text54;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text54 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text54 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text53 + "      Ion Foam Gamma" + text54;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "      Ion Foam Gamma" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2063,12 +2063,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A green goo ball that leaves behind a corrosive residue\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text53 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text53 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -2081,15 +2081,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 34;
 				itemTotal[i] = PlayerSetup.IonFoamBeta;
-				string text55;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.IonFoamBeta;
+					rowPrices[i] = "$" + ItemCosts.IonFoamBeta;
 					weaponCost[i] = ItemCosts.IonFoamBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2106,23 +2106,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.IonFoamBeta || itemTotal[i] > 0)
 				{
-					text55 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text55 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text56;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text56 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text56 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text55 + "         Ion Foam Beta" + text56;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Ion Foam Beta" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2130,12 +2130,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large green goo ball that leaves behind a corrosive residue\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text55 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text55 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -2148,15 +2148,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 35;
 				itemTotal[i] = PlayerSetup.IonFoamAlpha;
-				string text57;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.IonFoamAlpha;
+					rowPrices[i] = "$" + ItemCosts.IonFoamAlpha;
 					weaponCost[i] = ItemCosts.IonFoamAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2173,23 +2173,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.IonFoamAlpha || itemTotal[i] > 0)
 				{
-					text57 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text57 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text58;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text58 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text58 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text57 + "            Ion Foam Alpha" + text58;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Ion Foam Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2197,12 +2197,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant green goo ball that leaves behind a corrosive residue\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text57 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text57 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -2215,15 +2215,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 8;
 				itemTotal[i] = PlayerSetup.NitroWaveGamma;
-				string text59;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NitroWaveGamma;
+					rowPrices[i] = "$" + ItemCosts.NitroWaveGamma;
 					weaponCost[i] = ItemCosts.NitroWaveGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2240,23 +2240,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NitroWaveGamma || itemTotal[i] > 0)
 				{
-					text59 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text59 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text60;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text60 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text60 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text59 + "Nitro Wave Gamma" + text60;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Nitro Wave Gamma" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2264,12 +2264,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A strong yet slow shooting gas ball\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text59 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text59 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -2282,15 +2282,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 9;
 				itemTotal[i] = PlayerSetup.NitroWaveBeta;
-				string text61;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NitroWaveBeta;
+					rowPrices[i] = "$" + ItemCosts.NitroWaveBeta;
 					weaponCost[i] = ItemCosts.NitroWaveBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2307,23 +2307,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NitroWaveBeta || itemTotal[i] > 0)
 				{
-					text61 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text61 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text62;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text62 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text62 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text61 + "   Nitro Wave Beta" + text62;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Nitro Wave Beta" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2331,12 +2331,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A very powerful, slow shooting gas ball\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text61 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text61 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -2349,15 +2349,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 10;
 				itemTotal[i] = PlayerSetup.NitroWaveAlpha;
-				string text63;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.NitroWaveAlpha;
+					rowPrices[i] = "$" + ItemCosts.NitroWaveAlpha;
 					weaponCost[i] = ItemCosts.NitroWaveAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2374,23 +2374,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.NitroWaveAlpha || itemTotal[i] > 0)
 				{
-					text63 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text63 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text64;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text64 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text64 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text63 + "      Nitro Wave Alpha" + text64;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Nitro Wave Alpha" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2398,12 +2398,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A devastating, slow shooting gas ball\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text63 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text63 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -2416,15 +2416,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 14;
 				itemTotal[i] = PlayerSetup.PlasmaBeamBeta;
-				string text65;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.PlasmaBeamBeta;
+					rowPrices[i] = "$" + ItemCosts.PlasmaBeamBeta;
 					weaponCost[i] = ItemCosts.PlasmaBeamBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2441,23 +2441,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.PlasmaBeamBeta || itemTotal[i] > 0)
 				{
-					text65 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text65 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text66;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text66 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text66 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text65 + "      Plasma Beam Beta" + text66;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Plasma Beam Beta" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2465,12 +2465,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A very powerful energy blast\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text65 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text65 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -2483,15 +2483,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 15;
 				itemTotal[i] = PlayerSetup.PlasmaBeamAlpha;
-				string text67;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.PlasmaBeamAlpha;
+					rowPrices[i] = "$" + ItemCosts.PlasmaBeamAlpha;
 					weaponCost[i] = ItemCosts.PlasmaBeamAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2508,23 +2508,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.PlasmaBeamAlpha || itemTotal[i] > 0)
 				{
-					text67 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text67 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text68;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text68 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text68 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text67 + "         Plasma Beam Alpha" + text68;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "         Plasma Beam Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2532,12 +2532,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A devastating energy blast\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text67 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text67 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -2550,15 +2550,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 16;
 				itemTotal[i] = PlayerSetup.AetherBlastGamma;
-				string text69;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.AetherBlastGamma;
+					rowPrices[i] = "$" + ItemCosts.AetherBlastGamma;
 					weaponCost[i] = ItemCosts.AetherBlastGamma;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2575,23 +2575,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.AetherBlastGamma || itemTotal[i] > 0)
 				{
-					text69 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text69 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text70;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text70 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text70 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text69 + "   Aether Blast Gamma" + text70;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Aether Blast Gamma" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2599,12 +2599,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "An odd moving energy ring that passes through structure\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text69 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text69 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -2617,15 +2617,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 17;
 				itemTotal[i] = PlayerSetup.AetherBlastBeta;
-				string text71;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.AetherBlastBeta;
+					rowPrices[i] = "$" + ItemCosts.AetherBlastBeta;
 					weaponCost[i] = ItemCosts.AetherBlastBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2642,23 +2642,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.AetherBlastBeta || itemTotal[i] > 0)
 				{
-					text71 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text71 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text72;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text72 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text72 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text71 + "      Aether Blast Beta" + text72;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Aether Blast Beta" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2666,12 +2666,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large sized, odd moving, energy ring that passes through structure\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text71 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text71 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -2684,15 +2684,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 18;
 				itemTotal[i] = PlayerSetup.AetherBlastAlpha;
-				string text73;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.AetherBlastAlpha;
+					rowPrices[i] = "$" + ItemCosts.AetherBlastAlpha;
 					weaponCost[i] = ItemCosts.AetherBlastAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2709,23 +2709,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.AetherBlastAlpha || itemTotal[i] > 0)
 				{
-					text73 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text73 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text74;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text74 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text74 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text73 + "         Aether Blast Alpha" + text74;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "         Aether Blast Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2733,12 +2733,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant sized, odd moving, energy ring that passes through structure\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text73 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text73 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -2751,15 +2751,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 28;
 				itemTotal[i] = PlayerSetup.FlashWaveBeta;
-				string text75;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FlashWaveBeta;
+					rowPrices[i] = "$" + ItemCosts.FlashWaveBeta;
 					weaponCost[i] = ItemCosts.FlashWaveBeta;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2776,23 +2776,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FlashWaveBeta || itemTotal[i] > 0)
 				{
-					text75 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text75 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text76;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text76 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text76 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text75 + "         Flash Wave Beta" + text76;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Flash Wave Beta" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2800,12 +2800,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A large, fast moving, rapid fire energy blast that passes through structure\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text75 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text75 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -2818,15 +2818,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				bulletId[i] = 29;
 				itemTotal[i] = PlayerSetup.FlashWaveAlpha;
-				string text77;
+				string nameColour;
 				if (itemTotal[i] >= 3)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.FlashWaveAlpha;
+					rowPrices[i] = "$" + ItemCosts.FlashWaveAlpha;
 					weaponCost[i] = ItemCosts.FlashWaveAlpha;
 				}
 				if (PlayerSetup.bulletMain == bulletId[i] && ButtonActive != 1)
@@ -2843,23 +2843,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.FlashWaveAlpha || itemTotal[i] > 0)
 				{
-					text77 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text77 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text78;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text78 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text78 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text77 + "            Flash Wave Alpha" + text78;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Flash Wave Alpha" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 1 && PlayerSetup.bulletMain == bulletId[i]) || (ButtonActive == 2 && PlayerSetup.bulletFront == bulletId[i]) || (ButtonActive == 4 && PlayerSetup.bulletBack == bulletId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2867,12 +2867,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A giant, fast moving, rapid fire energy blast that passes through structure\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text77 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text77 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -2889,16 +2889,16 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 1;
 				itemTotal[i] = PlayerSetup.TacticalMissileClass1;
-				string text79;
+				string nameColour;
 				// Missiles sell out at 2 owned copies, one for each missile slot.
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.TacticalMissileClass1;
+					rowPrices[i] = "$" + ItemCosts.TacticalMissileClass1;
 					weaponCost[i] = ItemCosts.TacticalMissileClass1;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -2911,23 +2911,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.TacticalMissileClass1 || itemTotal[i] > 0)
 				{
-					text79 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text79 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text80;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text80 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text80 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text79 + "Tactical Missile Class 1" + text80;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Tactical Missile Class 1" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2935,12 +2935,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A fast shooting very weak missile\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text79 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text79 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -2953,15 +2953,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 2;
 				itemTotal[i] = PlayerSetup.TacticalMissileClass2;
-				string text81;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.TacticalMissileClass2;
+					rowPrices[i] = "$" + ItemCosts.TacticalMissileClass2;
 					weaponCost[i] = ItemCosts.TacticalMissileClass2;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -2974,23 +2974,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.TacticalMissileClass2 || itemTotal[i] > 0)
 				{
-					text81 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text81 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text82;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text82 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text82 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text81 + "   Tactical Missile Class 2" + text82;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Tactical Missile Class 2" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -2998,12 +2998,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A fast shooting weak missile\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text81 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text81 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -3016,15 +3016,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 3;
 				itemTotal[i] = PlayerSetup.TacticalMissileClass3;
-				string text83;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.TacticalMissileClass3;
+					rowPrices[i] = "$" + ItemCosts.TacticalMissileClass3;
 					weaponCost[i] = ItemCosts.TacticalMissileClass3;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3037,23 +3037,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.TacticalMissileClass3 || itemTotal[i] > 0)
 				{
-					text83 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text83 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text84;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text84 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text84 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text83 + "      Tactical Missile Class 3" + text84;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Tactical Missile Class 3" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3061,12 +3061,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A fast shooting missile\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text83 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text83 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -3079,15 +3079,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 10;
 				itemTotal[i] = PlayerSetup.GuidedMissile;
-				string text85;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.GuidedMissile;
+					rowPrices[i] = "$" + ItemCosts.GuidedMissile;
 					weaponCost[i] = ItemCosts.GuidedMissile;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3100,23 +3100,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.GuidedMissile || itemTotal[i] > 0)
 				{
-					text85 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text85 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text86;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text86 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text86 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text85 + "   Guided Missile" + text86;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Guided Missile" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3124,12 +3124,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A weak missile with a guidance system\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text85 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text85 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -3142,15 +3142,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 11;
 				itemTotal[i] = PlayerSetup.GuidedMissilePrime;
-				string text87;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.GuidedMissilePrime;
+					rowPrices[i] = "$" + ItemCosts.GuidedMissilePrime;
 					weaponCost[i] = ItemCosts.GuidedMissilePrime;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3163,23 +3163,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.GuidedMissilePrime || itemTotal[i] > 0)
 				{
-					text87 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text87 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text88;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text88 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text88 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text87 + "     Guided Missile Prime" + text88;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "     Guided Missile Prime" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3187,12 +3187,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A missile with a guidance system\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text87 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text87 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -3205,15 +3205,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 14;
 				itemTotal[i] = PlayerSetup.HomingMissile;
-				string text89;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.HomingMissile;
+					rowPrices[i] = "$" + ItemCosts.HomingMissile;
 					weaponCost[i] = ItemCosts.HomingMissile;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3226,23 +3226,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.HomingMissile || itemTotal[i] > 0)
 				{
-					text89 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text89 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text90;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text90 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text90 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text89 + "        Homing Missile" + text90;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "        Homing Missile" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3250,12 +3250,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A missile with an advanced homing system\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text89 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text89 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -3268,15 +3268,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 15;
 				itemTotal[i] = PlayerSetup.HomingMissilePrime;
-				string text91;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.HomingMissilePrime;
+					rowPrices[i] = "$" + ItemCosts.HomingMissilePrime;
 					weaponCost[i] = ItemCosts.HomingMissilePrime;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3289,23 +3289,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.HomingMissilePrime || itemTotal[i] > 0)
 				{
-					text91 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text91 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text92;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text92 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text92 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text91 + "           Homing Missile Prime" + text92;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "           Homing Missile Prime" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3313,12 +3313,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A strong missile with an advanced homing system\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text91 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text91 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -3331,15 +3331,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 4;
 				itemTotal[i] = PlayerSetup.BallisticMissileClass1;
-				string text93;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BallisticMissileClass1;
+					rowPrices[i] = "$" + ItemCosts.BallisticMissileClass1;
 					weaponCost[i] = ItemCosts.BallisticMissileClass1;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3352,23 +3352,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BallisticMissileClass1 || itemTotal[i] > 0)
 				{
-					text93 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text93 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text94;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text94 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text94 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text93 + "Ballistic Missile Class 1" + text94;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Ballistic Missile Class 1" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3376,12 +3376,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting missile\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text93 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text93 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -3394,15 +3394,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 5;
 				itemTotal[i] = PlayerSetup.BallisticMissileClass2;
-				string text95;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BallisticMissileClass2;
+					rowPrices[i] = "$" + ItemCosts.BallisticMissileClass2;
 					weaponCost[i] = ItemCosts.BallisticMissileClass2;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3415,23 +3415,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BallisticMissileClass2 || itemTotal[i] > 0)
 				{
-					text95 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text95 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text96;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text96 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text96 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text95 + "   Ballistic Missile Class 2" + text96;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Ballistic Missile Class 2" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3439,12 +3439,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting strong missile\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text95 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text95 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -3457,15 +3457,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 6;
 				itemTotal[i] = PlayerSetup.BallisticMissileClass3;
-				string text97;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.BallisticMissileClass3;
+					rowPrices[i] = "$" + ItemCosts.BallisticMissileClass3;
 					weaponCost[i] = ItemCosts.BallisticMissileClass3;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3478,23 +3478,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.BallisticMissileClass3 || itemTotal[i] > 0)
 				{
-					text97 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text97 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text98;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text98 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text98 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text97 + "      Ballistic Missile Class 3" + text98;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Ballistic Missile Class 3" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3502,12 +3502,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A slow shooting devastating missile\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text97 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text97 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -3520,15 +3520,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 7;
 				itemTotal[i] = PlayerSetup.ShockMissileClass1;
-				string text99;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.ShockMissileClass1;
+					rowPrices[i] = "$" + ItemCosts.ShockMissileClass1;
 					weaponCost[i] = ItemCosts.ShockMissileClass1;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3541,23 +3541,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.ShockMissileClass1 || itemTotal[i] > 0)
 				{
-					text99 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text99 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text100;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text100 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text100 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text99 + "Shock Missile Class 1" + text100;
-				array2[i] = "[ff0000]F";
+				rowNames[i] = nameColour + "Shock Missile Class 1" + countSuffix;
+				rowRanks[i] = "[ff0000]F";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3565,12 +3565,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A missile that causes area damage\n[ff0000]Rank: F";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text99 + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text99 + "[00ffff]" + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]" + weaponName.text;
 					}
 				}
 			}
@@ -3583,15 +3583,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 8;
 				itemTotal[i] = PlayerSetup.ShockMissileClass2;
-				string text101;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.ShockMissileClass2;
+					rowPrices[i] = "$" + ItemCosts.ShockMissileClass2;
 					weaponCost[i] = ItemCosts.ShockMissileClass2;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3604,23 +3604,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.ShockMissileClass2 || itemTotal[i] > 0)
 				{
-					text101 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text101 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text102;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text102 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text102 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text101 + "   Shock Missile Class 2" + text102;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Shock Missile Class 2" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3628,12 +3628,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A strong missile that causes area damage\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text101 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text101 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -3646,15 +3646,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 9;
 				itemTotal[i] = PlayerSetup.ShockMissileClass3;
-				string text103;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.ShockMissileClass3;
+					rowPrices[i] = "$" + ItemCosts.ShockMissileClass3;
 					weaponCost[i] = ItemCosts.ShockMissileClass3;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3667,23 +3667,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.ShockMissileClass3 || itemTotal[i] > 0)
 				{
-					text103 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text103 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text104;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text104 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text104 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text103 + "      Shock Missile Class 3" + text104;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "      Shock Missile Class 3" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3691,12 +3691,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A very strong missile that causes area damage\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text103 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text103 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -3709,15 +3709,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 12;
 				itemTotal[i] = PlayerSetup.GuidedShockMissile;
-				string text105;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.GuidedShockMissile;
+					rowPrices[i] = "$" + ItemCosts.GuidedShockMissile;
 					weaponCost[i] = ItemCosts.GuidedShockMissile;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3730,23 +3730,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.GuidedShockMissile || itemTotal[i] > 0)
 				{
-					text105 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text105 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text106;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text106 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text106 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text105 + "   Guided Shock Missile" + text106;
-				array2[i] = "[ff8800]D";
+				rowNames[i] = nameColour + "   Guided Shock Missile" + countSuffix;
+				rowRanks[i] = "[ff8800]D";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3754,12 +3754,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A weak missile with a guidance system that causes area damage\n[ff8800]Rank: D";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text105 + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text105 + "[00ffff]   " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]   " + weaponName.text;
 					}
 				}
 			}
@@ -3772,15 +3772,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 13;
 				itemTotal[i] = PlayerSetup.GuidedShockMissilePrime;
-				string text107;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.GuidedShockMissilePrime;
+					rowPrices[i] = "$" + ItemCosts.GuidedShockMissilePrime;
 					weaponCost[i] = ItemCosts.GuidedShockMissilePrime;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3793,23 +3793,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.GuidedShockMissilePrime || itemTotal[i] > 0)
 				{
-					text107 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text107 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text108;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text108 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text108 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text107 + "      Guided Shock Missile Prime" + text108;
-				array2[i] = "[fff000]C";
+				rowNames[i] = nameColour + "      Guided Shock Missile Prime" + countSuffix;
+				rowRanks[i] = "[fff000]C";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3817,12 +3817,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A missile with a guidance system that causes area damage\n[fff000]Rank: C";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text107 + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text107 + "[00ffff]      " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]      " + weaponName.text;
 					}
 				}
 			}
@@ -3835,15 +3835,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 16;
 				itemTotal[i] = PlayerSetup.HomingShockMissile;
-				string text109;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.HomingShockMissile;
+					rowPrices[i] = "$" + ItemCosts.HomingShockMissile;
 					weaponCost[i] = ItemCosts.HomingShockMissile;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3856,23 +3856,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.HomingShockMissile || itemTotal[i] > 0)
 				{
-					text109 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text109 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text110;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text110 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text110 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text109 + "         Homing Shock Missile" + text110;
-				array2[i] = "[00ff00]B";
+				rowNames[i] = nameColour + "         Homing Shock Missile" + countSuffix;
+				rowRanks[i] = "[00ff00]B";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3880,12 +3880,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A missile with an advanced homing system that causes area damage\n[00ff00]Rank: B";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text109 + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text109 + "[00ffff]         " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]         " + weaponName.text;
 					}
 				}
 			}
@@ -3898,15 +3898,15 @@ public class ProjectileShop : MonoBehaviour
 				i++;
 				missileId[i] = 17;
 				itemTotal[i] = PlayerSetup.HomingShockMissilePrime;
-				string text111;
+				string nameColour;
 				if (itemTotal[i] >= 2)
 				{
-					array3[i] = "[555555]SOLD";
+					rowPrices[i] = "[555555]SOLD";
 					weaponCost[i] = -1;
 				}
 				else
 				{
-					array3[i] = "$" + ItemCosts.HomingShockMissilePrime;
+					rowPrices[i] = "$" + ItemCosts.HomingShockMissilePrime;
 					weaponCost[i] = ItemCosts.HomingShockMissilePrime;
 				}
 				if (PlayerSetup.missileFront == missileId[i] && ButtonActive != 3)
@@ -3919,23 +3919,23 @@ public class ProjectileShop : MonoBehaviour
 				}
 				if (GameStartup.PlayerOneMoney >= ItemCosts.HomingShockMissilePrime || itemTotal[i] > 0)
 				{
-					text111 = "[ffffff]";
+					nameColour = "[ffffff]";
 				}
 				else
 				{
-					text111 = "[555555]";
+					nameColour = "[555555]";
 				}
-				string text112;
+				string countSuffix;
 				if (itemTotal[i] > 0)
 				{
-					text112 = "[ff00ff] x" + itemTotal[i];
+					countSuffix = "[ff00ff] x" + itemTotal[i];
 				}
 				else
 				{
-					text112 = " ";
+					countSuffix = " ";
 				}
-				array[i] = text111 + "            Homing Shock Missile Prime" + text112;
-				array2[i] = "[00ffff]A";
+				rowNames[i] = nameColour + "            Homing Shock Missile Prime" + countSuffix;
+				rowRanks[i] = "[00ffff]A";
 				if ((ButtonActive == 3 && PlayerSetup.missileFront == missileId[i]) || (ButtonActive == 5 && PlayerSetup.missileBack == missileId[i]))
 				{
 					WeaponCursor.bottomAnchor.absolute = -53 - i * 26;
@@ -3943,12 +3943,12 @@ public class ProjectileShop : MonoBehaviour
 					weaponDescription.text = "A strong missile with an advanced homing system that causes area damage\n[00ffff]Rank: A";
 					if (itemTotal[i] > 0)
 					{
-						array[i] = text111 + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text + " [ff00ff]ACTIVE";
 						canEquip = true;
 					}
 					else
 					{
-						array[i] = text111 + "[00ffff]            " + weaponName.text;
+						rowNames[i] = nameColour + "[00ffff]            " + weaponName.text;
 					}
 				}
 			}
@@ -3960,9 +3960,9 @@ public class ProjectileShop : MonoBehaviour
 		// Rows 0 to 20 are written to the 21 labels. Index 21 is filled but never shown.
 		for (int k = 1; k <= 21; k++)
 		{
-			weaponNameLabel[k - 1].text = array[k - 1];
-			weaponRankLabel[k - 1].text = array2[k - 1];
-			weaponCostLabel[k - 1].text = array3[k - 1];
+			weaponNameLabel[k - 1].text = rowNames[k - 1];
+			weaponRankLabel[k - 1].text = rowRanks[k - 1];
+			weaponCostLabel[k - 1].text = rowPrices[k - 1];
 		}
 		// The cursor is one row, 26 units, tall.
 		WeaponCursor.topAnchor.absolute = WeaponCursor.bottomAnchor.absolute + 26;
