@@ -4194,7 +4194,7 @@ public class ProjectileShop : MonoBehaviour
 			if (Input.GetButton("Select") && !selectHit)
 			{
 				selectHit = true;
-				bool flag = true;
+				bool hasSlotPart = true;
 				// Slots other than primary require the ship part, checked with
 				// PlayerSetup.BlasterForward and the similar flags. Without the part, a popup
 				// explains this instead of opening the list.
@@ -4202,28 +4202,28 @@ public class ProjectileShop : MonoBehaviour
 				{
 					if (PlayerSetup.BlasterForward == 0)
 					{
-						flag = false;
+						hasSlotPart = false;
 					}
 				}
 				else if (ButtonActive == 3)
 				{
 					if (PlayerSetup.MissileForward == 0)
 					{
-						flag = false;
+						hasSlotPart = false;
 					}
 				}
 				else if (ButtonActive == 4)
 				{
 					if (PlayerSetup.BlasterRear == 0)
 					{
-						flag = false;
+						hasSlotPart = false;
 					}
 				}
 				else if (ButtonActive == 5 && PlayerSetup.MissileRear == 0)
 				{
-					flag = false;
+					hasSlotPart = false;
 				}
-				if (flag)
+				if (hasSlotPart)
 				{
 					MenuActive = 2;
 					slectSound.Play();
