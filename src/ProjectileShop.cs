@@ -4131,12 +4131,12 @@ public class ProjectileShop : MonoBehaviour
 					curosrSound.Play();
 					ButtonActive = 4;
 				}
-				int selectionMove2 = 0;
-				UpdateList(selectionMove2);
+				int selectionMove = 0;
+				UpdateList(selectionMove);
 				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
-					UpdateList(selectionMove2);
-					selectionMove2++;
+					UpdateList(selectionMove);
+					selectionMove++;
 				}
 			}
 			if (Input.GetAxis("Vertical") > 0.5f && !verticalHit)
@@ -4157,12 +4157,12 @@ public class ProjectileShop : MonoBehaviour
 					curosrSound.Play();
 					ButtonActive = 2;
 				}
-				int selectionMove3 = 0;
-				UpdateList(selectionMove3);
+				int selectionMove = 0;
+				UpdateList(selectionMove);
 				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
-					UpdateList(selectionMove3);
-					selectionMove3++;
+					UpdateList(selectionMove);
+					selectionMove++;
 				}
 			}
 			if (Input.GetAxis("Vertical") < -0.5f && !verticalHit)
@@ -4183,12 +4183,12 @@ public class ProjectileShop : MonoBehaviour
 					curosrSound.Play();
 					ButtonActive = 4;
 				}
-				int selectionMove4 = 0;
-				UpdateList(selectionMove4);
+				int selectionMove = 0;
+				UpdateList(selectionMove);
 				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
-					UpdateList(selectionMove4);
-					selectionMove4++;
+					UpdateList(selectionMove);
+					selectionMove++;
 				}
 			}
 			if (Input.GetButton("Select") && !selectHit)
@@ -4332,12 +4332,12 @@ public class ProjectileShop : MonoBehaviour
 							PlayerSetup.bulletMain = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1];
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove2 = 0;
-							UpdateList(selectionMove2);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove2);
-								selectionMove2++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (weaponCost[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] == -1)
@@ -4382,12 +4382,12 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletMain = 0;
 						MenuActive = 1;
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-						int selectionMove3 = 0;
-						UpdateList(selectionMove3);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove3);
-							selectionMove3++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4403,12 +4403,12 @@ public class ProjectileShop : MonoBehaviour
 						{
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove4 = 0;
-							UpdateList(selectionMove4);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove4);
-								selectionMove4++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (itemTotal[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] > 0)
@@ -4416,12 +4416,12 @@ public class ProjectileShop : MonoBehaviour
 							PlayerSetup.bulletFront = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1];
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove5 = 0;
-							UpdateList(selectionMove5);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove5);
-								selectionMove5++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (weaponCost[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] == -1)
@@ -4465,12 +4465,12 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletFront = 0;
 						MenuActive = 1;
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-						int selectionMove6 = 0;
-						UpdateList(selectionMove6);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove6);
-							selectionMove6++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4486,12 +4486,12 @@ public class ProjectileShop : MonoBehaviour
 						{
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove7 = 0;
-							UpdateList(selectionMove7);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove7);
-								selectionMove7++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (itemTotal[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] > 0)
@@ -4499,12 +4499,12 @@ public class ProjectileShop : MonoBehaviour
 							PlayerSetup.missileFront = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1];
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove8 = 0;
-							UpdateList(selectionMove8);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove8);
-								selectionMove8++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (weaponCost[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] == -1)
@@ -4548,12 +4548,12 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.missileFront = 0;
 						MenuActive = 1;
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-						int selectionMove9 = 0;
-						UpdateList(selectionMove9);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove9);
-							selectionMove9++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4569,12 +4569,12 @@ public class ProjectileShop : MonoBehaviour
 						{
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove10 = 0;
-							UpdateList(selectionMove10);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove10);
-								selectionMove10++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (itemTotal[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] > 0)
@@ -4582,12 +4582,12 @@ public class ProjectileShop : MonoBehaviour
 							PlayerSetup.bulletBack = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1];
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove11 = 0;
-							UpdateList(selectionMove11);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove11);
-								selectionMove11++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (weaponCost[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] == -1)
@@ -4631,12 +4631,12 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletBack = 0;
 						MenuActive = 1;
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-						int selectionMove12 = 0;
-						UpdateList(selectionMove12);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove12);
-							selectionMove12++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4652,12 +4652,12 @@ public class ProjectileShop : MonoBehaviour
 						{
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove13 = 0;
-							UpdateList(selectionMove13);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove13);
-								selectionMove13++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (itemTotal[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] > 0)
@@ -4665,12 +4665,12 @@ public class ProjectileShop : MonoBehaviour
 							PlayerSetup.missileBack = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1];
 							MenuActive = 1;
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-							int selectionMove14 = 0;
-							UpdateList(selectionMove14);
+							int selectionMove = 0;
+							UpdateList(selectionMove);
 							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
-								UpdateList(selectionMove14);
-								selectionMove14++;
+								UpdateList(selectionMove);
+								selectionMove++;
 							}
 						}
 						else if (weaponCost[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1] == -1)
@@ -4714,12 +4714,12 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.missileBack = 0;
 						MenuActive = 1;
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
-						int selectionMove15 = 0;
-						UpdateList(selectionMove15);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove15);
-							selectionMove15++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4740,12 +4740,12 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.missileBack = missileBack;
 				}
 				canEquip = false;
-				int selectionMove16 = 0;
-				UpdateList(selectionMove16);
+				int selectionMove = 0;
+				UpdateList(selectionMove);
 				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
-					UpdateList(selectionMove16);
-					selectionMove16++;
+					UpdateList(selectionMove);
+					selectionMove++;
 				}
 			}
 			// Moving down previews the next row by equipping it at once. It stops at an empty row
@@ -4759,12 +4759,12 @@ public class ProjectileShop : MonoBehaviour
 					{
 						curosrSound.Play();
 						PlayerSetup.bulletMain = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
-						int selectionMove17 = 0;
-						UpdateList(selectionMove17);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove17);
-							selectionMove17++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4774,12 +4774,12 @@ public class ProjectileShop : MonoBehaviour
 					{
 						curosrSound.Play();
 						PlayerSetup.bulletFront = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
-						int selectionMove18 = 0;
-						UpdateList(selectionMove18);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove18);
-							selectionMove18++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4789,12 +4789,12 @@ public class ProjectileShop : MonoBehaviour
 					{
 						curosrSound.Play();
 						PlayerSetup.missileFront = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
-						int selectionMove19 = 0;
-						UpdateList(selectionMove19);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove19);
-							selectionMove19++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4804,12 +4804,12 @@ public class ProjectileShop : MonoBehaviour
 					{
 						curosrSound.Play();
 						PlayerSetup.bulletBack = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
-						int selectionMove20 = 0;
-						UpdateList(selectionMove20);
+						int selectionMove = 0;
+						UpdateList(selectionMove);
 						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
-							UpdateList(selectionMove20);
-							selectionMove20++;
+							UpdateList(selectionMove);
+							selectionMove++;
 						}
 					}
 				}
@@ -4817,12 +4817,12 @@ public class ProjectileShop : MonoBehaviour
 				{
 					curosrSound.Play();
 					PlayerSetup.missileBack = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
-					int selectionMove21 = 0;
-					UpdateList(selectionMove21);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove21);
-						selectionMove21++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 			}
@@ -4835,60 +4835,60 @@ public class ProjectileShop : MonoBehaviour
 				{
 					curosrSound.Play();
 					PlayerSetup.bulletMain = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
-					int selectionMove22 = 0;
-					UpdateList(selectionMove22);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove22);
-						selectionMove22++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 				else if (ButtonActive == 2)
 				{
 					curosrSound.Play();
 					PlayerSetup.bulletFront = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
-					int selectionMove23 = 0;
-					UpdateList(selectionMove23);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove23);
-						selectionMove23++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 				else if (ButtonActive == 3)
 				{
 					curosrSound.Play();
 					PlayerSetup.missileFront = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
-					int selectionMove24 = 0;
-					UpdateList(selectionMove24);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove24);
-						selectionMove24++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 				else if (ButtonActive == 4)
 				{
 					curosrSound.Play();
 					PlayerSetup.bulletBack = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
-					int selectionMove25 = 0;
-					UpdateList(selectionMove25);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove25);
-						selectionMove25++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 				else if (ButtonActive == 5)
 				{
 					curosrSound.Play();
 					PlayerSetup.missileBack = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
-					int selectionMove26 = 0;
-					UpdateList(selectionMove26);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove26);
-						selectionMove26++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 				}
 			}
@@ -5193,12 +5193,12 @@ public class ProjectileShop : MonoBehaviour
 					selectHit = true;
 					slectSound.Play();
 					popUpWindow.PlayReverse();
-					int selectionMove27 = 0;
-					UpdateList(selectionMove27);
+					int selectionMove = 0;
+					UpdateList(selectionMove);
 					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
-						UpdateList(selectionMove27);
-						selectionMove27++;
+						UpdateList(selectionMove);
+						selectionMove++;
 					}
 					money.text = GameStartup.PlayerOneMoney.ToString();
 					WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
