@@ -187,7 +187,7 @@ public class ProjectileShop : MonoBehaviour
 		// Re-render with the list scrolled one row further each pass until the cursor row index is
 		// 16 or less, so the equipped item stays in view. Row index is -(bottom + 53) / 26; for
 		// example, bottom -535 gives row 18.5, which is more than 16, so the list scrolls again.
-		while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+		while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 		{
 			UpdateList(selectionMove);
 			selectionMove++;
@@ -4017,7 +4017,7 @@ public class ProjectileShop : MonoBehaviour
 		{
 			int selectionMove = 0;
 			UpdateList(selectionMove);
-			while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+			while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 			{
 				UpdateList(selectionMove);
 				selectionMove++;
@@ -4105,7 +4105,7 @@ public class ProjectileShop : MonoBehaviour
 				}
 				int selectionMove = 0;
 				UpdateList(selectionMove);
-				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+				while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
 					UpdateList(selectionMove);
 					selectionMove++;
@@ -4133,7 +4133,7 @@ public class ProjectileShop : MonoBehaviour
 				}
 				int selectionMove = 0;
 				UpdateList(selectionMove);
-				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+				while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
 					UpdateList(selectionMove);
 					selectionMove++;
@@ -4159,7 +4159,7 @@ public class ProjectileShop : MonoBehaviour
 				}
 				int selectionMove = 0;
 				UpdateList(selectionMove);
-				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+				while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
 					UpdateList(selectionMove);
 					selectionMove++;
@@ -4185,7 +4185,7 @@ public class ProjectileShop : MonoBehaviour
 				}
 				int selectionMove = 0;
 				UpdateList(selectionMove);
-				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+				while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
 					UpdateList(selectionMove);
 					selectionMove++;
@@ -4321,7 +4321,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4334,7 +4334,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4384,7 +4384,7 @@ public class ProjectileShop : MonoBehaviour
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4405,7 +4405,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4418,7 +4418,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4467,7 +4467,7 @@ public class ProjectileShop : MonoBehaviour
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4488,7 +4488,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4501,7 +4501,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4550,7 +4550,7 @@ public class ProjectileShop : MonoBehaviour
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4571,7 +4571,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4584,7 +4584,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4633,7 +4633,7 @@ public class ProjectileShop : MonoBehaviour
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4654,7 +4654,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4667,7 +4667,7 @@ public class ProjectileShop : MonoBehaviour
 							WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 							int selectionMove = 0;
 							UpdateList(selectionMove);
-							while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+							while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 							{
 								UpdateList(selectionMove);
 								selectionMove++;
@@ -4716,7 +4716,7 @@ public class ProjectileShop : MonoBehaviour
 						WeaponCursor.color = new Color(1f, 1f, 1f, 0f);
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4742,7 +4742,7 @@ public class ProjectileShop : MonoBehaviour
 				canEquip = false;
 				int selectionMove = 0;
 				UpdateList(selectionMove);
-				while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+				while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 				{
 					UpdateList(selectionMove);
 					selectionMove++;
@@ -4761,7 +4761,7 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletMain = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4776,7 +4776,7 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletFront = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4791,7 +4791,7 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.missileFront = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4806,7 +4806,7 @@ public class ProjectileShop : MonoBehaviour
 						PlayerSetup.bulletBack = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
 						int selectionMove = 0;
 						UpdateList(selectionMove);
-						while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+						while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 						{
 							UpdateList(selectionMove);
 							selectionMove++;
@@ -4819,7 +4819,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.missileBack = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 + 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -4837,7 +4837,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.bulletMain = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -4849,7 +4849,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.bulletFront = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -4861,7 +4861,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.missileFront = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -4873,7 +4873,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.bulletBack = bulletId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -4885,7 +4885,7 @@ public class ProjectileShop : MonoBehaviour
 					PlayerSetup.missileBack = missileId[(WeaponCursor.bottomAnchor.absolute + 53) / 26 * -1 - 1];
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
@@ -5195,7 +5195,7 @@ public class ProjectileShop : MonoBehaviour
 					popUpWindow.PlayReverse();
 					int selectionMove = 0;
 					UpdateList(selectionMove);
-					while ((float)(WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
+					while ((WeaponCursor.bottomAnchor.absolute + 53) / 26f * -1f > 16f)
 					{
 						UpdateList(selectionMove);
 						selectionMove++;
