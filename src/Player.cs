@@ -181,35 +181,35 @@ public class Player : MonoBehaviour
         myRigidbody = rigidbody;
         /*The lower the LOD bias, the less often steam and damage smoke
         are spawned, to save frame time on lower quality settings. */
-        float rate = 0.17f;
+        float steamRate = 0.17f;
         if (QualitySettings.lodBias < 0.25f) {
-            rate = 0.6f;
+            steamRate = 0.6f;
         } else if (QualitySettings.lodBias < 0.5f) {
-            rate = 0.47f;
+            steamRate = 0.47f;
         } else if (QualitySettings.lodBias < 0.75f) {
-            rate = 0.35f;
+            steamRate = 0.35f;
         } else if (QualitySettings.lodBias < 1f) {
-            rate = 0.2f;
+            steamRate = 0.2f;
         }
         // Steam checks gun heat on every call, so this rate only sets how often a burst can
         // appear. At the highest LOD bias that is every 0.17 s.
-        InvokeRepeating("Steam", 0f, rate);
+        InvokeRepeating("Steam", 0f, steamRate);
         // TrickleFire is fixed at 0.1 s, so trickleShoot turns on for one 0.1 s slice out of every
         // second, whatever the quality level is.
         InvokeRepeating("TrickleFire", 0f, 0.1f);
-        float rateB = 0.04f;
+        float smokeRate = 0.04f;
         if (QualitySettings.lodBias < 0.25f) {
-            rateB = 0.26f;
+            smokeRate = 0.26f;
         } else if (QualitySettings.lodBias < 0.5f) {
-            rateB = 0.18f;
+            smokeRate = 0.18f;
         } else if (QualitySettings.lodBias < 0.75f) {
-            rateB = 0.1f;
+            smokeRate = 0.1f;
         } else if (QualitySettings.lodBias < 1f) {
-            rateB = 0.06f;
+            smokeRate = 0.06f;
         }
         // The Smoke interval runs from 0.04 s at full LOD bias to 0.26 s below 0.25. Smoke also
         // skips calls on its own counter, so the real spacing is longer than this.
-        InvokeRepeating("Smoke", 0f, rateB);
+        InvokeRepeating("Smoke", 0f, smokeRate);
     }
     bool trickleShoot;
     int trickleCounter;
@@ -336,7 +336,6 @@ public class Player : MonoBehaviour
     }
     void Update()
     {
-        bool vf = true;
         // Pressing Start while unpaused and vulnerable kills the ship, but only once it has moved
         // past x = 2.
         if (Input.GetButton("Start") & Time.timeScale == 1f & vunerable) {
@@ -852,7 +851,7 @@ public class Player : MonoBehaviour
                 prjEffct = projectileEffectiveness;
             }
         //boost stop effect(sound)
-        } else if ((!Input.GetButton("Boost") | !canBoost) && MainPosition.boosting == vf &
+        } else if ((!Input.GetButton("Boost") | !canBoost) && MainPosition.boosting == true &
                                     Time.timeScale == 1f) {
             if (!boostStopAudio.isPlaying) {
                 boostStopAudio.Play();
