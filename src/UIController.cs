@@ -22,7 +22,7 @@ public class UIController : MonoBehaviour
 	public GameObject TalkWindow;
 	private UISprite WeaponCoolSprite;
 	private UISprite WeaponHotSprite;
-	private UISprite HeathBarSprite;
+	private UISprite HealthBarSprite;
 	private UISprite BoostBarSprite;
 	private UISprite BoostBarDisableSprite;
 	private UISprite WeaponSetSprite;
@@ -43,7 +43,7 @@ public class UIController : MonoBehaviour
 
 	private int ContinueOptionSelected = 2;
 
-	private float RightAnchorProgess = -559.0f;
+	private float RightAnchorProgress = -559.0f;
 
 	private float BoostBarAlpha = 1;
 	private float BoostBarDisableAlpha = 0;
@@ -257,7 +257,7 @@ public class UIController : MonoBehaviour
 
 		WeaponCoolSprite = WeaponCool.GetComponent<UISprite> ();
 		WeaponHotSprite = WeaponHot.GetComponent<UISprite> ();
-		HeathBarSprite = HealthBar.GetComponent<UISprite> ();
+		HealthBarSprite = HealthBar.GetComponent<UISprite> ();
 		BoostBarSprite = BoostBar.GetComponent<UISprite> ();
 		BoostBarDisableSprite = BoostBarDisable.GetComponent<UISprite> ();
 		ScoreMultiSprite = ScoreMultiBar.GetComponent<UISprite> ();
@@ -437,12 +437,12 @@ public class UIController : MonoBehaviour
 					// Counts the samples in each run by how many ';' characters removing them
 					// drops. The new run replaces the stored one only when it has fewer samples,
 					// which means it finished in fewer ticks.
-					string oldStringNoCommas = PlayerSetup.GhostRun [Map.LocationSelected, Map.LevelSelected].Replace (";", "");
-					string newStringNoCommas = StatKeeper.ghostrecording.Replace (";", "");
+					string oldStringNoSemicolons = PlayerSetup.GhostRun [Map.LocationSelected, Map.LevelSelected].Replace (";", "");
+					string newStringNoSemicolons = StatKeeper.ghostrecording.Replace (";", "");
 					if ((PlayerSetup.GhostRun [Map.LocationSelected, Map.LevelSelected].Length -
-					    oldStringNoCommas.Length) >
+					    oldStringNoSemicolons.Length) >
 					    (StatKeeper.ghostrecording.Length -
-					    newStringNoCommas.Length)) {
+					    newStringNoSemicolons.Length)) {
 						PlayerSetup.GhostRun [Map.LocationSelected, Map.LevelSelected] = StatKeeper.ghostrecording;
 					}
 				}
@@ -806,15 +806,15 @@ public class UIController : MonoBehaviour
 		// Behind the start line the bar snaps back to empty. After death it stops following the
 		// ship.
 		if (playerShipTransform.position.x < 0f) {
-			RightAnchorProgess = -559.0f;
+			RightAnchorProgress = -559.0f;
 		} else if (myPlayer.hitpoints > 0f) {
 			// Maps progress to the bar's right anchor. Position divided by the finish x, times
 			// 100, gives a percent, and 0..100% maps to -559..-96 pixels. The bar moves 10% of the
 			// gap each frame, so at half way its target is about -328.
-			RightAnchorProgess += (Mathf.RoundToInt (playerShipTransform.position.x * (100.0f / FinishLineXpos) * 4.63f - 559f) - RightAnchorProgess) * 0.1f;
+			RightAnchorProgress += (Mathf.RoundToInt (playerShipTransform.position.x * (100.0f / FinishLineXpos) * 4.63f - 559f) - RightAnchorProgress) * 0.1f;
 		}
 
-		Progress.rightAnchor.absolute = Mathf.RoundToInt (RightAnchorProgess);
+		Progress.rightAnchor.absolute = Mathf.RoundToInt (RightAnchorProgress);
 
 		// The bar is hidden once the finish is passed alive or a boss bar is showing, and returns
 		// only when the main position is back before x 1.
@@ -872,12 +872,12 @@ public class UIController : MonoBehaviour
 		// Boost 0..100 maps to a right anchor of -431..-3 pixels, eased 10% per frame. For
 		// example, boost 50 targets -217.
 		boostRightFloat += ((-431 + (Player.boost * 4.28f)) - boostRightFloat) * 0.1f;
-		int roundIt = Mathf.RoundToInt (boostRightFloat);
+		int boostAnchor = Mathf.RoundToInt (boostRightFloat);
 		// The anchor is capped at -3 so a full bar never reaches past the frame.
-		if (roundIt > -3) {
-			roundIt = -3;
+		if (boostAnchor > -3) {
+			boostAnchor = -3;
 		}
-		BoostBarSprite.rightAnchor.absolute = roundIt;
+		BoostBarSprite.rightAnchor.absolute = boostAnchor;
 
 		// While boost is locked, the normal bar fades to 0.4 and the disabled overlay fades in to
 		// 0.4, tracking the same width.
@@ -891,11 +891,11 @@ public class UIController : MonoBehaviour
 				BoostBarDisableAlpha += Time.deltaTime;
 				BoostBarDisableSprite.color = new Color (1, 1, 1, BoostBarDisableAlpha);
 			}
-			int roundIts = Mathf.RoundToInt (boostRightFloat);
-			if (roundIts > -3) {
-				roundIts = -3;
+			int boostDisableAnchor = Mathf.RoundToInt (boostRightFloat);
+			if (boostDisableAnchor > -3) {
+				boostDisableAnchor = -3;
 			}
-			BoostBarDisableSprite.rightAnchor.absolute = roundIts;
+			BoostBarDisableSprite.rightAnchor.absolute = boostDisableAnchor;
 		} else if (BoostBarAlpha >= 1f & BoostBarDisableAlpha <= 0) {
 			BoostBarAlpha = 1;
 			BoostBarDisableAlpha = 0;
@@ -909,11 +909,11 @@ public class UIController : MonoBehaviour
 				BoostBarDisableAlpha -= Time.deltaTime;
 				BoostBarDisableSprite.color = new Color (1, 1, 1, BoostBarDisableAlpha);
 			}
-			int roundIts = Mathf.RoundToInt (boostRightFloat);
-			if (roundIts > -3) {
-				roundIts = -3;
+			int boostDisableAnchor = Mathf.RoundToInt (boostRightFloat);
+			if (boostDisableAnchor > -3) {
+				boostDisableAnchor = -3;
 			}
-			BoostBarDisableSprite.rightAnchor.absolute = roundIts;
+			BoostBarDisableSprite.rightAnchor.absolute = boostDisableAnchor;
 		}
 
 		// Below 1 boost, both bars also fade in proportion to what is left.
@@ -927,30 +927,30 @@ public class UIController : MonoBehaviour
 
 		// Multiplier 6 or more gives a left anchor of 0, and each step lower adds 33, so
 		// multiplier 1 gives 165. The result is clamped to 0..165.
-		int score2Mad = (int)((GameStartup.scoreMultiplier - 6) * 33 * -1);
-		if (score2Mad < 0) {
-			score2Mad = 0;
+		int multiplierAnchor = (int)((GameStartup.scoreMultiplier - 6) * 33 * -1);
+		if (multiplierAnchor < 0) {
+			multiplierAnchor = 0;
 		}
-		if (score2Mad > 165) {
-			score2Mad = 165;
+		if (multiplierAnchor > 165) {
+			multiplierAnchor = 165;
 		}
 
-		ScoreMultiSprite.leftAnchor.absolute = score2Mad;
+		ScoreMultiSprite.leftAnchor.absolute = multiplierAnchor;
 
 		if (myPlayer.hitpoints <= 1f) {
-			HeathBarSprite.color = new Color (1, 1, 1, myPlayer.hitpoints);
+			HealthBarSprite.color = new Color (1, 1, 1, myPlayer.hitpoints);
 		} else {
-			HeathBarSprite.color = new Color (1, 1, 1, 1);
+			HealthBarSprite.color = new Color (1, 1, 1, 1);
 		}
 
 		// Health uses the same mapping as boost. For example, 100 hitpoints targets -3 and 0
 		// hitpoints targets -431.
 		healthRightFloat += (-431 + (myPlayer.hitpoints * 4.28f) - healthRightFloat) * 0.1f;
-		int roundItsHealth = Mathf.RoundToInt (healthRightFloat);
-		if (roundItsHealth > -3) {
-			roundItsHealth = -3;
+		int healthAnchor = Mathf.RoundToInt (healthRightFloat);
+		if (healthAnchor > -3) {
+			healthAnchor = -3;
 		}
-		HeathBarSprite.rightAnchor.absolute = roundItsHealth;
+		HealthBarSprite.rightAnchor.absolute = healthAnchor;
 		ScoreLabel.text = GameStartup.score.ToString ();
 		MoneyLabel.text = "$" + GameStartup.PlayerOneMoney.ToString ();
 		// Everything below runs only once a rating has produced end text.
