@@ -203,9 +203,9 @@ public class PlayerProjectile : MonoBehaviour
 				// 1)^3 - 1), so there is no loss at age 0. For example, damage 10, prjEffct 1,
 				// loss 1 and age 1 give 10 - 8 + 1 = 3. A result of 0 or less becomes 0.5.
 				float reduce = Mathf.Abs (LocalTime)+1;
-				float damageDecrease = damage*Player.prjEffct - reduce * reduce * reduce * LostDamagePerSecond + LostDamagePerSecond;
-				if(damageDecrease>0)
-				collider.gameObject.SendMessage("TakeDamage", damageDecrease, SendMessageOptions.DontRequireReceiver);
+				float reducedDamage = damage*Player.prjEffct - reduce * reduce * reduce * LostDamagePerSecond + LostDamagePerSecond;
+				if(reducedDamage>0)
+				collider.gameObject.SendMessage("TakeDamage", reducedDamage, SendMessageOptions.DontRequireReceiver);
 				else
 				collider.gameObject.SendMessage("TakeDamage", 0.5f, SendMessageOptions.DontRequireReceiver);
 			}
