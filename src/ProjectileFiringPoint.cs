@@ -148,39 +148,39 @@ public class ProjectileFiringPoint : MonoBehaviour {
 								// A. With two guns, both fire on every shot.
 								if ((GunMissileFront == 1 & missilesFiredFront % 2 == 0) | GunMissileFront == 2) {
 										missileGoA = PathologicalGames.PoolManager.Pools["Missile" + PlayerSetup.missileFront].Spawn(missiles[PlayerSetup.missileFront].transform, firePosition - myTransform.forward * 0.5f + myTransform.up * -0.1f, Quaternion.Euler(45, 90, 0));
-										PlayerProjectile PP = missileGoA.GetComponent<PlayerProjectile>();
-										missileShootWaitTimeFront = PP.shootCooldown;
+										PlayerProjectile projectile = missileGoA.GetComponent<PlayerProjectile>();
+										missileShootWaitTimeFront = projectile.shootCooldown;
 										
 										// Pooled objects come back with the motion they had when
 										// they were despawned, so velocity and spin are cleared
 										// before the new aim is set.
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
 										// The two barrels point 45 and 315 degrees, mirrored
 										// around 0. The spread value pulls both toward the centre
 										// line, so a spread of 10 gives 35 and 325.
-										PP.startingRotationX = 45 - PP.spreadFocusFront;
-										PP.myRigidbody.rotation = Quaternion.Euler(PP.startingRotationX, 90, 0);
+										projectile.startingRotationX = 45 - projectile.spreadFocusFront;
+										projectile.myRigidbody.rotation = Quaternion.Euler(projectile.startingRotationX, 90, 0);
 										
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 								if ((GunMissileFront == 1 & missilesFiredFront % 2 == 1) | GunMissileFront == 2) {
 										missileGoB = PathologicalGames.PoolManager.Pools["Missile" + PlayerSetup.missileFront].Spawn(missiles[PlayerSetup.missileFront].transform, firePosition - myTransform.forward * 0.5f + myTransform.up * 0.1f, Quaternion.Euler(315, 90, 0));
-										PlayerProjectile PP = missileGoB.GetComponent<PlayerProjectile>();
-										missileShootWaitTimeFront = PP.shootCooldown;
+										PlayerProjectile projectile = missileGoB.GetComponent<PlayerProjectile>();
+										missileShootWaitTimeFront = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 315 + PP.spreadFocusFront;
-										PP.myRigidbody.rotation = Quaternion.Euler(PP.startingRotationX, 90, 0);
-										if ((PP.isHoming)) {
+										projectile.startingRotationX = 315 + projectile.spreadFocusFront;
+										projectile.myRigidbody.rotation = Quaternion.Euler(projectile.startingRotationX, 90, 0);
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 						}
@@ -194,38 +194,38 @@ public class ProjectileFiringPoint : MonoBehaviour {
 								// becomes 225, and 315 becomes 135.
 								if ((GunMissileBack == 1 & missilesFiredBack % 2 == 0) | GunMissileBack == 2) {
 										missileGoC = PathologicalGames.PoolManager.Pools["Missile" + PlayerSetup.missileBack].Spawn(missiles[PlayerSetup.missileBack].transform, firePosition - myTransform.forward * 0.5f + myTransform.up * 0.1f, Quaternion.Euler(225, 90, 0));
-										PlayerProjectile PP = missileGoC.GetComponent<PlayerProjectile>();
-										missileShootWaitTimeBack = PP.shootCooldown;
+										PlayerProjectile projectile = missileGoC.GetComponent<PlayerProjectile>();
+										missileShootWaitTimeBack = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 225 - PP.spreadFocusBack;
-										PP.myRigidbody.rotation = Quaternion.Euler(PP.startingRotationX, 90, 0);
+										projectile.startingRotationX = 225 - projectile.spreadFocusBack;
+										projectile.myRigidbody.rotation = Quaternion.Euler(projectile.startingRotationX, 90, 0);
 								
-										PP.rearShot = true;
+										projectile.rearShot = true;
 										
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 								if ((GunMissileBack == 1 & missilesFiredBack % 2 == 1) | GunMissileBack == 2) {
 										missileGoD = PathologicalGames.PoolManager.Pools["Missile" + PlayerSetup.missileBack].Spawn(missiles[PlayerSetup.missileBack].transform, firePosition - myTransform.forward * 0.5f + myTransform.up * -0.1f, Quaternion.Euler(135, 90, 0));
-										PlayerProjectile PP = missileGoD.GetComponent<PlayerProjectile>();
-										missileShootWaitTimeBack = PP.shootCooldown;
+										PlayerProjectile projectile = missileGoD.GetComponent<PlayerProjectile>();
+										missileShootWaitTimeBack = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 135 + PP.spreadFocusBack;
-										PP.myRigidbody.rotation = Quaternion.Euler(PP.startingRotationX, 90, 0);
+										projectile.startingRotationX = 135 + projectile.spreadFocusBack;
+										projectile.myRigidbody.rotation = Quaternion.Euler(projectile.startingRotationX, 90, 0);
 										
-										PP.rearShot = true;
+										projectile.rearShot = true;
 										
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 						}
@@ -247,35 +247,35 @@ public class ProjectileFiringPoint : MonoBehaviour {
 								bulletsFiredMain += 1;
 								bulletShootTimerMain = 0;
 								bulletGoA = PathologicalGames.PoolManager.Pools["Bullet" + PlayerSetup.bulletMain].Spawn(bullets[PlayerSetup.bulletMain].transform, firePosition + myTransform.forward * 0.3f, Quaternion.Euler (0, 90, 0));
-								PlayerProjectile PP = bulletGoA.GetComponent<PlayerProjectile>();
+								PlayerProjectile projectile = bulletGoA.GetComponent<PlayerProjectile>();
 								// The sound on a pooled bullet is switched off when it is spawned
 								// from here.
-								AudioSource AS = bulletGoA.GetComponent<AudioSource>();
-								if (AS != null) {
-										AS.enabled = false;
+								AudioSource shotAudio = bulletGoA.GetComponent<AudioSource>();
+								if (shotAudio != null) {
+										shotAudio.enabled = false;
 								}
-								bulletShootWaitTimeMain = PP.shootCooldown;
+								bulletShootWaitTimeMain = projectile.shootCooldown;
 								
-								PP.myRigidbody.velocity = new Vector3(0,0,0);
-								PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+								projectile.myRigidbody.velocity = new Vector3(0,0,0);
+								projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 								
-								PP.myRigidbody.rotation = Quaternion.Euler(0, 90, 0);
+								projectile.myRigidbody.rotation = Quaternion.Euler(0, 90, 0);
 								
 								// The main gun flips the sign on every shot, so shots that follow
 								// each other weave to opposite sides. LocalTime starts at the same
 								// point in that direction.
 								if (bulletsFiredMain % 2 == 0) {
-										PP.timeDirectionForSine = 1;
+										projectile.timeDirectionForSine = 1;
 								}
 								else {
-										PP.timeDirectionForSine = -1;
+										projectile.timeDirectionForSine = -1;
 								}
 								
-								PP.LocalTime = PP.LocalTimeStart * PP.timeDirectionForSine;
+								projectile.LocalTime = projectile.LocalTimeStart * projectile.timeDirectionForSine;
 								
-								if (PP.isHoming) {
+								if (projectile.isHoming) {
 										FindTarget();
-										PP.ClosestTarget = ClosestTarget;
+										projectile.ClosestTarget = ClosestTarget;
 								}
 						}
 						
@@ -287,51 +287,51 @@ public class ProjectileFiringPoint : MonoBehaviour {
 								// built on its own counter for the forward bullets.
 								if ((GunBulletFront == 1 & bulletsFiredFront % 2  == 0) | GunBulletFront == 2) {
 										bulletGoB = PathologicalGames.PoolManager.Pools["Bullet" + PlayerSetup.bulletFront].Spawn(bullets[PlayerSetup.bulletFront].transform, firePosition - myTransform.forward * 0.4f + myTransform.up * -0.3f, Quaternion.Euler (45, 90, 0));
-										PlayerProjectile PP = bulletGoB.GetComponent<PlayerProjectile>();
-										AudioSource AS = bulletGoB.GetComponent<AudioSource>();
-										if (AS != null) {
-												AS.enabled = false;
+										PlayerProjectile projectile = bulletGoB.GetComponent<PlayerProjectile>();
+										AudioSource shotAudio = bulletGoB.GetComponent<AudioSource>();
+										if (shotAudio != null) {
+												shotAudio.enabled = false;
 										}
-										bulletShootWaitTimeFront = PP.shootCooldown;
+										bulletShootWaitTimeFront = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 45 - PP.spreadFocusFront;
-										PP.myRigidbody.rotation = Quaternion.Euler(PP.startingRotationX, 90, 0);
+										projectile.startingRotationX = 45 - projectile.spreadFocusFront;
+										projectile.myRigidbody.rotation = Quaternion.Euler(projectile.startingRotationX, 90, 0);
 								
 										// The upper and lower barrels use opposite sine directions
 										// and start at time 0, so a pair of shots moves as a
 										// mirror image.
-										PP.timeDirectionForSine = 1;
-										PP.LocalTime = 0;
+										projectile.timeDirectionForSine = 1;
+										projectile.LocalTime = 0;
 									
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 								if ((GunBulletFront == 1 & bulletsFiredFront % 2 == 1) | GunBulletFront == 2) {
 										bulletGoC = PathologicalGames.PoolManager.Pools["Bullet" + PlayerSetup.bulletFront].Spawn(bullets[PlayerSetup.bulletFront].transform, firePosition - myTransform.forward * 0.4f + myTransform.up * 0.3f, Quaternion.Euler (315, 90, 0));
-										PlayerProjectile PP = bulletGoC.GetComponent<PlayerProjectile>();
-										AudioSource AS = bulletGoC.GetComponent<AudioSource>();
-										if (AS != null) {
-												AS.enabled = false;
+										PlayerProjectile projectile = bulletGoC.GetComponent<PlayerProjectile>();
+										AudioSource shotAudio = bulletGoC.GetComponent<AudioSource>();
+										if (shotAudio != null) {
+												shotAudio.enabled = false;
 										}
-										bulletShootWaitTimeFront = PP.shootCooldown;
+										bulletShootWaitTimeFront = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 315 + PP.spreadFocusFront;
-										PP.myRigidbody.rotation = Quaternion.Euler(315 + PP.spreadFocusFront, 90, 0);
+										projectile.startingRotationX = 315 + projectile.spreadFocusFront;
+										projectile.myRigidbody.rotation = Quaternion.Euler(315 + projectile.spreadFocusFront, 90, 0);
 									
-										PP.timeDirectionForSine = -1;
-										PP.LocalTime = 0;
+										projectile.timeDirectionForSine = -1;
+										projectile.LocalTime = 0;
 										
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 						}
@@ -342,52 +342,52 @@ public class ProjectileFiringPoint : MonoBehaviour {
 								bulletShootTimerBack = 0;
 								if ((GunBulletBack == 1 & bulletsFiredBack % 2 == 0) | GunBulletBack == 2) {
 										bulletGoD = PathologicalGames.PoolManager.Pools["Bullet" + PlayerSetup.bulletBack].Spawn(bullets[PlayerSetup.bulletBack].transform, firePosition - myTransform.forward * 0.95f + myTransform.up * 0.3f, Quaternion.Euler (225, 90, 0));
-										PlayerProjectile PP = bulletGoD.GetComponent<PlayerProjectile>();
-										AudioSource AS = bulletGoD.GetComponent<AudioSource>();
-										if (AS != null) {
-												AS.enabled = false;
+										PlayerProjectile projectile = bulletGoD.GetComponent<PlayerProjectile>();
+										AudioSource shotAudio = bulletGoD.GetComponent<AudioSource>();
+										if (shotAudio != null) {
+												shotAudio.enabled = false;
 										}
-										bulletShootWaitTimeBack = PP.shootCooldown;
+										bulletShootWaitTimeBack = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 225 - PP.spreadFocusBack;
-										PP.myRigidbody.rotation = Quaternion.Euler(225 - PP.spreadFocusBack, 90, 0);
+										projectile.startingRotationX = 225 - projectile.spreadFocusBack;
+										projectile.myRigidbody.rotation = Quaternion.Euler(225 - projectile.spreadFocusBack, 90, 0);
 										
-										PP.timeDirectionForSine = 1;
-										PP.LocalTime = 0;
+										projectile.timeDirectionForSine = 1;
+										projectile.LocalTime = 0;
 								
-										PP.rearShot = true;
+										projectile.rearShot = true;
 								
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 								if ((GunBulletBack == 1 & bulletsFiredBack % 2 == 1) | GunBulletBack == 2) {
 										bulletGoE = PathologicalGames.PoolManager.Pools["Bullet" + PlayerSetup.bulletBack].Spawn(bullets[PlayerSetup.bulletBack].transform, firePosition - myTransform.forward * 0.95f + myTransform.up * -0.3f, Quaternion.Euler(135, 90, 0));
-										PlayerProjectile PP = bulletGoE.GetComponent<PlayerProjectile>();
-										AudioSource AS = bulletGoE.GetComponent<AudioSource>();
-										if (AS != null) {
-												AS.enabled = false;
+										PlayerProjectile projectile = bulletGoE.GetComponent<PlayerProjectile>();
+										AudioSource shotAudio = bulletGoE.GetComponent<AudioSource>();
+										if (shotAudio != null) {
+												shotAudio.enabled = false;
 										}
-										bulletShootWaitTimeBack = PP.shootCooldown;
+										bulletShootWaitTimeBack = projectile.shootCooldown;
 										
-										PP.myRigidbody.velocity = new Vector3(0,0,0);
-										PP.myRigidbody.angularVelocity = new Vector3(0,0,0);
+										projectile.myRigidbody.velocity = new Vector3(0,0,0);
+										projectile.myRigidbody.angularVelocity = new Vector3(0,0,0);
 										
-										PP.startingRotationX = 135 + PP.spreadFocusBack;
-										PP.myRigidbody.rotation = Quaternion.Euler(135 + PP.spreadFocusBack, 90, 0);
+										projectile.startingRotationX = 135 + projectile.spreadFocusBack;
+										projectile.myRigidbody.rotation = Quaternion.Euler(135 + projectile.spreadFocusBack, 90, 0);
 										
-										PP.timeDirectionForSine = -1;
-										PP.LocalTime = 0;
+										projectile.timeDirectionForSine = -1;
+										projectile.LocalTime = 0;
 									
-										PP.rearShot = true;
+										projectile.rearShot = true;
 									
-										if ((PP.isHoming)) {
+										if ((projectile.isHoming)) {
 												FindTarget();
-												PP.ClosestTarget = ClosestTarget;
+												projectile.ClosestTarget = ClosestTarget;
 										}
 								}
 						}
