@@ -73,12 +73,12 @@ public class GhostShip : MonoBehaviour
 		if (!noConnection && playIt && frameCounter % 2 == 0)
 		{
 			// Stored values are tenths of a unit, so an entry of 25 targets x 2.5.
-			float xForce = xPos[frameCounter/2] * .1f;
-			float yForce = yPos[frameCounter/2] * .1f;
+			float xTarget = xPos[frameCounter/2] * .1f;
+			float yTarget = yPos[frameCounter/2] * .1f;
 
 			// The force grows with distance from the target, like a spring: target 2.5 with the
 			// ghost at 2.0 pushes 50 along x.
-			myRigidbody.AddForce(new Vector3((xForce - myRigidbody.position.x) * 100, (yForce - myRigidbody.position.y) * 100, 0));
+			myRigidbody.AddForce(new Vector3((xTarget - myRigidbody.position.x) * 100, (yTarget - myRigidbody.position.y) * 100, 0));
 			
 			// The change to the next stored y picks the tilt; the entries are integers, so any
 			// nonzero change passes the 0.01 threshold.
