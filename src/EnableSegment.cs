@@ -42,7 +42,7 @@ public class EnableSegment : MonoBehaviour {
 		InvokeRepeating("CheckActive",checkActiveDelay,checkRate);
 	}
 	
-	IEnumerator DelayedStart(){
+	IEnumerator DelayedDeactivate(){
 		// Deactivation happens after this short wait, and it also resets isActive and
 		// activateOrder, so a segment that has already activated can be armed again by
 		// LevelSegments.EnableChildren.
@@ -59,7 +59,7 @@ public class EnableSegment : MonoBehaviour {
 	}
 	
 	public void DeactivateChildren(){
-		StartCoroutine(DelayedStart());
+		StartCoroutine(DelayedDeactivate());
 	}
 	
 	void CheckActive(){
