@@ -2,7 +2,8 @@
  * Drives the scrolling anchor rightward, pushing its rigidbody each physics step with a force
  * equal to speed. Speed and the transform are static so other scripts can read them. Speed eases
  * toward defaultSpeed normally, defaultSpeed+2.5 while Boost is held and player.canBoost, or
- * speeda when boosting is set. On death speed falls 0.1 per step, and Update clamps it at zero.
+ * boostTargetSpeed when boosting is set. On death speed falls 0.1 per step, and Update clamps it
+ * at zero.
  */
 using UnityEngine;
 
@@ -23,7 +24,7 @@ public class MainPosition : MonoBehaviour
 	public bool PlayerDead;
 	
 	private Player player;
-	private float speeda;
+	private float boostTargetSpeed;
 	private ParticleSystem[] ParticleSystems;
 	
 	public float defaultSpeed = 1.2f;
@@ -33,7 +34,7 @@ public class MainPosition : MonoBehaviour
 	private bool ResetPsys = true;
 	
 	private Transform playerTransform;
-	private float speedAdustment = 1f;
+	private float speedAdjustment = 1f;
 	
 	void Start ()
 	{
@@ -54,9 +55,9 @@ public class MainPosition : MonoBehaviour
 		// after they are assigned.
 		Initialize();
 		
-		GameObject myPlayer = GameObject.FindGameObjectWithTag("Player");
-		player = myPlayer.GetComponent<Player>();
-		playerTransform = myPlayer.transform;
+		GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
+		player = playerObject.GetComponent<Player>();
+		playerTransform = playerObject.transform;
 	}
 	
 	public void Initialize()
@@ -98,7 +99,7 @@ public class MainPosition : MonoBehaviour
 			{
 				// Closes 3.6% of the gap each step (0.03 × 1.2): from 1.2 toward 9.2 speed gains
 				// 0.288.
-				speed = speed + ((speeda * speedAdustment) - speed) * acceleration * 1.2f;
+				speed = speed + ((boostTargetSpeed * speedAdjustment) - speed) * acceleration * 1.2f;
 			}
 			else
 			{
@@ -107,7 +108,7 @@ public class MainPosition : MonoBehaviour
 				{
 					if (Input.GetButton("Boost") && player.canBoost)
 					{
-						speed = speed + (((defaultSpeed + 2.5f) * speedAdustment) - speed) * acceleration * 1.2f;
+						speed = speed + (((defaultSpeed + 2.5f) * speedAdjustment) - speed) * acceleration * 1.2f;
 					}
 					else
 					{
@@ -138,10 +139,10 @@ public class MainPosition : MonoBehaviour
 		{
 			// The boost targets are scaled down by 0.02 per unit the player is ahead of or behind
 			// the anchor: 5 ahead gives 1.1, folded to 0.9, the same as 5 behind.
-			speedAdustment = ((playerTransform.position.x - myTransform.position.x) * .02f) + 1;
-			if( speedAdustment > 1)
+			speedAdjustment = ((playerTransform.position.x - myTransform.position.x) * .02f) + 1;
+			if( speedAdjustment > 1)
 			{
-				speedAdustment = 1 - (speedAdustment - 1);
+				speedAdjustment = 1 - (speedAdjustment - 1);
 			}
 		}
 		
@@ -180,11 +181,11 @@ public class MainPosition : MonoBehaviour
 			{
 				if (Input.GetButton("Boost"))
 				{
-					speeda = defaultSpeed + 8f;
+					boostTargetSpeed = defaultSpeed + 8f;
 				}
 				else
 				{
-					speeda = defaultSpeed;
+					boostTargetSpeed = defaultSpeed;
 				}
 			}
 		}
