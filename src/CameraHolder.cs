@@ -53,11 +53,11 @@ public class CameraHolder : MonoBehaviour {
 	void Update(){
 		
 		if(myPlayer.hitpoints > 0){
-			// playerDiff is zero when the followed body's x velocity equals the constant, so the
+			// velocityGap is zero when the followed body's x velocity equals the constant, so the
 			// pull toward the player's height grows with the square of that velocity gap; the
 			// second term pulls the camera back toward y 0.
-			float playerDiff = (MainObjectRigidbody.velocity.x - 11.30274f) * (-0.1017454f);
-			ySpeed = (myPlayer.myTransform.position.y * playerDiff * playerDiff) + (-myRigidbody.position.y) * 8.5f;
+			float velocityGap = (MainObjectRigidbody.velocity.x - 11.30274f) * (-0.1017454f);
+			ySpeed = (myPlayer.myTransform.position.y * velocityGap * velocityGap) + (-myRigidbody.position.y) * 8.5f;
 		}else{
 			ySpeed = 0;
 		}
