@@ -51,7 +51,7 @@ public class ScreenFader : MonoBehaviour
 		spawnPools = GameObject.FindGameObjectWithTag("Spawn Pool"); 
 		LevelStructure = GameObject.FindGameObjectWithTag("Level Segments"); 
 		playerShip = GameObject.FindGameObjectWithTag("Player");
-		myPlayer = playerShip.GetComponent<Player>() as Player;
+		myPlayer = playerShip.GetComponent<Player>();
 		PauseBeforeFade = 0.75f;
 		waitTime = 0.5f;
 		fadeSpeed = 3f;
