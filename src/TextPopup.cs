@@ -15,7 +15,7 @@ public class TextPopup : MonoBehaviour {
 	private bool displayed = false;
 	public bool multipleMessages = false;
 	public string[] multiMessage;
-	private int i;
+	private int messageIndex;
 	private bool nextMessage;
 	public bool checkHasSeen;
 	public bool destroyAfterOnce;
@@ -43,9 +43,9 @@ public class TextPopup : MonoBehaviour {
 		}else if(MainPosition.myTransform.position.x < 1f & displayed == true & multipleMessages == true & nextMessage == true){
 			nextMessage = false;
 			displayed = false;
-			if(multiMessage != null && i < multiMessage.Length){
-				text = multiMessage[i];
-				i ++;
+			if(multiMessage != null && messageIndex < multiMessage.Length){
+				text = multiMessage[messageIndex];
+				messageIndex ++;
 			}
 		}
 	}
