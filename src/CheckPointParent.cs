@@ -5,7 +5,7 @@ public class CheckPointParent : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		var cplist = FindObjectsOfType(typeof(CheckPoint)) as CheckPoint[];
-		checkPointFlags = new float[cplist.Length]; //checkpoints are false by default
+		var checkPoints = FindObjectsOfType(typeof(CheckPoint)) as CheckPoint[];
+		checkPointFlags = new float[checkPoints.Length]; //checkpoints are false by default
 	}
 }
