@@ -44,8 +44,7 @@ public class Healthup : MonoBehaviour {
 		offsetx += Time.deltaTime * ((float)amount+20)*.015f;
 		offsety += Time.deltaTime * ((float)amount+20)*.03f*-1;
 		
-		Vector2 mpo = new Vector2(offsetx, offsety);
-		myRenderer.materials[2].SetTextureOffset("_MainTex", mpo);
+		myRenderer.materials[2].SetTextureOffset("_MainTex", new Vector2(offsetx, offsety));
 	}
 	
 	void OnTriggerEnter (Collider collision) {
