@@ -83,34 +83,34 @@ public class GhostShip : MonoBehaviour
 			// The change to the next stored y picks the tilt; the entries are integers, so any
 			// nonzero change passes the 0.01 threshold.
 			float Yvelocity = yPos[frameCounter/2] - yPos[frameCounter/2+1];
-			Quaternion myQuat;
+			Quaternion targetTilt;
 			if (Yvelocity > 0.01f)
 			{
-				myQuat = Quaternion.Euler(0, 90, 330);
+				targetTilt = Quaternion.Euler(0, 90, 330);
 			}
 			else if (Yvelocity < -0.01f)
 			{
-				myQuat = Quaternion.Euler(0, 90, 30);
+				targetTilt = Quaternion.Euler(0, 90, 30);
 			}
 			else
 			{
-				myQuat = Quaternion.Euler(0, 0, 0);
+				targetTilt = Quaternion.Euler(0, 0, 0);
 			}
 			
 			// Wraps the angle gap into -180..180 so the torque turns the short way: target 330 and
 			// current 10 give 320, minus 360, so -40.
-			if (myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z > 180)
+			if (targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z > 180)
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z - 360) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z - 360) * 1, 0, 0, ForceMode.VelocityChange);
 
 			}			
-				else if (myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z < -180)
+				else if (targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z < -180)
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z + 360) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z + 360) * 1, 0, 0, ForceMode.VelocityChange);
 			}
 			else
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z) * 1, 0, 0, ForceMode.VelocityChange);
 			}
 		}
 	}
