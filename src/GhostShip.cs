@@ -73,44 +73,44 @@ public class GhostShip : MonoBehaviour
 		if (!noConnection && playIt && frameCounter % 2 == 0)
 		{
 			// Stored values are tenths of a unit, so an entry of 25 targets x 2.5.
-			float xForce = xPos[frameCounter/2] * .1f;
-			float yForce = yPos[frameCounter/2] * .1f;
+			float xTarget = xPos[frameCounter/2] * .1f;
+			float yTarget = yPos[frameCounter/2] * .1f;
 
 			// The force grows with distance from the target, like a spring: target 2.5 with the
 			// ghost at 2.0 pushes 50 along x.
-			myRigidbody.AddForce(new Vector3((xForce - myRigidbody.position.x) * 100, (yForce - myRigidbody.position.y) * 100, 0));
+			myRigidbody.AddForce(new Vector3((xTarget - myRigidbody.position.x) * 100, (yTarget - myRigidbody.position.y) * 100, 0));
 			
 			// The change to the next stored y picks the tilt; the entries are integers, so any
 			// nonzero change passes the 0.01 threshold.
 			float Yvelocity = yPos[frameCounter/2] - yPos[frameCounter/2+1];
-			Quaternion myQuat;
+			Quaternion targetTilt;
 			if (Yvelocity > 0.01f)
 			{
-				myQuat = Quaternion.Euler(0, 90, 330);
+				targetTilt = Quaternion.Euler(0, 90, 330);
 			}
 			else if (Yvelocity < -0.01f)
 			{
-				myQuat = Quaternion.Euler(0, 90, 30);
+				targetTilt = Quaternion.Euler(0, 90, 30);
 			}
 			else
 			{
-				myQuat = Quaternion.Euler(0, 0, 0);
+				targetTilt = Quaternion.Euler(0, 0, 0);
 			}
 			
 			// Wraps the angle gap into -180..180 so the torque turns the short way: target 330 and
 			// current 10 give 320, minus 360, so -40.
-			if (myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z > 180)
+			if (targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z > 180)
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z - 360) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z - 360) * 1, 0, 0, ForceMode.VelocityChange);
 
 			}			
-				else if (myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z < -180)
+				else if (targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z < -180)
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z + 360) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z + 360) * 1, 0, 0, ForceMode.VelocityChange);
 			}
 			else
 			{
-				myRigidbody.AddTorque((myQuat.eulerAngles.z - myTransform.rotation.eulerAngles.z) * 1, 0, 0, ForceMode.VelocityChange);
+				myRigidbody.AddTorque((targetTilt.eulerAngles.z - myTransform.rotation.eulerAngles.z) * 1, 0, 0, ForceMode.VelocityChange);
 			}
 		}
 	}
