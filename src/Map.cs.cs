@@ -1122,21 +1122,21 @@ public class Map : MonoBehaviour {
 			
 						
 			//Stars per level
-			for (int i1 = 0; i1 < 3; i1 ++) {
+			for (int starSlot = 0; starSlot < 3; starSlot ++) {
 				if(i == 1){		
-					if(WorldStarTotalLevel1[LocationSelected] >= i1 + 1){
-						level1Star[i1].enabled = true;
-						level1Star[i1].atlas = additiveAtlas;
-						level1Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level1TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel1[LocationSelected] >= starSlot + 1){
+						level1Star[starSlot].enabled = true;
+						level1Star[starSlot].atlas = additiveAtlas;
+						level1Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level1TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level1Star[i1].atlas = normalAtlas;
+						level1Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel1[LocationSelected] != 999){
-							level1Star[i1].enabled = true;
-							level1Star[i1].spriteName = "Star Grey";
+							level1Star[starSlot].enabled = true;
+							level1Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel1[LocationSelected] == 0){
 								BestScore1.text = "play";
@@ -1150,18 +1150,18 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level1Star[i1].enabled = false;
+							level1Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							// Locked levels have their star slots replaced by lock sprites, and
 							// the threshold label is made fully transparent through alpha 0.
 							if(StarsNeededLevel1[LocationSelected] <= totalStars){	
-								Level1TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level1TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{			
-							Level1TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-							level1Star[i1-1].spriteName = "Lock";
-							level1Star[i1].spriteName = "Lock";
+							Level1TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+							level1Star[starSlot-1].spriteName = "Lock";
+							level1Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel1[LocationSelected] != 999){
 									BestScore1.text = "locked";
 									BestScore1.enabled = false;
@@ -1174,19 +1174,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 2){				
-					if(WorldStarTotalLevel2[LocationSelected] >= i1 + 1){
-						level2Star[i1].enabled = true;
-						level2Star[i1].atlas = additiveAtlas;
-						level2Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level2TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel2[LocationSelected] >= starSlot + 1){
+						level2Star[starSlot].enabled = true;
+						level2Star[starSlot].atlas = additiveAtlas;
+						level2Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level2TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level2Star[i1].atlas = normalAtlas;
+						level2Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel2[LocationSelected] != 999){
-							level2Star[i1].enabled = true;
-							level2Star[i1].spriteName = "Star Grey";
+							level2Star[starSlot].enabled = true;
+							level2Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel2[LocationSelected] == 0){
 								BestScore2.text = "play";
@@ -1200,16 +1200,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level2Star[i1].enabled = false;
+							level2Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel2[LocationSelected] <= totalStars){	
-								Level2TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level2TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level2TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level2Star[i1-1].spriteName = "Lock";
-								level2Star[i1].spriteName = "Lock";
+								Level2TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level2Star[starSlot-1].spriteName = "Lock";
+								level2Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel2[LocationSelected] != 999){
 									BestScore2.text = "locked";
 									BestScore2.enabled = false;
@@ -1222,19 +1222,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 3){				
-					if(WorldStarTotalLevel3[LocationSelected] >= i1 + 1){
-						level3Star[i1].enabled = true;
-						level3Star[i1].atlas = additiveAtlas;
-						level3Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level3TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel3[LocationSelected] >= starSlot + 1){
+						level3Star[starSlot].enabled = true;
+						level3Star[starSlot].atlas = additiveAtlas;
+						level3Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level3TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level3Star[i1].atlas = normalAtlas;
+						level3Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel3[LocationSelected] != 999){
-							level3Star[i1].enabled = true;
-							level3Star[i1].spriteName = "Star Grey";
+							level3Star[starSlot].enabled = true;
+							level3Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel3[LocationSelected] == 0){
 								BestScore3.text = "play";
@@ -1248,16 +1248,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level3Star[i1].enabled = false;
+							level3Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel3[LocationSelected] <= totalStars){	
-								Level3TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level3TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level3TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level3Star[i1-1].spriteName = "Lock";
-								level3Star[i1].spriteName = "Lock";
+								Level3TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level3Star[starSlot-1].spriteName = "Lock";
+								level3Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel3[LocationSelected] != 999){
 									BestScore3.text = "locked";
 									BestScore3.enabled = false;
@@ -1270,19 +1270,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 4){				
-					if(WorldStarTotalLevel4[LocationSelected] >= i1 + 1){
-						level4Star[i1].enabled = true;
-						level4Star[i1].atlas = additiveAtlas;
-						level4Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level4TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel4[LocationSelected] >= starSlot + 1){
+						level4Star[starSlot].enabled = true;
+						level4Star[starSlot].atlas = additiveAtlas;
+						level4Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level4TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level4Star[i1].atlas = normalAtlas;
+						level4Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel4[LocationSelected] != 999){
-							level4Star[i1].enabled = true;
-							level4Star[i1].spriteName = "Star Grey";
+							level4Star[starSlot].enabled = true;
+							level4Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel4[LocationSelected] == 0){
 								BestScore4.text = "play";
@@ -1296,16 +1296,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level4Star[i1].enabled = false;
+							level4Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel4[LocationSelected] <= totalStars){	
-								Level4TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level4TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level4TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level4Star[i1-1].spriteName = "Lock";
-								level4Star[i1].spriteName = "Lock";
+								Level4TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level4Star[starSlot-1].spriteName = "Lock";
+								level4Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel4[LocationSelected] != 999){
 									BestScore4.text = "locked";
 									BestScore4.enabled = false;
@@ -1318,19 +1318,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 5){				
-					if(WorldStarTotalLevel5[LocationSelected] >= i1 + 1){
-						level5Star[i1].enabled = true;
-						level5Star[i1].atlas = additiveAtlas;
-						level5Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level5TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel5[LocationSelected] >= starSlot + 1){
+						level5Star[starSlot].enabled = true;
+						level5Star[starSlot].atlas = additiveAtlas;
+						level5Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level5TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level5Star[i1].atlas = normalAtlas;
+						level5Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel5[LocationSelected] != 999){
-							level5Star[i1].enabled = true;
-							level5Star[i1].spriteName = "Star Grey";
+							level5Star[starSlot].enabled = true;
+							level5Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel5[LocationSelected] == 0){
 								BestScore5.text = "play";
@@ -1344,16 +1344,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level5Star[i1].enabled = false;
+							level5Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel5[LocationSelected] <= totalStars){	
-								Level5TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level5TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level5TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level5Star[i1-1].spriteName = "Lock";
-								level5Star[i1].spriteName = "Lock";
+								Level5TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level5Star[starSlot-1].spriteName = "Lock";
+								level5Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel5[LocationSelected] != 999){
 									BestScore5.text = "locked";
 									BestScore5.enabled = false;
