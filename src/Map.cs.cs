@@ -609,9 +609,9 @@ public class Map : MonoBehaviour {
 							// An empty fragment, such as one left by a trailing ';', writes
 							// nothing but still uses up an index.
 							if (chunk [0] != string.Empty) {
-								int i;
-								if (int.TryParse (chunk [0], out i)) {//check to ensure our returned data is valid
-									GhostShip.xPos [countChunks] = i;
+								int coord;
+								if (int.TryParse (chunk [0], out coord)) {//check to ensure our returned data is valid
+									GhostShip.xPos [countChunks] = coord;
 								} else {
 									// Any unparsable number marks the ghost as failed. Parsing
 									// still continues for the remaining pairs.
@@ -619,8 +619,8 @@ public class Map : MonoBehaviour {
 								}
 			
 								if (chunk.Length == 2) {
-									if (int.TryParse (chunk [1], out i)) {
-										GhostShip.yPos [countChunks] = i;
+									if (int.TryParse (chunk [1], out coord)) {
+										GhostShip.yPos [countChunks] = coord;
 									} else {
 										GhostShip.noConnection = true;
 									}
@@ -713,16 +713,16 @@ public class Map : MonoBehaviour {
 					foreach (string coordchunk in coordchunks) {
 						string[] chunk = coordchunk.Split (','); //gets our coords into pairs based on semicolons
 						if (chunk [0] != string.Empty) {
-							int i;
-							if (int.TryParse(chunk[0], out i)) {//check to ensure our returned data is valid
-								GhostShip.xPos [countChunks] = i;
+							int coord;
+							if (int.TryParse(chunk[0], out coord)) {//check to ensure our returned data is valid
+								GhostShip.xPos [countChunks] = coord;
 							} else {
 								GhostShip.noConnection = true;
 							}
 			
 							if (chunk.Length == 2) {
-								if (int.TryParse(chunk[1], out i)) {
-									GhostShip.yPos [countChunks] = i;
+								if (int.TryParse(chunk[1], out coord)) {
+									GhostShip.yPos [countChunks] = coord;
 								} else {
 									GhostShip.noConnection = true;
 								}
