@@ -32,12 +32,12 @@ public class Map : MonoBehaviour {
 	/// Set partway through AutoSelecting. The next frame with the camera idle and the map not
 	/// zoomed then calls zoomIn once.
 	/// </summary>
-	private bool autoSelecting2 = false;
+	private bool autoSelectZoomPending = false;
 	/// <summary>
 	/// Makes the automatic reselect of world 1 start the AutoSelecting coroutine only once. It is
 	/// never reset here, so only a scene reload re-arms it.
 	/// </summary>
-	private bool startingCoroutine = false;
+	private bool autoSelectStarted = false;
 	private bool beatLevelYesSelected = true;
 	/// <summary>
 	/// Cleared the first time the map is not zoomed, and again when the beat-level popup is
@@ -778,7 +778,7 @@ public class Map : MonoBehaviour {
 	//Timers for auto-selecting a level
 	IEnumerator AutoSelecting(){
 		yield return new WaitForSeconds (1f);
-		autoSelecting2 = true;
+		autoSelectZoomPending = true;
 		yield return new WaitForSeconds (0.3f);
 		autoSelecting = false;
 	}
@@ -2473,8 +2473,8 @@ public class Map : MonoBehaviour {
 			// stopped moving.
 			if (!MapZoomed) {
 				if (!MapCameraAnimation.isPlaying) {
-					if (autoSelecting2) {
-						autoSelecting2 = false;
+					if (autoSelectZoomPending) {
+						autoSelectZoomPending = false;
 						zoomIn ();
 					}
 				}
@@ -2699,8 +2699,8 @@ public class Map : MonoBehaviour {
 				}
 			}
 				//Automatically when gotten all stars
-				else if(!startingCoroutine){
-					startingCoroutine = true;
+				else if(!autoSelectStarted){
+					autoSelectStarted = true;
 					myAudio[1].volume = .22f;
 					myAudio[1].pitch = 1.1f;
 					LocationSelected = 1;
