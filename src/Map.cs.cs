@@ -22,7 +22,7 @@ public class Map : MonoBehaviour {
 	/// <summary>
 	/// While true, the beat-level popup takes over input in place of the difficulty popup.
 	/// </summary>
-	private bool beatLevelIsPopedUp = false;
+	private bool beatLevelIsPoppedUp = false;
 	/// <summary>
 	/// Set once the beat-level "yes" path starts auto-selecting. It blocks most input until
 	/// AutoSelecting clears it about 1.3 s later.
@@ -1388,7 +1388,7 @@ public class Map : MonoBehaviour {
 			// total (for example 1..3), and world 0 level 5 has not been visited. Through
 			// beatLevelCanPopup this can happen only once per scene.
 			if(totalStars == WorldStarTotalLevel1[0] & beatLevelCanPopup & !GameStartup.Level5Visted[0] & totalStars > 0){
-				beatLevelIsPopedUp = true;
+				beatLevelIsPoppedUp = true;
 				popUpWindowOn = true;
 			}
 			SelectALabel.text = "Select a level.";
@@ -2711,7 +2711,7 @@ public class Map : MonoBehaviour {
 			}
 		}
 		else{
-			if(!beatLevelIsPopedUp){
+			if(!beatLevelIsPoppedUp){
 				popUpWindow.PlayForward();
 				// Any difficulty outside 1..2 is clamped to 0 (easy) when the popup is shown.
 				if(PlayerSetup.difficulty != 1 & PlayerSetup.difficulty != 2){
@@ -2798,7 +2798,7 @@ public class Map : MonoBehaviour {
 				if(Input.GetButton("Back") & !backHit || Input.GetButton ("Select") & !selectHit & !autoSelecting){
 					backHit = true;
 					selectHit = true;
-					beatLevelIsPopedUp = false;
+					beatLevelIsPoppedUp = false;
 					beatLevelPopup.PlayReverse();
 					beatLevelFocus.PlayReverse();
 					beatLevelCanPopup = false;
