@@ -753,10 +753,10 @@ public class Map : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Despite its name, this opens the difficulty popup. The actual fade and load begin only when
+	/// Opens the difficulty popup. The actual fade and load begin only when
 	/// Select is pressed inside the popup.
 	/// </summary>
-	void LoadAfterFade(){
+	void OpenDifficultyPopup(){
 		// Marks Select as consumed, so the held press does not also confirm the popup that opens
 		// on the same frame.
 		selectHit = true;
@@ -1501,7 +1501,7 @@ public class Map : MonoBehaviour {
 						// Scene names must match the build settings exactly.
 						levelloadName = "Terradomus - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1514,7 +1514,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1527,7 +1527,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1540,7 +1540,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1553,7 +1553,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1566,7 +1566,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1579,7 +1579,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1592,7 +1592,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1601,7 +1601,7 @@ public class Map : MonoBehaviour {
 						rankLow.SetActive(false);
 						levelloadName = "Magmir - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1614,7 +1614,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1627,7 +1627,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !selectHit & !autoSelecting){
@@ -1671,7 +1671,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1684,7 +1684,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1697,7 +1697,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1710,7 +1710,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1723,7 +1723,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1736,7 +1736,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1749,7 +1749,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1762,7 +1762,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1774,7 +1774,7 @@ public class Map : MonoBehaviour {
 						}
 						
 						levelloadName = "Magmir - Level 2";
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1787,7 +1787,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1800,7 +1800,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 	
 				}
@@ -1845,7 +1845,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1858,7 +1858,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1871,7 +1871,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1884,7 +1884,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1897,7 +1897,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1910,7 +1910,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1923,7 +1923,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1936,7 +1936,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1949,7 +1949,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1962,7 +1962,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1975,7 +1975,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
@@ -2019,7 +2019,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -2032,7 +2032,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -2045,7 +2045,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -2058,7 +2058,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -2071,7 +2071,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -2084,7 +2084,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -2097,7 +2097,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -2110,7 +2110,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -2123,7 +2123,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -2136,7 +2136,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -2149,7 +2149,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
@@ -2194,7 +2194,7 @@ public class Map : MonoBehaviour {
 						// Row 5 is each world's boss scene.
 						levelloadName = "Terradomus - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -2207,7 +2207,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -2220,7 +2220,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -2233,7 +2233,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -2246,7 +2246,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -2259,7 +2259,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -2272,7 +2272,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -2285,7 +2285,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -2298,7 +2298,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -2311,7 +2311,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -2324,7 +2324,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
