@@ -770,7 +770,7 @@ public class Map : MonoBehaviour {
 	/// Waits 0.1 s before zooming out. This way the Select press that dismissed the beat-level
 	/// popup is not handled twice in one frame.
 	/// </summary>
-	IEnumerator ZoomOutNextFrame(){
+	IEnumerator ZoomOutAfterDelay(){
 		yield return new WaitForSeconds(0.1f);
 		zoomOut ();
 	}
@@ -2805,7 +2805,7 @@ public class Map : MonoBehaviour {
 					popUpWindowOn = false;
 					myAudio[2].Play ();
 					if(beatLevelYesSelected){
-						StartCoroutine (ZoomOutNextFrame());
+						StartCoroutine (ZoomOutAfterDelay());
 						autoSelecting = true;
 					}
 				}
