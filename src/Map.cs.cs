@@ -127,7 +127,7 @@ public class Map : MonoBehaviour {
 	/// reaches 0. Below -20 the connecting lines stop blinking.
 	/// </summary>
 	private int disableAxis;
-	private int locationSelectedTemp;
+	private int locationSelectedBefore;
 	public UILabel worldName;
 	public UISprite Highlight;
 	private Transform HighlightTransform;
@@ -2541,7 +2541,7 @@ public class Map : MonoBehaviour {
 		
 		// The world from before this frame's input. A change triggers the axis lockout and a
 		// refresh of the star panel.
-		locationSelectedTemp = LocationSelected;
+		locationSelectedBefore = LocationSelected;
 		//Player World select
 		if(!MapCameraAnimation.isPlaying){
 			if(!autoSelecting){
@@ -2627,7 +2627,7 @@ public class Map : MonoBehaviour {
 					// Set while the axis is held, so holding the stick does not repeat the move.
 					hitCooldownHori = 2;
 				}
-				if(LocationSelected != locationSelectedTemp){
+				if(LocationSelected != locationSelectedBefore){
 					disableAxis = 5;
 				}
 				
@@ -2693,7 +2693,7 @@ public class Map : MonoBehaviour {
 					hitCooldownVert = 2;
 				}
 				
-				if(LocationSelected != locationSelectedTemp){
+				if(LocationSelected != locationSelectedBefore){
 					disableAxis = 5;
 					UpdateStars();
 				}
