@@ -22,7 +22,7 @@ public class Map : MonoBehaviour {
 	/// <summary>
 	/// While true, the beat-level popup takes over input in place of the difficulty popup.
 	/// </summary>
-	private bool beatLevelIsPopedUp = false;
+	private bool beatLevelIsPoppedUp = false;
 	/// <summary>
 	/// Set once the beat-level "yes" path starts auto-selecting. It blocks most input until
 	/// AutoSelecting clears it about 1.3 s later.
@@ -32,12 +32,12 @@ public class Map : MonoBehaviour {
 	/// Set partway through AutoSelecting. The next frame with the camera idle and the map not
 	/// zoomed then calls zoomIn once.
 	/// </summary>
-	private bool autoSelecting2 = false;
+	private bool autoSelectZoomPending = false;
 	/// <summary>
 	/// Makes the automatic reselect of world 1 start the AutoSelecting coroutine only once. It is
 	/// never reset here, so only a scene reload re-arms it.
 	/// </summary>
-	private bool startingCoroutine = false;
+	private bool autoSelectStarted = false;
 	private bool beatLevelYesSelected = true;
 	/// <summary>
 	/// Cleared the first time the map is not zoomed, and again when the beat-level popup is
@@ -127,7 +127,7 @@ public class Map : MonoBehaviour {
 	/// reaches 0. Below -20 the connecting lines stop blinking.
 	/// </summary>
 	private int disableAxis;
-	private int locationSelectedTemp;
+	private int locationSelectedBefore;
 	public UILabel worldName;
 	public UISprite Highlight;
 	private Transform HighlightTransform;
@@ -609,9 +609,9 @@ public class Map : MonoBehaviour {
 							// An empty fragment, such as one left by a trailing ';', writes
 							// nothing but still uses up an index.
 							if (chunk [0] != string.Empty) {
-								int i;
-								if (int.TryParse (chunk [0], out i)) {//check to ensure our returned data is valid
-									GhostShip.xPos [countChunks] = i;
+								int coord;
+								if (int.TryParse (chunk [0], out coord)) {//check to ensure our returned data is valid
+									GhostShip.xPos [countChunks] = coord;
 								} else {
 									// Any unparsable number marks the ghost as failed. Parsing
 									// still continues for the remaining pairs.
@@ -619,8 +619,8 @@ public class Map : MonoBehaviour {
 								}
 			
 								if (chunk.Length == 2) {
-									if (int.TryParse (chunk [1], out i)) {
-										GhostShip.yPos [countChunks] = i;
+									if (int.TryParse (chunk [1], out coord)) {
+										GhostShip.yPos [countChunks] = coord;
 									} else {
 										GhostShip.noConnection = true;
 									}
@@ -713,16 +713,16 @@ public class Map : MonoBehaviour {
 					foreach (string coordchunk in coordchunks) {
 						string[] chunk = coordchunk.Split (','); //gets our coords into pairs based on semicolons
 						if (chunk [0] != string.Empty) {
-							int i;
-							if (int.TryParse(chunk[0], out i)) {//check to ensure our returned data is valid
-								GhostShip.xPos [countChunks] = i;
+							int coord;
+							if (int.TryParse(chunk[0], out coord)) {//check to ensure our returned data is valid
+								GhostShip.xPos [countChunks] = coord;
 							} else {
 								GhostShip.noConnection = true;
 							}
 			
 							if (chunk.Length == 2) {
-								if (int.TryParse(chunk[1], out i)) {
-									GhostShip.yPos [countChunks] = i;
+								if (int.TryParse(chunk[1], out coord)) {
+									GhostShip.yPos [countChunks] = coord;
 								} else {
 									GhostShip.noConnection = true;
 								}
@@ -753,10 +753,10 @@ public class Map : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Despite its name, this opens the difficulty popup. The actual fade and load begin only when
+	/// Opens the difficulty popup. The actual fade and load begin only when
 	/// Select is pressed inside the popup.
 	/// </summary>
-	void LoadAfterFade(){
+	void OpenDifficultyPopup(){
 		// Marks Select as consumed, so the held press does not also confirm the popup that opens
 		// on the same frame.
 		selectHit = true;
@@ -770,7 +770,7 @@ public class Map : MonoBehaviour {
 	/// Waits 0.1 s before zooming out. This way the Select press that dismissed the beat-level
 	/// popup is not handled twice in one frame.
 	/// </summary>
-	IEnumerator ZoomOutNextFrame(){
+	IEnumerator ZoomOutAfterDelay(){
 		yield return new WaitForSeconds(0.1f);
 		zoomOut ();
 	}
@@ -778,7 +778,7 @@ public class Map : MonoBehaviour {
 	//Timers for auto-selecting a level
 	IEnumerator AutoSelecting(){
 		yield return new WaitForSeconds (1f);
-		autoSelecting2 = true;
+		autoSelectZoomPending = true;
 		yield return new WaitForSeconds (0.3f);
 		autoSelecting = false;
 	}
@@ -1122,21 +1122,21 @@ public class Map : MonoBehaviour {
 			
 						
 			//Stars per level
-			for (int i1 = 0; i1 < 3; i1 ++) {
+			for (int starSlot = 0; starSlot < 3; starSlot ++) {
 				if(i == 1){		
-					if(WorldStarTotalLevel1[LocationSelected] >= i1 + 1){
-						level1Star[i1].enabled = true;
-						level1Star[i1].atlas = additiveAtlas;
-						level1Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level1TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel1[LocationSelected] >= starSlot + 1){
+						level1Star[starSlot].enabled = true;
+						level1Star[starSlot].atlas = additiveAtlas;
+						level1Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level1TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level1Star[i1].atlas = normalAtlas;
+						level1Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel1[LocationSelected] != 999){
-							level1Star[i1].enabled = true;
-							level1Star[i1].spriteName = "Star Grey";
+							level1Star[starSlot].enabled = true;
+							level1Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel1[LocationSelected] == 0){
 								BestScore1.text = "play";
@@ -1150,18 +1150,18 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level1Star[i1].enabled = false;
+							level1Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							// Locked levels have their star slots replaced by lock sprites, and
 							// the threshold label is made fully transparent through alpha 0.
 							if(StarsNeededLevel1[LocationSelected] <= totalStars){	
-								Level1TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level1TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{			
-							Level1TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-							level1Star[i1-1].spriteName = "Lock";
-							level1Star[i1].spriteName = "Lock";
+							Level1TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+							level1Star[starSlot-1].spriteName = "Lock";
+							level1Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel1[LocationSelected] != 999){
 									BestScore1.text = "locked";
 									BestScore1.enabled = false;
@@ -1174,19 +1174,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 2){				
-					if(WorldStarTotalLevel2[LocationSelected] >= i1 + 1){
-						level2Star[i1].enabled = true;
-						level2Star[i1].atlas = additiveAtlas;
-						level2Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level2TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel2[LocationSelected] >= starSlot + 1){
+						level2Star[starSlot].enabled = true;
+						level2Star[starSlot].atlas = additiveAtlas;
+						level2Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level2TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level2Star[i1].atlas = normalAtlas;
+						level2Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel2[LocationSelected] != 999){
-							level2Star[i1].enabled = true;
-							level2Star[i1].spriteName = "Star Grey";
+							level2Star[starSlot].enabled = true;
+							level2Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel2[LocationSelected] == 0){
 								BestScore2.text = "play";
@@ -1200,16 +1200,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level2Star[i1].enabled = false;
+							level2Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel2[LocationSelected] <= totalStars){	
-								Level2TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level2TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level2TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level2Star[i1-1].spriteName = "Lock";
-								level2Star[i1].spriteName = "Lock";
+								Level2TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level2Star[starSlot-1].spriteName = "Lock";
+								level2Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel2[LocationSelected] != 999){
 									BestScore2.text = "locked";
 									BestScore2.enabled = false;
@@ -1222,19 +1222,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 3){				
-					if(WorldStarTotalLevel3[LocationSelected] >= i1 + 1){
-						level3Star[i1].enabled = true;
-						level3Star[i1].atlas = additiveAtlas;
-						level3Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level3TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel3[LocationSelected] >= starSlot + 1){
+						level3Star[starSlot].enabled = true;
+						level3Star[starSlot].atlas = additiveAtlas;
+						level3Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level3TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level3Star[i1].atlas = normalAtlas;
+						level3Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel3[LocationSelected] != 999){
-							level3Star[i1].enabled = true;
-							level3Star[i1].spriteName = "Star Grey";
+							level3Star[starSlot].enabled = true;
+							level3Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel3[LocationSelected] == 0){
 								BestScore3.text = "play";
@@ -1248,16 +1248,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level3Star[i1].enabled = false;
+							level3Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel3[LocationSelected] <= totalStars){	
-								Level3TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level3TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level3TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level3Star[i1-1].spriteName = "Lock";
-								level3Star[i1].spriteName = "Lock";
+								Level3TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level3Star[starSlot-1].spriteName = "Lock";
+								level3Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel3[LocationSelected] != 999){
 									BestScore3.text = "locked";
 									BestScore3.enabled = false;
@@ -1270,19 +1270,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 4){				
-					if(WorldStarTotalLevel4[LocationSelected] >= i1 + 1){
-						level4Star[i1].enabled = true;
-						level4Star[i1].atlas = additiveAtlas;
-						level4Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level4TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel4[LocationSelected] >= starSlot + 1){
+						level4Star[starSlot].enabled = true;
+						level4Star[starSlot].atlas = additiveAtlas;
+						level4Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level4TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level4Star[i1].atlas = normalAtlas;
+						level4Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel4[LocationSelected] != 999){
-							level4Star[i1].enabled = true;
-							level4Star[i1].spriteName = "Star Grey";
+							level4Star[starSlot].enabled = true;
+							level4Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel4[LocationSelected] == 0){
 								BestScore4.text = "play";
@@ -1296,16 +1296,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level4Star[i1].enabled = false;
+							level4Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel4[LocationSelected] <= totalStars){	
-								Level4TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level4TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level4TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level4Star[i1-1].spriteName = "Lock";
-								level4Star[i1].spriteName = "Lock";
+								Level4TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level4Star[starSlot-1].spriteName = "Lock";
+								level4Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel4[LocationSelected] != 999){
 									BestScore4.text = "locked";
 									BestScore4.enabled = false;
@@ -1318,19 +1318,19 @@ public class Map : MonoBehaviour {
 					}
 				}
 				else if(i == 5){				
-					if(WorldStarTotalLevel5[LocationSelected] >= i1 + 1){
-						level5Star[i1].enabled = true;
-						level5Star[i1].atlas = additiveAtlas;
-						level5Star[i1].spriteName = "Star Gold";
-						if(i1 > 0){
-							Level5TotalStar[i1-1].color = new Color(1, .7f, 0f, 1);
+					if(WorldStarTotalLevel5[LocationSelected] >= starSlot + 1){
+						level5Star[starSlot].enabled = true;
+						level5Star[starSlot].atlas = additiveAtlas;
+						level5Star[starSlot].spriteName = "Star Gold";
+						if(starSlot > 0){
+							Level5TotalStar[starSlot-1].color = new Color(1, .7f, 0f, 1);
 						}
 					}
 					else{
-						level5Star[i1].atlas = normalAtlas;
+						level5Star[starSlot].atlas = normalAtlas;
 						if(StarsNeededLevel5[LocationSelected] != 999){
-							level5Star[i1].enabled = true;
-							level5Star[i1].spriteName = "Star Grey";
+							level5Star[starSlot].enabled = true;
+							level5Star[starSlot].spriteName = "Star Grey";
 							//If there is no star, then the score reset should occur, or we will get phantom scores
 							if(WorldStarTotalLevel5[LocationSelected] == 0){
 								BestScore5.text = "play";
@@ -1344,16 +1344,16 @@ public class Map : MonoBehaviour {
 							}
 						}
 						else{
-							level5Star[i1].enabled = false;
+							level5Star[starSlot].enabled = false;
 						}
-						if(i1 > 0){
+						if(starSlot > 0){
 							if(StarsNeededLevel5[LocationSelected] <= totalStars){	
-								Level5TotalStar[i1-1].color = new Color(.8f,.8f,.8f,1);
+								Level5TotalStar[starSlot-1].color = new Color(.8f,.8f,.8f,1);
 							}
 							else{	
-								Level5TotalStar[i1-1].color = new Color(.5f,.5f,.5f,0);
-								level5Star[i1-1].spriteName = "Lock";
-								level5Star[i1].spriteName = "Lock";
+								Level5TotalStar[starSlot-1].color = new Color(.5f,.5f,.5f,0);
+								level5Star[starSlot-1].spriteName = "Lock";
+								level5Star[starSlot].spriteName = "Lock";
 								if(StarsNeededLevel5[LocationSelected] != 999){
 									BestScore5.text = "locked";
 									BestScore5.enabled = false;
@@ -1388,7 +1388,7 @@ public class Map : MonoBehaviour {
 			// total (for example 1..3), and world 0 level 5 has not been visited. Through
 			// beatLevelCanPopup this can happen only once per scene.
 			if(totalStars == WorldStarTotalLevel1[0] & beatLevelCanPopup & !GameStartup.Level5Visted[0] & totalStars > 0){
-				beatLevelIsPopedUp = true;
+				beatLevelIsPoppedUp = true;
 				popUpWindowOn = true;
 			}
 			SelectALabel.text = "Select a level.";
@@ -1501,7 +1501,7 @@ public class Map : MonoBehaviour {
 						// Scene names must match the build settings exactly.
 						levelloadName = "Terradomus - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1514,7 +1514,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1527,7 +1527,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1540,7 +1540,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1553,7 +1553,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1566,7 +1566,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1579,7 +1579,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1592,7 +1592,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1601,7 +1601,7 @@ public class Map : MonoBehaviour {
 						rankLow.SetActive(false);
 						levelloadName = "Magmir - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1614,7 +1614,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1627,7 +1627,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 1";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !selectHit & !autoSelecting){
@@ -1671,7 +1671,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1684,7 +1684,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1697,7 +1697,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1710,7 +1710,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1723,7 +1723,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1736,7 +1736,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1749,7 +1749,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1762,7 +1762,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1774,7 +1774,7 @@ public class Map : MonoBehaviour {
 						}
 						
 						levelloadName = "Magmir - Level 2";
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1787,7 +1787,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1800,7 +1800,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 2";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 	
 				}
@@ -1845,7 +1845,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -1858,7 +1858,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -1871,7 +1871,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -1884,7 +1884,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -1897,7 +1897,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -1910,7 +1910,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -1923,7 +1923,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -1936,7 +1936,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -1949,7 +1949,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -1962,7 +1962,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -1975,7 +1975,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 3";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
@@ -2019,7 +2019,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Terradomus - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -2032,7 +2032,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -2045,7 +2045,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -2058,7 +2058,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -2071,7 +2071,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -2084,7 +2084,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -2097,7 +2097,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -2110,7 +2110,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -2123,7 +2123,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -2136,7 +2136,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -2149,7 +2149,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Level 4";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
@@ -2194,7 +2194,7 @@ public class Map : MonoBehaviour {
 						// Row 5 is each world's boss scene.
 						levelloadName = "Terradomus - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 1){
 						
@@ -2207,7 +2207,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Katora - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 2){
 						
@@ -2220,7 +2220,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Debris Field - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 3){
 						
@@ -2233,7 +2233,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Eremos - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 4){
 						
@@ -2246,7 +2246,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Telma - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 5){
 						
@@ -2259,7 +2259,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Nimbulos - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 6){
 						
@@ -2272,7 +2272,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Glacia - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 7){
 						
@@ -2285,7 +2285,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Plousia - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 8){
 						
@@ -2298,7 +2298,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Magmir - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 9){
 						
@@ -2311,7 +2311,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Zirgonian Mega Star Ship - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 					else if(LocationSelected == 10){
 						
@@ -2324,7 +2324,7 @@ public class Map : MonoBehaviour {
 						
 						levelloadName = "Black Hole - Boss";
 						//select options accordingly
-						LoadAfterFade();
+						OpenDifficultyPopup();
 					}
 				}
 				else if(Input.GetButton("Select") & !MapCameraAnimation.isPlaying & !Fader.enabled & MapZoomed & !selectHit & !autoSelecting){
@@ -2473,8 +2473,8 @@ public class Map : MonoBehaviour {
 			// stopped moving.
 			if (!MapZoomed) {
 				if (!MapCameraAnimation.isPlaying) {
-					if (autoSelecting2) {
-						autoSelecting2 = false;
+					if (autoSelectZoomPending) {
+						autoSelectZoomPending = false;
 						zoomIn ();
 					}
 				}
@@ -2541,7 +2541,7 @@ public class Map : MonoBehaviour {
 		
 		// The world from before this frame's input. A change triggers the axis lockout and a
 		// refresh of the star panel.
-		locationSelectedTemp = LocationSelected;
+		locationSelectedBefore = LocationSelected;
 		//Player World select
 		if(!MapCameraAnimation.isPlaying){
 			if(!autoSelecting){
@@ -2627,7 +2627,7 @@ public class Map : MonoBehaviour {
 					// Set while the axis is held, so holding the stick does not repeat the move.
 					hitCooldownHori = 2;
 				}
-				if(LocationSelected != locationSelectedTemp){
+				if(LocationSelected != locationSelectedBefore){
 					disableAxis = 5;
 				}
 				
@@ -2693,14 +2693,14 @@ public class Map : MonoBehaviour {
 					hitCooldownVert = 2;
 				}
 				
-				if(LocationSelected != locationSelectedTemp){
+				if(LocationSelected != locationSelectedBefore){
 					disableAxis = 5;
 					UpdateStars();
 				}
 			}
 				//Automatically when gotten all stars
-				else if(!startingCoroutine){
-					startingCoroutine = true;
+				else if(!autoSelectStarted){
+					autoSelectStarted = true;
 					myAudio[1].volume = .22f;
 					myAudio[1].pitch = 1.1f;
 					LocationSelected = 1;
@@ -2711,7 +2711,7 @@ public class Map : MonoBehaviour {
 			}
 		}
 		else{
-			if(!beatLevelIsPopedUp){
+			if(!beatLevelIsPoppedUp){
 				popUpWindow.PlayForward();
 				// Any difficulty outside 1..2 is clamped to 0 (easy) when the popup is shown.
 				if(PlayerSetup.difficulty != 1 & PlayerSetup.difficulty != 2){
@@ -2798,14 +2798,14 @@ public class Map : MonoBehaviour {
 				if(Input.GetButton("Back") & !backHit || Input.GetButton ("Select") & !selectHit & !autoSelecting){
 					backHit = true;
 					selectHit = true;
-					beatLevelIsPopedUp = false;
+					beatLevelIsPoppedUp = false;
 					beatLevelPopup.PlayReverse();
 					beatLevelFocus.PlayReverse();
 					beatLevelCanPopup = false;
 					popUpWindowOn = false;
 					myAudio[2].Play ();
 					if(beatLevelYesSelected){
-						StartCoroutine (ZoomOutNextFrame());
+						StartCoroutine (ZoomOutAfterDelay());
 						autoSelecting = true;
 					}
 				}
