@@ -18,10 +18,6 @@ public class SplashDamage : MonoBehaviour
 
 	private Transform myTransform;
 
-	public SplashDamage()
-	{
-	}
-
 	private void OnSpawned()
 	{
 		if (this.myTransform == null)
@@ -45,11 +41,11 @@ public class SplashDamage : MonoBehaviour
 				// Triggers take damage but no push.
 				hit.rigidbody.AddExplosionForce(this.power, position, this.radius, 0f);
 			}
-			float single = (this.myTransform.position - hit.transform.position).magnitude;
+			float distance = (this.myTransform.position - hit.transform.position).magnitude;
 			// Damage falls off linearly: with radius 10 and distance 4, scale is 0.6; beyond the
 			// radius it stays at 0.
-			float single1 = Mathf.Max(0f, 1f - single / this.radius);
-			hit.gameObject.SendMessage("TakeDamage", this.damage * single1, SendMessageOptions.DontRequireReceiver);
+			float scale = Mathf.Max(0f, 1f - distance / this.radius);
+			hit.gameObject.SendMessage("TakeDamage", this.damage * scale, SendMessageOptions.DontRequireReceiver);
 		}
 		// Runs even when nothing was hit.
 		this.mySphereCollider.radius = 0.1f;
