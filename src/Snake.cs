@@ -11,7 +11,7 @@ public class Snake : MonoBehaviour
 	private bool snakeAttacking;
 	public Transform firePoint;
 	private float radius = 4f;
-	private bool readToShoot = true;
+	private bool readyToShoot = true;
 	public float hitpoints = 3;
 	public int points = 3;
 	
@@ -19,14 +19,14 @@ public class Snake : MonoBehaviour
 	{
 		if(Time.timeSinceLevelLoad < 0.1f)
 		{
-			GameStartup Prefabs = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
-			Prefabs.CacheSpawnables(splat, 8);
+			GameStartup gameStartup = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
+			gameStartup.CacheSpawnables(splat, 8);
 		}
 		//Creates Game Object Control - used to control objects in scene
 		if(GameObject.Find ("!PlayerShip")!= null)
 		{
-			GameObject myPlayer = GameObject.Find ("!PlayerShip");
-			this.myPlayer = myPlayer.transform;
+			GameObject playerShip = GameObject.Find ("!PlayerShip");
+			myPlayer = playerShip.transform;
 		}
 		myTransform = transform;
 	}
@@ -65,12 +65,12 @@ public class Snake : MonoBehaviour
 			if(snakeAttacking)                                          
 			{
 				// Spits once per loop of the attack clip, during its first 0.1 seconds;
-				// readToShoot blocks repeats within that window.
+				// readyToShoot blocks repeats within that window.
 				if(SnakeAnim["Attack"].time < 0.1f)
 				{
-					if(readToShoot == true)
+					if(readyToShoot == true)
 					{
-						readToShoot = false;
+						readyToShoot = false;
 						Transform shell = PoolManager.Pools["FireSpit"].Spawn(splat.transform, firePoint.transform.position, firePoint.rotation);
 						shell.rigidbody.velocity = new Vector3(0,0,0);
 						shell.rigidbody.AddForce(firePoint.forward * 400);
@@ -78,7 +78,7 @@ public class Snake : MonoBehaviour
 				}
 				else
 				{ 
-					readToShoot = true;
+					readyToShoot = true;
 				}
 				if(SnakeAnim["Attack"].time > 1)
 				{
