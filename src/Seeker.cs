@@ -28,15 +28,15 @@ public class Seeker : MonoBehaviour
 		speed = speed * DifficultyManagement.AiSpeedMultiplier;
 		if(Time.timeSinceLevelLoad < 0.1f)
 		{
-			GameStartup Prefabs = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
-			Prefabs.CacheSpawnables(explosion, 15);
-			Prefabs.CacheSpawnables(targetDamage, 15);
+			GameStartup gameStartup = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
+			gameStartup.CacheSpawnables(explosion, 15);
+			gameStartup.CacheSpawnables(targetDamage, 15);
 		}
 		//Creates Game Object Control - used to control objects in scene
 		if(GameObject.Find ("!PlayerShip")!= null)
 		{
-			GameObject myPlayer = GameObject.Find ("!PlayerShip");
-			player = myPlayer.transform;
+			GameObject playerShip = GameObject.Find ("!PlayerShip");
+			player = playerShip.transform;
 		}
 		myTransform = transform;
 		myRigidbody = rigidbody;
@@ -139,8 +139,8 @@ public class Seeker : MonoBehaviour
 		
 		if(hitpoints <=0)                                
 		{
-			Vector3 temp = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);
-			PoolManager.Pools[explosionName].Spawn(explosion.transform, temp, Quaternion.identity);
+			Vector3 spawnPoint = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);
+			PoolManager.Pools[explosionName].Spawn(explosion.transform, spawnPoint, Quaternion.identity);
 			GameStartup.AddScore(points);
 			if(points > 4)
 			{
