@@ -20,8 +20,8 @@ public class SplatBall : MonoBehaviour
 	{
 		if(Time.timeSinceLevelLoad < 0.1f)
 		{
-			GameStartup Prefabs = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
-			Prefabs.CacheSpawnables(explosion, 10);
+			GameStartup gameStartup = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
+			gameStartup.CacheSpawnables(explosion, 10);
 		}
 		//Creates Game Object Control - used to control objects in scene
 
@@ -103,14 +103,14 @@ public class SplatBall : MonoBehaviour
 			// Four splats per frame for totalBalls/4 frames; with 16 that is 4 frames, 16 splats.
 			if(DeathSequenceFrame <= totalBalls/4)
 			{
-				Vector3 temp = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
-				PoolManager.Pools["Splatter"].Spawn(splat.transform, temp, Quaternion.identity);
-				temp = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
-				PoolManager.Pools["Splatter"].Spawn(splat.transform, temp, Quaternion.identity);
-				temp = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
-				PoolManager.Pools["Splatter"].Spawn(splat.transform, temp, Quaternion.identity);
-				temp = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
-				PoolManager.Pools["Splatter"].Spawn(splat.transform, temp, Quaternion.identity);
+				Vector3 splatPosition = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
+				PoolManager.Pools["Splatter"].Spawn(splat.transform, splatPosition, Quaternion.identity);
+				splatPosition = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
+				PoolManager.Pools["Splatter"].Spawn(splat.transform, splatPosition, Quaternion.identity);
+				splatPosition = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
+				PoolManager.Pools["Splatter"].Spawn(splat.transform, splatPosition, Quaternion.identity);
+				splatPosition = new Vector3(myTransform.position.x+Random.Range(-0.5f,0.5f),myTransform.position.y+Random.Range(-0.5f,0.5f), myTransform.position.z);
+				PoolManager.Pools["Splatter"].Spawn(splat.transform, splatPosition, Quaternion.identity);
 			}
 			else
 			{
