@@ -45,8 +45,8 @@ public class Assistants : MonoBehaviour {
 		
 		// Update and FixedUpdate rely on this lookup having found the ship.
 		if(GameObject.Find("!PlayerShip")){
-			GameObject ps = GameObject.Find("!PlayerShip");
-			myPlayer = ps.transform;
+			GameObject playerShip = GameObject.Find("!PlayerShip");
+			myPlayer = playerShip.transform;
 			playerScript = myPlayer.GetComponent<Player>();
 		}
 	}

@@ -15,8 +15,8 @@ public class RotateMirror : MonoBehaviour
 		myTransform = transform;
 		if(GameObject.Find("!PlayerShip")!=null)
 		{
-			GameObject tempObj = GameObject.Find("!PlayerShip");
-			player = tempObj.transform;
+			GameObject playerShip = GameObject.Find("!PlayerShip");
+			player = playerShip.transform;
 		}
 	}
 	
