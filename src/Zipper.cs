@@ -154,8 +154,8 @@ public class Zipper : MonoBehaviour {
 			Vector3 myposition = new Vector3 (myTransform.position.x, myTransform.position.y, myTransform.position.z);
 			PoolManager.Pools["Normal Explosion"].Spawn (explosion.transform, myposition, Quaternion.identity);
 			PoolManager.Pools["Chunks2"].Spawn (chunks.transform, myposition, Quaternion.identity);
-			Transform go = PoolManager.Pools["Trail"].Spawn (trail.transform, myposition, Quaternion.identity);
-			go.rigidbody.velocity = myRigidbody.velocity;
+			Transform trailClone = PoolManager.Pools["Trail"].Spawn (trail.transform, myposition, Quaternion.identity);
+			trailClone.rigidbody.velocity = myRigidbody.velocity;
 			GameStartup.AddScore(points);
 			// Vertical Incorporated ACHIEVEMENT
 			if (points > 15)
