@@ -148,10 +148,10 @@ public class Fly : MonoBehaviour {
 		{
 			// Contact damage is 0.06 times the squared impact speed plus 6, scaled by deltaTime*40
 			// so it adds up per second rather than per frame.
-			float relativeVelocity = (0.06f * collision.relativeVelocity.magnitude * collision.relativeVelocity.magnitude + 6) * 
+			float collisionDamage = (0.06f * collision.relativeVelocity.magnitude * collision.relativeVelocity.magnitude + 6) * 
 				Time.deltaTime * 40;
 			
-			collision.gameObject.SendMessage("TakeDamage", relativeVelocity);
+			collision.gameObject.SendMessage("TakeDamage", collisionDamage);
 		}
 	}
 	
