@@ -39,13 +39,13 @@ public class Cache : MonoBehaviour {
                 Transform childMesh = spawnFolder.GetChild(i).transform.GetChild(0).transform;
 
                 // Spawn into pool
-                Transform tempSpawn = PoolManager.Pools[spawnFolder.GetChild(i).gameObject.name].Spawn(childMesh, new Vector3(0,0,-10), Quaternion.identity);
+                Transform spawnedObject = PoolManager.Pools[spawnFolder.GetChild(i).gameObject.name].Spawn(childMesh, new Vector3(0,0,-10), Quaternion.identity);
 
                 // keep track of objects
-                spawnedObjects.Add(tempSpawn);
+                spawnedObjects.Add(spawnedObject);
 
                 // Disable the objects
-                Collider[] colliders = tempSpawn.GetComponentsInChildren<Collider>();
+                Collider[] colliders = spawnedObject.GetComponentsInChildren<Collider>();
 
                 // Colliders on the game object holding this script are skipped, here and again
                 // when re-enabling.
