@@ -10,7 +10,7 @@ public class Lightning : MonoBehaviour {
 	private Animation myAnimation;
 	private float timeToNextStrike;
 	private bool Animate;
-	private Material[] myMaterial;
+	private Material[] myFlashMaterial;
 	private Material[] myTopMaterial;
 	private Material[] myBottomMaterial;
 	private Material[] myLightningMaterial;
@@ -23,12 +23,12 @@ public class Lightning : MonoBehaviour {
 	void Start () {
 		myTransform=transform;
 		myAnimation=animation;
-		myMaterial=flash.renderer.materials;
+		myFlashMaterial=flash.renderer.materials;
 		myTopMaterial=reflectionTop.renderer.materials;
 		myBottomMaterial=reflectionBottom.renderer.materials;
 		myLightningMaterial=lightning.renderer.materials;
 		timeToNextStrike=Random.Range(0,5);
-		myMaterial[0].SetColor("_TintColor",new Color(0,0,0,1));
+		myFlashMaterial[0].SetColor("_TintColor",new Color(0,0,0,1));
 		myTopMaterial[0].SetColor("_TintColor",new Color(0,0,0,1));
 		myBottomMaterial[0].SetColor("_TintColor",new Color(0,0,0,1));
 		myLightningMaterial[0].SetColor("_TintColor",new Color(0,0,0,1));
@@ -56,7 +56,7 @@ public class Lightning : MonoBehaviour {
 			}else{
 				Strength+=Time.deltaTime*(myAnimation["Take 001"].time*10+3.666f);
 			}
-			myMaterial[0].SetColor("_TintColor",new Color(Strength*0.7f,Strength*0.7f,Strength*0.7f,1));
+			myFlashMaterial[0].SetColor("_TintColor",new Color(Strength*0.7f,Strength*0.7f,Strength*0.7f,1));
 			myTopMaterial[0].SetColor("_TintColor",new Color(Strength*0.7f,Strength*0.7f,Strength*0.7f,1));
 			myBottomMaterial[0].SetColor("_TintColor",new Color(Strength*0.7f,Strength*0.7f,Strength*0.7f,1));			
 			pointLight.intensity=Strength*13.333f;
