@@ -117,8 +117,8 @@ public class Eye : MonoBehaviour
 	
 	void Update () 
 	{
-		// && binds tighter than |, so going below -16 always deactivates, while going above 16
-		// waits for the sound to end.
+		// | binds tighter than &&, so leaving past either edge (below -16 or above 16) waits for
+		// the sound to end.
 		if(myTransform.position.y < -16 | myTransform.position.y > 16 && !myAudio.isPlaying)
 		{
 			gameObject.SetActive(false);
