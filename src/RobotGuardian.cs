@@ -93,8 +93,7 @@ public class RobotGuardian : MonoBehaviour {
 		}
 		
 		if (GameObject.Find("!PlayerShip") != null) {
-			GameObject go = GameObject.Find("!PlayerShip");
-			playerShipTransform = go.transform;
+			playerShipTransform = GameObject.Find("!PlayerShip").transform;
 		}
 		
 		if (playerShipTransform != null) {
@@ -438,7 +437,7 @@ public class RobotGuardian : MonoBehaviour {
 		// Setting the cooldown to -10 marks the boss as ready. A shot can only start when
 		// attackCooldown is at or below -10, so it cannot fire while still moving into position.
 		if (fireballPosition == false) {
-			AchieveFireballPosision();
+			AchieveFireballPosition();
 			attackCooldown = -10;
 		} else {			
 			upSpeed = 0;
@@ -534,9 +533,9 @@ public class RobotGuardian : MonoBehaviour {
 			}
 			
 			
-			Transform tf = PoolManager.Pools["Mega Fireball"].Spawn(MegaFireball.transform, attackPosition, attackRotation);
+			Transform fireball = PoolManager.Pools["Mega Fireball"].Spawn(MegaFireball.transform, attackPosition, attackRotation);
 			
-			tf.rigidbody.velocity = tf.transform.forward * 20;
+			fireball.rigidbody.velocity = fireball.transform.forward * 20;
 		}
 	}
 	
@@ -544,7 +543,7 @@ public class RobotGuardian : MonoBehaviour {
 	/// The boss moves to the vertical side opposite the player, at ±3.5. upSpeed is proportional to
 	/// the gap, at 40 per unit, so it counts as in position within 0.375 units.
 	/// </summary>
-	void AchieveFireballPosision() {
+	void AchieveFireballPosition() {
 		if (playerShipTransform != null) {
 			if (playerShipTransform.position.y < 0) {
 				target = 3.5f;
