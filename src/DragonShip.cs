@@ -73,8 +73,7 @@ public class DragonShip : MonoBehaviour {
 
 	void Start () {
 		if(GameObject.Find("_FinishLine") != null){
-			GameObject go = GameObject.Find("_FinishLine");
-			finishLine = go.transform;
+			finishLine = GameObject.Find("_FinishLine").transform;
 		}
 		// A finish line at z 0 is moved to z 13; the death sequence later relies on a non-zero z
 		// to tell it has not yet been placed.
@@ -95,8 +94,7 @@ public class DragonShip : MonoBehaviour {
 		}
 		
 		if(GameObject.Find("!PlayerShip") != null){
-			GameObject go2 = GameObject.Find("!PlayerShip");
-			playerShipTransform = go2.transform;
+			playerShipTransform = GameObject.Find("!PlayerShip").transform;
 		}
 
 		myRigidbody = rigidbody;
