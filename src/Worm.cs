@@ -484,8 +484,8 @@ public class Worm : MonoBehaviour
 		{
 			// If it hit a wall or barrier, create a small splash
 			ContactPoint contact = collision.contacts[0];
-			Transform go = PoolManager.Pools["MiniSplat"].Spawn(miniSplat.transform, contact.point, Quaternion.identity);
-			go.audio.pitch = Random.Range(0.8f, 2);
+			Transform splat = PoolManager.Pools["MiniSplat"].Spawn(miniSplat.transform, contact.point, Quaternion.identity);
+			splat.audio.pitch = Random.Range(0.8f, 2);
 		}
 	}
 	
@@ -505,8 +505,8 @@ public class Worm : MonoBehaviour
 			spit.Play ();
 			// shootVelocity is negative, so the egg is pushed backward along the shoot point's
 			// forward axis.
-			Transform go = PoolManager.Pools["Egg"].Spawn(egg.transform, shootPoint.transform.position, shootPoint.transform.rotation);
-			go.rigidbody.AddForce (shootPoint.transform.forward * shootVelocity);
+			Transform spawnedEgg = PoolManager.Pools["Egg"].Spawn(egg.transform, shootPoint.transform.position, shootPoint.transform.rotation);
+			spawnedEgg.rigidbody.AddForce (shootPoint.transform.forward * shootVelocity);
 		}
 	}
 }
