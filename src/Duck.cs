@@ -50,8 +50,7 @@ public class Duck : MonoBehaviour {
 		
 		if(GameObject.Find("!PlayerShip")!= null)
 		{
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find("!PlayerShip").transform;
 		}
 		
 		forwardspeed = speed;
@@ -128,8 +127,7 @@ public class Duck : MonoBehaviour {
 	{	
 		if(GameObject.Find("!PlayerShip")!= null)
 		{
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find("!PlayerShip").transform;
 		}
 		// rotation check for shooting
 		if(myTransform.rotation.eulerAngles.y > 265 & myTransform.rotation.eulerAngles.y < 275 & !canShoot)
@@ -273,10 +271,10 @@ public class Duck : MonoBehaviour {
 		{
 			// Contact damage grows with the square of the impact speed, with a floor of 10 per
 			// call; the deltaTime*60 factor scales it to frame time, about 1 at 60 fps.
-			float relativeVelocity = 0.1f * collision.relativeVelocity.magnitude * collision.relativeVelocity.magnitude *
+			float damage = 0.1f * collision.relativeVelocity.magnitude * collision.relativeVelocity.magnitude *
 				Time.deltaTime * 60 + 10;
 			
-			collision.gameObject.SendMessage("TakeDamage", relativeVelocity);
+			collision.gameObject.SendMessage("TakeDamage", damage);
 		}
 	}
 	
