@@ -46,8 +46,7 @@ public class Pacer : MonoBehaviour
 
         if (GameObject.Find("!PlayerShip") != null)
         {
-            GameObject pship = GameObject.Find("!PlayerShip");
-            player = pship.transform;
+            player = GameObject.Find("!PlayerShip").transform;
         }
 
         myTransform = transform;
