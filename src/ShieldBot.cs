@@ -30,7 +30,7 @@ public class ShieldBot : MonoBehaviour
 	public GameObject saber;
 	public float swordDamage;
 	
-	private DamageOnCollision damage;
+	private DamageOnCollision saberDamage;
 	public GameObject targetDamage;
 	public GameObject explosion;
 	public GameObject chunks;
@@ -50,15 +50,14 @@ public class ShieldBot : MonoBehaviour
 		dangerHP = hitpoints * 0.3f;
 		if(Time.timeSinceLevelLoad < 0.1f)
 		{
-			GameStartup Prefabs = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
-			Prefabs.CacheSpawnables(explosion, 15);
-			Prefabs.CacheSpawnables(targetDamage, 15);
-			Prefabs.CacheSpawnables(chunks, 5);
+			GameStartup gameStartup = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
+			gameStartup.CacheSpawnables(explosion, 15);
+			gameStartup.CacheSpawnables(targetDamage, 15);
+			gameStartup.CacheSpawnables(chunks, 5);
 		}
 		if(GameObject.Find ("!PlayerShip")!= null)
 		{
-			GameObject myPlayer = GameObject.Find ("!PlayerShip");
-			player = myPlayer.transform;
+			player = GameObject.Find ("!PlayerShip").transform;
 		}
 		
 		myRigidbody = rigidbody;
@@ -73,8 +72,8 @@ public class ShieldBot : MonoBehaviour
 		playerScript = player.GetComponent<Player>();
 		
 		
-		damage = saber.GetComponent<DamageOnCollision>();
-		damage.damage = swordDamage;
+		saberDamage = saber.GetComponent<DamageOnCollision>();
+		saberDamage.damage = swordDamage;
 	}
 	
 	void FixedUpdate() 
@@ -102,9 +101,9 @@ public class ShieldBot : MonoBehaviour
 	{
 		if(hitpoints <= 0)                                
 		{
-			Vector3 temp = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);//location of ship
-			PoolManager.Pools["Big Explosion"].Spawn(explosion.transform, temp, Quaternion.identity);
-			PoolManager.Pools["Chunks7"].Spawn(chunks.transform, temp, Quaternion.identity);
+			Vector3 position = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);//location of ship
+			PoolManager.Pools["Big Explosion"].Spawn(explosion.transform, position, Quaternion.identity);
+			PoolManager.Pools["Chunks7"].Spawn(chunks.transform, position, Quaternion.identity);
 			
 			GameStartup.AddScore(points);
 			if(points > 30)
@@ -141,7 +140,7 @@ public class ShieldBot : MonoBehaviour
 			if(topTrigger.triggered)
 			{
 				shielding = 1;
-				damage.damage = swordDamage;
+				saberDamage.damage = swordDamage;
 				// A fast-moving player is met with the swoop regardless of which trigger fired.
 				if(MainPosition.speed > 5)
 				{
@@ -159,7 +158,7 @@ public class ShieldBot : MonoBehaviour
 			else if(middleTrigger.triggered)
 			{
 				shielding = 1;
-				damage.damage = swordDamage;
+				saberDamage.damage = swordDamage;
 				if(MainPosition.speed > 5)
 				{
 					myAudio.Play();
@@ -176,7 +175,7 @@ public class ShieldBot : MonoBehaviour
 			else if(bottomTrigger.triggered)
 			{
 				shielding = 1;
-				damage.damage = swordDamage;
+				saberDamage.damage = swordDamage;
 				if(MainPosition.speed > 5)
 				{
 					myAudio.Play();
@@ -195,7 +194,7 @@ public class ShieldBot : MonoBehaviour
 		if(attacking && !sbanim.isPlaying)
 		{
 			attacking = false;
-			damage.damage = 0;
+			saberDamage.damage = 0;
 		}
 		// While shielding, incoming damage is cut to 4%; the shield ends once its clip reaches
 		// 1.25 seconds.
@@ -214,10 +213,10 @@ public class ShieldBot : MonoBehaviour
 		}
 		if(!attacking && !activateShield)
 		{
-				RaycastHit hit2;
+				RaycastHit groundHit;
 			// Only layer 14 counts as ground ahead; without it he stops at the edge.
 			int layermask = 1 << 14;
-				if(Physics.Raycast(myTransform.position + myTransform.forward * 2,myTransform.up * -2,out hit2, 3, layermask))
+				if(Physics.Raycast(myTransform.position + myTransform.forward * 2,myTransform.up * -2,out groundHit, 3, layermask))
 				{
 					if(Physics.SphereCast(new Ray(myTransform.position + myTransform.forward *1.1f,myTransform.forward),0.45f,1.1f)) 
 					{
