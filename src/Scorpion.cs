@@ -44,11 +44,11 @@ public class Scorpion : MonoBehaviour
 		// later spawns reuse those caches.
 		if(Time.timeSinceLevelLoad < 0.1f)
 		{
-			GameStartup Prefabs = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
-			Prefabs.CacheSpawnables(explosion, 15);
-			Prefabs.CacheSpawnables(targetDamage, 15);
-			Prefabs.CacheSpawnables(chunks, 5);
-			Prefabs.CacheSpawnables(Bullet, 10);
+			GameStartup gameStartup = GameObject.FindGameObjectWithTag("Startup").GetComponent<GameStartup>();
+			gameStartup.CacheSpawnables(explosion, 15);
+			gameStartup.CacheSpawnables(targetDamage, 15);
+			gameStartup.CacheSpawnables(chunks, 5);
+			gameStartup.CacheSpawnables(Bullet, 10);
 		}
 		//Creates Game Object Control - used to control objects in scene
 		myTransform = transform;
@@ -232,9 +232,9 @@ public class Scorpion : MonoBehaviour
 		// Disabling the object stops Update, so the death effects and score are only given once.
 		if(hitpoints <= 0)                                
 		{
-			Vector3 temp = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);//location of ship
-			PoolManager.Pools["Normal Explosion"].Spawn(explosion.transform, temp, Quaternion.identity);
-			PoolManager.Pools["Chunks4"].Spawn(chunks.transform, temp, Quaternion.identity);
+			Vector3 position = new Vector3(myTransform.position.x,myTransform.position.y, myTransform.position.z);//location of ship
+			PoolManager.Pools["Normal Explosion"].Spawn(explosion.transform, position, Quaternion.identity);
+			PoolManager.Pools["Chunks4"].Spawn(chunks.transform, position, Quaternion.identity);
 			//Add Score
 			GameStartup.AddScore(points);
 			if(points > 14)
