@@ -20,7 +20,7 @@ public class EnemyProjectile : MonoBehaviour
 	/// <summary>
 	/// Counts passes through the despawn gate since spawning, so only the first pass calls Despawn.
 	/// </summary>
-	private int hitTimes;
+	private int despawnPasses;
 	public float lifeSpan;
 	private bool despawnStart=false;
 	private ParticleSystem[] Particles;
@@ -42,8 +42,7 @@ public class EnemyProjectile : MonoBehaviour
 		{
 			if(GameObject.Find("!PlayerShip")!=null)
 			{
-				GameObject tempObj = GameObject.Find("!PlayerShip");
-				player = tempObj.transform;
+				player = GameObject.Find("!PlayerShip").transform;
 			}
 		}
 		GameStartup.TotalProjectiles++;
@@ -52,7 +51,7 @@ public class EnemyProjectile : MonoBehaviour
 		{
 			myTransform = transform;
 		}
-		hitTimes = 0;
+		despawnPasses = 0;
 		// Started on every spawn; after lifeSpan seconds it spawns the explosion and parks the
 		// bullet.
 		StartCoroutine(DeathCheck());
@@ -127,8 +126,8 @@ public class EnemyProjectile : MonoBehaviour
 	private IEnumerator DeathCheck()
 	{
 		yield return new WaitForSeconds(lifeSpan);
-		Vector3 tempPos= new Vector3(myTransform.position.x,myTransform.position.y,myTransform.position.z);
-		PathologicalGames.PoolManager.Pools[explosionName].Spawn(Explosion.transform, tempPos, Quaternion.identity);
+		Vector3 position= new Vector3(myTransform.position.x,myTransform.position.y,myTransform.position.z);
+		PathologicalGames.PoolManager.Pools[explosionName].Spawn(Explosion.transform, position, Quaternion.identity);
 		myTransform.position = new Vector3(0,-100,0);
 		despawnStart= true;
 	}
@@ -145,8 +144,8 @@ public class EnemyProjectile : MonoBehaviour
 		if (despawnStart && GameStartup.DespawnOccuring <= 1)
 		{
 			GameStartup.DespawnOccuring++;
-			hitTimes++;
-			if(hitTimes<=1)
+			despawnPasses++;
+			if(despawnPasses<=1)
 			PathologicalGames.PoolManager.Pools[poolName].Despawn(gameObject.transform);
 		}
 		// Left exit is measured against the main position: more than 14 units behind it counts as
@@ -170,8 +169,8 @@ public class EnemyProjectile : MonoBehaviour
 		// parks the bullet.
 		if(collider.gameObject.layer == LayerMask.NameToLayer("Player"))
 		collider.gameObject.SendMessage("TakeDamage", damage, SendMessageOptions.DontRequireReceiver);
-		Vector3 tempPos= new Vector3(myTransform.position.x,myTransform.position.y,myTransform.position.z);
-		PathologicalGames.PoolManager.Pools[explosionName].Spawn(Explosion.transform, tempPos, Quaternion.identity);
+		Vector3 position= new Vector3(myTransform.position.x,myTransform.position.y,myTransform.position.z);
+		PathologicalGames.PoolManager.Pools[explosionName].Spawn(Explosion.transform, position, Quaternion.identity);
 		myTransform.position = new Vector3(0,-100,0);
 		despawnStart= true;
 		// Stops and empties the child particle systems at once rather than letting existing
