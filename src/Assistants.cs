@@ -45,8 +45,7 @@ public class Assistants : MonoBehaviour {
 		
 		// Update and FixedUpdate rely on this lookup having found the ship.
 		if(GameObject.Find("!PlayerShip")){
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			myPlayer = playerShip.transform;
+			myPlayer = GameObject.Find("!PlayerShip").transform;
 			playerScript = myPlayer.GetComponent<Player>();
 		}
 	}

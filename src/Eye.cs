@@ -46,8 +46,7 @@ public class Eye : MonoBehaviour
 		
 		if(GameObject.Find("!PlayerShip")!= null)
 		{
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find("!PlayerShip").transform;
 		}
 		
 		myTransform = transform;

@@ -15,8 +15,7 @@ public class RotateMirror : MonoBehaviour
 		myTransform = transform;
 		if(GameObject.Find("!PlayerShip")!=null)
 		{
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find("!PlayerShip").transform;
 		}
 	}
 	

@@ -35,8 +35,7 @@ public class Seeker : MonoBehaviour
 		//Creates Game Object Control - used to control objects in scene
 		if(GameObject.Find ("!PlayerShip")!= null)
 		{
-			GameObject playerShip = GameObject.Find ("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find ("!PlayerShip").transform;
 		}
 		myTransform = transform;
 		myRigidbody = rigidbody;

@@ -25,8 +25,7 @@ public class Snake : MonoBehaviour
 		//Creates Game Object Control - used to control objects in scene
 		if(GameObject.Find ("!PlayerShip")!= null)
 		{
-			GameObject playerShip = GameObject.Find ("!PlayerShip");
-			myPlayer = playerShip.transform;
+			myPlayer = GameObject.Find ("!PlayerShip").transform;
 		}
 		myTransform = transform;
 	}

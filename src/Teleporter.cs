@@ -38,8 +38,7 @@ public class Teleporter : MonoBehaviour {
 		teleportATransform = teleportA.transform;
 		teleportBTransform = teleportB.transform;
 		if(GameObject.Find("!PlayerShip")){
-			GameObject playerShip = GameObject.Find("!PlayerShip");
-			player = playerShip.transform;
+			player = GameObject.Find("!PlayerShip").transform;
 		}
 		teleportATransform.gameObject.AddComponent<LineRenderer>();
 		// The line's two endpoints sit 0.13 below each pad and are set only once, here in Start.
